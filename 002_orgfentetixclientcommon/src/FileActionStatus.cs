@@ -1,0 +1,13 @@
+namespace org.fentetix.client.common
+{
+  public enum FileActionStatus
+  {
+    NoAction,
+    Uploading,
+    Downloading,
+    Removing,
+    UploadFailed,
+    DownloadFailed,
+    RemoveFailed
+  }
+}

@@ -1,0 +1,8 @@
+namespace org.fentetix.cmcf.gis.engine
+{
+    enum Flip
+    {
+        Vertical,
+        Horizontal
+    }
+}

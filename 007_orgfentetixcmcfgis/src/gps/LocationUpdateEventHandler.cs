@@ -1,0 +1,4 @@
+namespace org.fentetix.cmcf.gis.gps
+{
+    public delegate void LocationUpdateEventHandler(object sender, LocationUpdateEventArgs args);
+}

@@ -1,0 +1,8 @@
+namespace org.fentetix.client.gui{
+    public enum ButtonAlertLevel
+    {
+        None = 0,
+        Minor = 1,
+        Major = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace org.fentetix.client.gui.GIS.wfs
+{
+    /// <summary>
+    /// Represents a wfs layer
+    /// </summary>
+    class WFSLayer
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace org.fentetix.client.gui
+{
+    public interface IMappingWindow
+    {
+        int ZoomLevel { get; set; }
+    }
+}
