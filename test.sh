@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds every project and runs the tests with xunit's console runner under Mono and Xvfb.
+# Extra arguments go to xunit.console.exe (e.g. -namespace FenteTix.Tests.Gis).
+# The last line printed is "N passed, N failed"; the exit code is non-zero on any failure.
+set -uo pipefail
+cd "$(dirname "$0")"
+dotnet build FenteTix.slnx -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+out=tests/FenteTix.Tests/bin/Debug
+rm -f "$out/results.xml"
+xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@"
+python3 - "$out/results.xml" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find('assembly')
+    passed, failed = int(a.get('passed')), int(a.get('failed')) + int(a.get('errors', 0))
+except Exception:
+    passed, failed = 0, 1
+print(f"{passed} passed, {failed} failed")
+sys.exit(1 if failed or not passed else 0)
+PY
