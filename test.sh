@@ -7,6 +7,8 @@ cd "$(dirname "$0")"
 dotnet build FenteTix.slnx -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 out=tests/FenteTix.Tests/bin/Debug
 rm -f "$out/results.xml"
+# The code builds Windows paths (Application.StartupPath + "\\data\\gis\\..."); Mono maps them.
+export MONO_IOMAP=all
 xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@"
 python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using System.Text;
 using System.Data;
-using GeoAPI.Geometries;
 using SharpMap.Geometries;
 using SharpMap.Data;
 using SharpMap.Data.Providers;

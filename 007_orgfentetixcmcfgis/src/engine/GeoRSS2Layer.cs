@@ -8,7 +8,6 @@ using GisSharpBlog.NetTopologySuite.Geometries;
 using System.IO;
 using Argotic.Common;
 using Argotic.Extensions;
-using Argotic.Extensions.GeoRSS;
 using Argotic.Extensions.Core;
 using Point = GisSharpBlog.NetTopologySuite.Geometries.Point;
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GeoAPI.Geometries;
 using log4net;
 using SharpMap;
 using SharpMap.Data.Providers;
@@ -7,7 +6,6 @@ using SharpMap.Layers;
 using org.fentetix.cmcf.gis.engine;
 using Point=System.Drawing.Point;
 using org.fentetix.cmcf.gis.gps;
-using ErrorEventArgs=System.ComponentModel.ErrorEventArgs;
 
 namespace org.fentetix.cmcf.gis.engine
 {

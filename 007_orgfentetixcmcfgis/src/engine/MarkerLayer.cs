@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms; //needed just to find the Application.StartupPath
 using GisSharpBlog.NetTopologySuite.Geometries;
-using org.fentetix.gis.datamanager;
 
 namespace org.fentetix.cmcf.gis.engine
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using SharpMap.Utilities.SpatialIndexing;
 using System.Net;
 using System.IO;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms; //needed just to find the Application.StartupPath
-using org.fentetix.gis.datamanager;
 using System.Collections;
 
 namespace org.fentetix.cmcf.gis.engine

@@ -1,7 +1,6 @@
 using System;
 using org.fentetix.cmcf.gis.engine;
 using System.Drawing;
-using SharpMap.Forms;
 using SharpMap.Web.Wms;
 using SharpMap.Layers;
 using SharpMap;
