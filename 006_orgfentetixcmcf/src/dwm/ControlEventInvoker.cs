@@ -1,0 +1,47 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using log4net;
+
+namespace org.fentetix.cmcf.dwm
+{
+	/// <summary>
+	/// Raises an event the way CMCFManager.FireCmcfErrorEvent does: a handler whose target is a
+	/// Control runs on that control's UI thread, any other handler on the calling thread.
+	/// </summary>
+	internal static class ControlEventInvoker
+	{
+		private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+		/// <summary>Calls every handler of the event; a handler that throws is logged and the rest still run.</summary>
+		/// <param name="handlers">The event's delegate; may be null.</param>
+		/// <param name="sender">The event's sender.</param>
+		/// <param name="e">The event's data.</param>
+		internal static void Fire(Delegate handlers, object sender, EventArgs e)
+		{
+			if (handlers == null)
+			{
+				return;
+			}
+			foreach (Delegate handler in handlers.GetInvocationList())
+			{
+				try
+				{
+					Control target = handler.Target as Control;
+					if (target != null && !target.IsDisposed && target.InvokeRequired)
+					{
+						target.Invoke(handler, new object[] { sender, e });
+					}
+					else
+					{
+						handler.DynamicInvoke(sender, e);
+					}
+				}
+				catch (Exception ex)
+				{
+					myLog.Warn("An event handler failed: " + handler.Method.Name, ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex);
+				}
+			}
+		}
+	}
+}
