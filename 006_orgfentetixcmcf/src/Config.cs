@@ -26,12 +26,12 @@ namespace org.fentetix.cmcf
 		public const string USER_CONFIG          = "userConfig.xml";
 		public const string MANIFEST             = "manifest.xml";
 
-		private const string CONFIG_DIR          = @"configSettings/";
+		private const string CONFIG_DIR          = @"configSettings\";
 
-		private const string      DATA_DIR       = @"data/";
-		protected const string    MMEDIA_DIR     = @"mmedia/";
-		private const string      TEMP_DIR       = @"temp/";
-		private const string USERS_DIR           = @"users/";
+		private const string      DATA_DIR       = @"data\";
+		protected const string    MMEDIA_DIR     = @"mmedia\";
+		private const string      TEMP_DIR       = @"temp\";
+		private const string USERS_DIR           = @"users\";
 
 		static string myUserConfigLocation       = String.Empty;
 		static string myCurrentUserName          = String.Empty;
