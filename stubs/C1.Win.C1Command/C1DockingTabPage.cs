@@ -1,0 +1,66 @@
+// Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTabPage: a TabPage whose tab can be
+// hidden and shown again (TabVisible) and painted in its own colours by its C1DockingTab.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace C1.Win.C1Command
+{
+    public class C1DockingTabPage : TabPage
+    {
+        private bool myTabVisible = true;
+        private Color myTabBackColor = SystemColors.Control;
+        private Color myTabBackColorSelected = Color.Empty;
+
+        // The docking tab this page belongs to, kept while the page is hidden.
+        internal C1DockingTab Owner { get; set; }
+
+        public string CaptionText { get; set; }
+
+        public bool TabVisible
+        {
+            get { return myTabVisible; }
+            set
+            {
+                if (myTabVisible == value)
+                    return;
+                myTabVisible = value;
+                if (Owner == null)
+                    return;
+                if (value)
+                    Owner.ShowPage(this);
+                else
+                    Owner.HidePage(this);
+            }
+        }
+
+        public Color TabBackColor
+        {
+            get { return myTabBackColor; }
+            set { myTabBackColor = value; RepaintTab(); }
+        }
+
+        public Color TabBackColorSelected
+        {
+            get { return myTabBackColorSelected; }
+            set { myTabBackColorSelected = value; RepaintTab(); }
+        }
+
+        private void RepaintTab()
+        {
+            if (Owner != null)
+                Owner.Invalidate();
+        }
+
+        // The tab's picture: the image at ImageIndex in the docking tab's ImageList.
+        public Image Image
+        {
+            get
+            {
+                ImageList images = Owner != null ? Owner.ImageList : null;
+                if (images == null || ImageIndex < 0 || ImageIndex >= images.Images.Count)
+                    return null;
+                return images.Images[ImageIndex];
+            }
+        }
+    }
+}
