@@ -52,17 +52,9 @@ namespace C1.Win.C1Command
         public bool CanMoveTabs { get; set; }
         public Color TabAreaBackColor { get; set; }
 
-        public bool MultiLine
-        {
-            get { return Multiline; }
-            set { Multiline = value; }
-        }
+        public bool MultiLine { get { return Multiline; } set { Multiline = value; } }
 
-        public bool TabsCanFocus
-        {
-            get { return TabStop; }
-            set { TabStop = value; }
-        }
+        public bool TabsCanFocus { get { return TabStop; } set { TabStop = value; } }
 
         public TabSizeModeEnum TabSizeMode
         {

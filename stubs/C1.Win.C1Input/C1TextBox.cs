@@ -35,11 +35,7 @@ namespace C1.Win.C1Input
         public PostValidation PostValidation { get; private set; }
         public bool TextDetached { get; set; }
 
-        public string EditMask
-        {
-            get { return MaskInfo.EditMask; }
-            set { MaskInfo.EditMask = value; }
-        }
+        public string EditMask { get { return MaskInfo.EditMask; } set { MaskInfo.EditMask = value; } }
 
         // The typed value shown, or DBNull.Value when the box is empty.
         public object Value
