@@ -71,13 +71,13 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        // The row's own style, made on first use.
+        // The row's own style, made on first use with the grid's font.
         public CellStyle StyleNew
         {
             get
             {
                 if (myStyleNew == null)
-                    myStyleNew = new CellStyle();
+                    myStyleNew = new CellStyle { Font = Grid.Styles.Normal.Font ?? Grid.Font };
                 Grid.Invalidate();
                 return myStyleNew;
             }
