@@ -57,6 +57,21 @@ namespace FenteTixServer.Store
             QueryRecords = SeedLoader.QueryRecords(SeedLoader.Load(folder, "records.xml"));
         }
 
+        /// <summary>The records that pass the filter, each converted, read inside the lock.</summary>
+        public static T[] Select<R, T>(IEnumerable<R> records, Func<R, bool> filter, Func<R, T> convert)
+        {
+            List<T> result = new List<T>();
+            lock (SyncRoot)
+            {
+                foreach (R record in records)
+                {
+                    if (filter(record))
+                        result.Add(convert(record));
+                }
+            }
+            return result.ToArray();
+        }
+
         /// <summary>The user with this id (case-insensitive), or null. Call inside the lock.</summary>
         public static UserRecord FindUser(string userId)
         {
