@@ -10,6 +10,7 @@ using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.gis.gps;
 using org.fentetix.cmcf.gis;
 using org.fentetix.cmcf.gis.engine;
+using Location = org.fentetix.cmcf.gis.engine.Location;
 
 using log4net;
 

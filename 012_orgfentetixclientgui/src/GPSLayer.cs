@@ -7,6 +7,7 @@ using GisSharpBlog.NetTopologySuite.Geometries;
 using org.fentetix.cmcf.gis.gps;
 using org.fentetix.client.common;
 using Point = GisSharpBlog.NetTopologySuite.Geometries.Point;
+using Location = org.fentetix.cmcf.gis.engine.Location;
 namespace org.fentetix.client.gui
 {
     public class GPSLayer : TileLayer

@@ -36,8 +36,8 @@ namespace org.fentetix.client.common.traffic
 
 		public TrafficSensorController()
 		{
-			// Instantiate the timer
-			myTimer = new System.Threading.Timer(new TimerCallback(DataTimerCallback), null, 10, POLL_INTERVAL);
+			// The feeds' server, from the system settings
+			string feeds = org.fentetix.cmcf.Config.ReadConfigInfo("coreSystemConfig", "trafficFeedsUrl", org.fentetix.cmcf.SettingType.SYSTEM_PARAM) ?? "http://127.0.0.1";
 
 			// Create the list of traffic sources
 			myTrafficSources = new List<TrafficDetectorSource>();
@@ -46,33 +46,36 @@ namespace org.fentetix.client.common.traffic
 			myTrafficSources.Add(
 				new TrafficDetectorSource(
 				"Navteq",
-				"http://traffic.example/traffic/NAVTEQ_detectorInventory-RITIS.xml.gz",
-				"http://traffic.example/traffic/NAVTEQ_detectorZoneData-RITIS.xml.gz",
+				feeds + "/traffic/NAVTEQ_detectorInventory-RITIS.xml.gz",
+				feeds + "/traffic/NAVTEQ_detectorZoneData-RITIS.xml.gz",
 				50, 30));
 			
 			// SPEED INFO
 			myTrafficSources.Add(
 				new TrafficDetectorSource(
 				"Speedinfo",
-				"http://traffic.example/traffic/SPEEDINFO_detectorInventory-RITIS.xml.gz",
-				"http://traffic.example/traffic/SPEEDINFO_detectorZoneData-RITIS.xml.gz",
+				feeds + "/traffic/SPEEDINFO_detectorInventory-RITIS.xml.gz",
+				feeds + "/traffic/SPEEDINFO_detectorZoneData-RITIS.xml.gz",
 				20, 10));
 			
 			// MDOT
 			myTrafficSources.Add(
 				new TrafficDetectorSource(
 				"MDOT",
-				"http://traffic.example/traffic/MDOT_CHART_detectorInventory-RITIS.xml.gz",
-				"http://traffic.example/traffic/MDOT_CHART_detectorZoneData-RITIS.xml.gz",
+				feeds + "/traffic/MDOT_CHART_detectorInventory-RITIS.xml.gz",
+				feeds + "/traffic/MDOT_CHART_detectorZoneData-RITIS.xml.gz",
 				50, 30));
 			
 			// NOVASTC
 			myTrafficSources.Add(
 				new TrafficDetectorSource(
 				"VDOT",
-				"http://traffic.example/traffic/VDOT_NOVASTC_detectorInventory-RITIS.xml.gz",
-				"http://traffic.example/traffic/VDOT_NOVASTC_detectorZoneData-RITIS.xml.gz",
+				feeds + "/traffic/VDOT_NOVASTC_detectorInventory-RITIS.xml.gz",
+				feeds + "/traffic/VDOT_NOVASTC_detectorZoneData-RITIS.xml.gz",
 				50, 30));
+
+			// Instantiate the timer
+			myTimer = new System.Threading.Timer(new TimerCallback(DataTimerCallback), null, 10, POLL_INTERVAL);
 		}
 
 
@@ -485,7 +488,8 @@ namespace org.fentetix.client.common.traffic
 			}
 			finally
 			{
-				input.Close();
+				if (input != null)
+					input.Close();
 			}
 		}
 

@@ -1,0 +1,40 @@
+namespace org.fentetix.client.common
+{
+    /// <summary>
+    /// An entry of a combo box or list box: the text shown and the value behind it
+    /// (bound with DisplayMember "Text" and ValueMember "Value").
+    /// </summary>
+    public class ListItem
+    {
+        #region Instance Variables
+        private readonly string myText;
+        private readonly string myValue;
+        #endregion
+
+        #region Public Interface
+        public ListItem(string text, string value)
+        {
+            myText = text;
+            myValue = value;
+        }
+
+        /// <summary>The text shown.</summary>
+        public string Text
+        {
+            get { return myText; }
+        }
+
+        /// <summary>The value behind the text, e.g. an id.</summary>
+        public string Value
+        {
+            get { return myValue; }
+        }
+
+        /// <summary>The text, so that list boxes show it.</summary>
+        public override string ToString()
+        {
+            return myText;
+        }
+        #endregion
+    }
+}
