@@ -37,7 +37,7 @@ namespace C1.Win.C1Input
 
         public string EditMask { get { return MaskInfo.EditMask; } set { MaskInfo.EditMask = value; } }
 
-        // The typed value shown, or DBNull.Value when the box is empty.
+        // The typed value shown, or DBNull.Value when the box is empty; a text set is laid out on the mask when it fits.
         public object Value
         {
             get
@@ -54,7 +54,7 @@ namespace C1.Win.C1Input
                 }
                 else if (value is string)
                 {
-                    Text = (string)value;
+                    Text = MaskInfo.Format((string)value) ?? (string)value;
                 }
                 else
                 {

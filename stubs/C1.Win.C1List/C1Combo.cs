@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1List.C1Combo: a ComboBox over a data source or items whose
 // SelectedValue is the ValueMember of the selected item, or the item itself without one, and is
-// chosen by value, by item or by text; ReadOnly keeps the user from changing the choice.
+// chosen by value (or the value's text, e.g. the number 4 for "4"), by item or by text; ReadOnly
+// keeps the user from changing the choice.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -117,6 +118,7 @@ namespace C1.Win.C1List
             {
                 object item = Items[i];
                 if (Equals(FilterItemOnProperty(item, ValueMember), value) || Equals(item, value)
+                    || Convert.ToString(FilterItemOnProperty(item, ValueMember)) == value.ToString()
                     || GetItemText(item) == value.ToString())
                     return i;
             }

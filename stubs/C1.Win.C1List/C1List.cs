@@ -342,7 +342,8 @@ namespace C1.Win.C1List
             myCurrentRow = CurrentCellAddress.Y;
             if (RowChange != null)
                 RowChange(this, EventArgs.Empty);
-            if (SelectedValueChanged != null)
+            // Only a bound list has a selected value to change; AddItem rows have none.
+            if (SelectedValueChanged != null && myDataSource != null)
                 SelectedValueChanged(this, EventArgs.Empty);
         }
 

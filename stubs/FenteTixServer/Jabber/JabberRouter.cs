@@ -319,8 +319,8 @@ namespace FenteTixServer.Jabber
             to.Deliver(new Stanza { Kind = StanzaKind.Presence, From = from, To = BareJid(to.User), Available = IsAvailable(user) });
         }
 
-        /// <summary>A user is available while one of its sessions is.</summary>
-        private static bool IsAvailable(UserRecord user)
+        /// <summary>A user is available while one of its sessions is. Call inside the lock.</summary>
+        public static bool IsAvailable(UserRecord user)
         {
             return mySessions.Exists(s => s.User == user && s.Available);
         }

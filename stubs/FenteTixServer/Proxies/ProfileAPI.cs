@@ -1,4 +1,5 @@
 // Part of the stand-in for the FenteTix server: the ProfileAPI web service, run in-process against the store.
+using System;
 using System.Collections.Generic;
 using System.Web.Services;
 using System.Web.Services.Protocols;
@@ -58,6 +59,73 @@ namespace org.fentetix.client.ws.ProfileAPI
                     caller.ContactIds.Add(contact.UserId);
             }
         }
+
+        /// <summary>Adds the users to the caller's contacts; fault "InvalidUserException", adding none, if one is unknown.</summary>
+        public void addContacts(string[] userIds, string securityToken)
+        {
+            UserRecord caller = ServerStore.CheckToken(securityToken);
+            lock (ServerStore.SyncRoot)
+            {
+                foreach (UserRecord contact in Users(userIds))
+                {
+                    if (!caller.ContactIds.Contains(contact.UserId))
+                        caller.ContactIds.Add(contact.UserId);
+                }
+            }
+        }
+
+        /// <summary>Removes a user from the caller's contacts; fault "InvalidUserException" for an unknown user.</summary>
+        public void removeContact(string userId, string securityToken)
+        {
+            removeContacts(new string[] { userId }, securityToken);
+        }
+
+        /// <summary>Removes the users from the caller's contacts; fault "InvalidUserException", removing none, if one is unknown.</summary>
+        public void removeContacts(string[] userIds, string securityToken)
+        {
+            UserRecord caller = ServerStore.CheckToken(securityToken);
+            lock (ServerStore.SyncRoot)
+            {
+                foreach (UserRecord contact in Users(userIds))
+                    caller.ContactIds.RemoveAll(id => string.Equals(id, contact.UserId, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
+        /// <summary>
+        /// Sets the location and unit the caller starts in when working for the agency; fault
+        /// "InvalidAgencyException" if the caller is no member of it, "InvalidUnitException" for a unit
+        /// that is not the agency's, "InvalidLocationException" for an unknown location.
+        /// </summary>
+        public void changeLoginDefaults(string locationId, string unitId, string agencyId, string securityToken)
+        {
+            UserRecord caller = ServerStore.CheckToken(securityToken);
+            lock (ServerStore.SyncRoot)
+            {
+                AssociationRecord membership = caller.Associations.Find(a => a.AgencyId == agencyId);
+                if (membership == null)
+                    throw Faults.Fault("InvalidAgencyException", "'" + caller.UserId + "' is no member of agency '" + agencyId + "'.");
+                if (!string.IsNullOrEmpty(unitId) && !ServerStore.FindAgency(agencyId).Units.Exists(u => u.UnitId == unitId))
+                    throw Faults.Fault("InvalidUnitException", "Unit '" + unitId + "' is not one of agency '" + agencyId + "'.");
+                if (!string.IsNullOrEmpty(locationId) && !ServerStore.Locations.Exists(l => l.LocationId == locationId))
+                    throw Faults.Fault("InvalidLocationException", "Unknown location '" + locationId + "'.");
+                membership.UnitId = string.IsNullOrEmpty(unitId) ? null : unitId;
+                caller.DefaultLocationId = string.IsNullOrEmpty(locationId) ? null : locationId;
+            }
+        }
+
+        /// <summary>The users of these ids; fault "InvalidUserException" for an unknown one. Call inside the lock.</summary>
+        private static List<UserRecord> Users(string[] userIds)
+        {
+            List<UserRecord> users = new List<UserRecord>();
+            foreach (string userId in userIds ?? new string[0])
+            {
+                UserRecord user = ServerStore.FindUser(userId);
+                if (user == null)
+                    throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
+                users.Add(user);
+            }
+            return users;
+        }
     }
 
     /// <summary>A contact and the agency they work in now.</summary>
@@ -81,5 +149,11 @@ namespace org.fentetix.client.ws.ProfileAPI
     public class ProfileAgency
     {
         public string agencyId;
+    }
+
+    /// <summary>A user of a contact profile.</summary>
+    public class UserContactProfile
+    {
+        public User user;
     }
 }

@@ -1,9 +1,11 @@
 // Part of the stand-in for the FenteTix server: the SearchAPI web service, run in-process against the store.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using FenteTixServer;
+using FenteTixServer.Jabber;
 using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.SearchAPI
@@ -85,6 +87,122 @@ namespace org.fentetix.client.ws.SearchAPI
                     defaultUnit = unit != null ? new SearchUnit { unitId = unit.UnitId, unitName = unit.UnitName } : null
                 };
             }
+        }
+
+        /// <summary>The active skills.</summary>
+        public Skill[] getAllSkills(string securityToken)
+        {
+            ServerStore.CheckToken(securityToken);
+            return ServerStore.Select(ServerStore.Skills, c => c.Status == "active",
+                c => new Skill { skillId = c.Id, skillName = c.Name });
+        }
+
+        /// <summary>The states that have locations.</summary>
+        public State[] getAllStates(string securityToken)
+        {
+            ServerStore.CheckToken(securityToken);
+            return ServerStore.Select(ServerStore.States, c => c.Status == "active", c => new State { stateId = c.Id });
+        }
+
+        /// <summary>
+        /// The users matching every criterion that is set: name and user id patterns (case-insensitive
+        /// prefixes, '*' matches any run of characters), agency, unit, role, state and location of where
+        /// the user works now (else the default location), online only; disciplineIds: any of them
+        /// (null or empty: no filter); skillIds: all of them (null or empty: no filter). Inactive users
+        /// only if includeInactive. Sorted by last and first name, an exact user-id match first.
+        /// </summary>
+        public UserSearchProfile[] searchForUsers2(UserSearchCriteria criteria, string[] disciplineIds, string[] skillIds,
+            bool includeInactive, string securityToken)
+        {
+            ServerStore.CheckToken(securityToken);
+            if (criteria == null)
+                criteria = new UserSearchCriteria();
+            List<UserRecord> found = new List<UserRecord>();
+            lock (ServerStore.SyncRoot)
+            {
+                foreach (UserRecord user in ServerStore.Users)
+                {
+                    if (Matches(user, criteria, disciplineIds, skillIds, includeInactive))
+                        found.Add(user);
+                }
+                found.Sort((a, b) =>
+                {
+                    int exact = IsExactId(b, criteria).CompareTo(IsExactId(a, criteria));
+                    if (exact != 0)
+                        return exact;
+                    int last = string.Compare(a.LastName, b.LastName, StringComparison.OrdinalIgnoreCase);
+                    return last != 0 ? last : string.Compare(a.FirstName, b.FirstName, StringComparison.OrdinalIgnoreCase);
+                });
+                return found.ConvertAll(ToSearchProfile).ToArray();
+            }
+        }
+
+        /// <summary>The help-desk staff (role "5" in an agency) who are online now.</summary>
+        public UserSearchProfile[] getOnlineHelp(string securityToken)
+        {
+            ServerStore.CheckToken(securityToken);
+            return ServerStore.Select(ServerStore.Users,
+                u => u.Status == "active" && JabberRouter.IsAvailable(u) && u.Associations.Exists(a => a.RoleIds.Contains(HelpDeskRoleId)),
+                ToSearchProfile);
+        }
+
+        private const string HelpDeskRoleId = "5";
+
+        /// <summary>Whether the user passes every criterion that is set. Call inside the lock.</summary>
+        private static bool Matches(UserRecord user, UserSearchCriteria c, string[] disciplineIds, string[] skillIds, bool includeInactive)
+        {
+            if (!includeInactive && user.Status != "active")
+                return false;
+            if (!Like(user.LastName, c.lastNamePattern) || !Like(user.FirstName, c.firstNamePattern) || !Like(user.UserId, c.userIdPattern))
+                return false;
+            if (!string.IsNullOrEmpty(c.agencyId) || !string.IsNullOrEmpty(c.unitId) || !string.IsNullOrEmpty(c.roleId))
+            {
+                if (!user.Associations.Exists(a => (string.IsNullOrEmpty(c.agencyId) || a.AgencyId == c.agencyId)
+                        && (string.IsNullOrEmpty(c.unitId) || a.UnitId == c.unitId)
+                        && (string.IsNullOrEmpty(c.roleId) || a.RoleIds.Contains(c.roleId))))
+                    return false;
+            }
+            LocationRecord where = ServerStore.Locations.Find(l => l.LocationId == (user.CurrentLocationId ?? user.DefaultLocationId));
+            if (!string.IsNullOrEmpty(c.stateId) && (where == null || where.StateId != c.stateId))
+                return false;
+            if (!string.IsNullOrEmpty(c.locationId) && (where == null || where.LocationId != c.locationId))
+                return false;
+            if (c.online && !JabberRouter.IsAvailable(user))
+                return false;
+            if (disciplineIds != null && disciplineIds.Length > 0 && !user.DisciplineIds.Exists(d => Array.IndexOf(disciplineIds, d) >= 0))
+                return false;
+            if (skillIds != null && !Array.TrueForAll(skillIds, s => user.SkillIds.Contains(s)))
+                return false;
+            return true;
+        }
+
+        /// <summary>Case-insensitive match of a prefix pattern in which '*' stands for any run of characters; empty matches all.</summary>
+        private static bool Like(string value, string pattern)
+        {
+            if (string.IsNullOrEmpty(pattern))
+                return true;
+            string regex = "^" + Regex.Escape(pattern).Replace("\\*", ".*");
+            return value != null && Regex.IsMatch(value, regex, RegexOptions.IgnoreCase);
+        }
+
+        private static bool IsExactId(UserRecord user, UserSearchCriteria c)
+        {
+            return !string.IsNullOrEmpty(c.userIdPattern) && string.Equals(user.UserId, c.userIdPattern, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The user as a search finds it: agencies, current agency's index, where the user works if online. Call inside the lock.</summary>
+        private static UserSearchProfile ToSearchProfile(UserRecord user)
+        {
+            List<string> agencyIds = user.Associations.ConvertAll(a => a.AgencyId);
+            bool online = JabberRouter.IsAvailable(user);
+            return new UserSearchProfile
+            {
+                userId = user.UserId, firstName = user.FirstName, lastName = user.LastName, status = user.Status,
+                online = online, jid = JabberRouter.BareJid(user),
+                associationIds = agencyIds.ToArray(),
+                agencyIdLocation = Math.Max(0, agencyIds.IndexOf(user.CurrentAgencyId)),
+                currentLocation = online ? ToLocation(user.CurrentLocationId ?? user.DefaultLocationId) : null
+            };
         }
 
         private static Location[] FindLocations(string stateId)
@@ -182,5 +300,60 @@ namespace org.fentetix.client.ws.SearchAPI
         public Location currentLocation;
         public Location defaultLocation;
         public SearchUnit defaultUnit;
+    }
+
+    /// <summary>A skill a user can have.</summary>
+    public class Skill
+    {
+        public string skillId;
+        public string skillName;
+    }
+
+    /// <summary>A state.</summary>
+    public class State
+    {
+        /// <summary>Two-letter code, e.g. "VA".</summary>
+        public string stateId;
+    }
+
+    /// <summary>What a user search looks for; a null or empty pattern or id is no filter.</summary>
+    public class UserSearchCriteria
+    {
+        public string lastNamePattern;
+        public string firstNamePattern;
+        public string userIdPattern;
+        public string agencyId;
+        public string unitId;
+        public string stateId;
+        public string locationId;
+        public string roleId;
+        /// <summary>Online users only.</summary>
+        public bool online;
+    }
+
+    /// <summary>A user as a search finds it.</summary>
+    public class UserSearchProfile
+    {
+        public string userId;
+        public string firstName;
+        public string lastName;
+        /// <summary>"active" or "inactive".</summary>
+        public string status;
+        /// <summary>Signed in to the Jabber service and available.</summary>
+        public bool online;
+        /// <summary>Bare Jabber id, user@server.</summary>
+        public string jid;
+        /// <summary>Ids of the user's agencies.</summary>
+        public string[] associationIds;
+        /// <summary>Index in associationIds of the agency the user works in now.</summary>
+        public int agencyIdLocation;
+        /// <summary>Where the user works now; null when offline.</summary>
+        public Location currentLocation;
+    }
+
+    /// <summary>A user's profile with the skills.</summary>
+    public class UserProfile
+    {
+        public Skill[] skills;
     }
 }

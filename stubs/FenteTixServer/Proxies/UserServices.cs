@@ -46,7 +46,7 @@ namespace org.fentetix.client.ws.UserServices
                 return new user
                 {
                     userId = record.UserId, firstName = record.FirstName, lastName = record.LastName,
-                    emailAddress = record.EmailAddress,
+                    emailAddress = record.EmailAddress, notes = record.Notes, directConnectNumber = record.DirectConnectNumber,
                     rank = rankRecord != null ? new rank { rankId = int.Parse(rankRecord.Id), rankName = rankRecord.Name } : null,
                     workPhoneNumber = Phone(record, "work"),
                     operationCenterPhoneNumber = Phone(record, "operationCenter"),
@@ -82,6 +82,59 @@ namespace org.fentetix.client.ws.UserServices
             }
         }
 
+        /// <summary>The active ranks.</summary>
+        public rank[] getRanks(string securityToken)
+        {
+            ServerStore.CheckToken(securityToken);
+            return ServerStore.Select(ServerStore.Ranks, c => c.Status == "active",
+                c => new rank { rankId = int.Parse(c.Id), rankName = c.Name });
+        }
+
+        /// <summary>
+        /// Replaces the caller's phones (a phone without a number is dropped), direct-connect number and,
+        /// when given, e-mail address; fault "InvalidUserException" when info is another user's,
+        /// "InvalidCarrierException" for an unknown carrier.
+        /// </summary>
+        public void updateUserContactInformation(userContactInformation info, string securityToken)
+        {
+            UserRecord caller = ServerStore.CheckToken(securityToken);
+            lock (ServerStore.SyncRoot)
+            {
+                if (info == null || !string.Equals(info.userId, caller.UserId, System.StringComparison.OrdinalIgnoreCase))
+                    throw Faults.Fault("InvalidUserException", "Only the signed-in user's contact information can be changed.");
+                List<PhoneRecord> phones = new List<PhoneRecord>();
+                AddPhone(phones, "work", info.workPhoneNumber);
+                AddPhone(phones, "operationCenter", info.operationCenterPhoneNumber);
+                AddPhone(phones, "other", info.otherPhoneNumber);
+                AddPhone(phones, "mobile", info.mobilePhoneNumber);
+                caller.Phones = phones;
+                caller.DirectConnectNumber = string.IsNullOrEmpty(info.directConnectNumber) ? null : info.directConnectNumber;
+                if (info.emailAddress != null)
+                    caller.EmailAddress = info.emailAddress;
+            }
+        }
+
+        /// <summary>Adds the phone as a record of this kind unless it has no number. Call inside the lock.</summary>
+        private static void AddPhone(List<PhoneRecord> phones, string kind, mobilePhoneNumber phone)
+        {
+            if (phone == null || string.IsNullOrEmpty(phone.number))
+                return;
+            string carrierId = null;
+            if (phone.carrier != null)
+            {
+                carrierId = phone.carrier.carrierId.ToString();
+                if (!ServerStore.Carriers.Exists(c => c.Id == carrierId))
+                    throw Faults.Fault("InvalidCarrierException", "Unknown carrier " + carrierId + ".");
+            }
+            phoneNumber desk = phone as phoneNumber;
+            phones.Add(new PhoneRecord
+            {
+                Kind = kind, Number = phone.number, Extension = desk != null && desk.extension != "" ? desk.extension : null,
+                CarrierId = carrierId, IsPrimary = phone.isPrimarySpecified && phone.isPrimary,
+                IsText = phone.isTextSpecified && phone.isText
+            });
+        }
+
         /// <summary>The user's phone of this kind, or null. Call inside the lock.</summary>
         private static phoneNumber Phone(UserRecord record, string kind)
         {
@@ -109,6 +162,9 @@ namespace org.fentetix.client.ws.UserServices
         public phoneNumber otherPhoneNumber;
         public mobilePhoneNumber mobilePhoneNumber;
         public string emailAddress;
+        /// <summary>The direct-connect (IDEN) number.</summary>
+        public string directConnectNumber;
+        public string notes;
         public skill[] skills;
         /// <summary>The roles held in the user's current agency.</summary>
         public role[] roles;
@@ -159,5 +215,20 @@ namespace org.fentetix.client.ws.UserServices
     {
         public string roleId;
         public string roleName;
+    }
+
+    /// <summary>The phones and addresses a user gives for themselves.</summary>
+    public class userContactInformation
+    {
+        public string userId;
+        public phoneNumber workPhoneNumber;
+        public phoneNumber operationCenterPhoneNumber;
+        public phoneNumber otherPhoneNumber;
+        public mobilePhoneNumber mobilePhoneNumber;
+        /// <summary>The direct-connect (IDEN) number.</summary>
+        public string directConnectNumber;
+        public string emailAddress;
+        public bool emailNotification;
+        public bool emailNotificationSpecified;
     }
 }

@@ -120,6 +120,10 @@ namespace FenteTixServer.Store
         public List<string> ContactIds;
         public List<PhoneRecord> Phones = new List<PhoneRecord>();
         public List<AssociationRecord> Associations = new List<AssociationRecord>();
+        /// <summary>The direct-connect (IDEN) number.</summary>
+        public string DirectConnectNumber;
+        /// <summary>Notes shown with the user's profile.</summary>
+        public string Notes;
 
         public string CurrentAgencyId;
         public string CurrentUnitId;

@@ -166,6 +166,8 @@ namespace FenteTixServer.Store
                         Phone = Attr(a, "phone"), RoleIds = List(a, "roles")
                     });
                 }
+                foreach (XmlElement n in Children(e, "notes"))
+                    user.Notes = n.InnerText;
                 result.Add(user);
             }
             return result;
