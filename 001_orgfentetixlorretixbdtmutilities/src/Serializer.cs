@@ -20,6 +20,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 		RetainPrivateMembers,
 		SmallestFootprint,
 		AsXML,
+		XML = AsXML,
 		SentToXMLWebService,
 		AsSOAPMsg,
 		MakePortable

@@ -16,6 +16,9 @@ namespace org.fentetix.client.gui
         Night = 11,
         VOIP = 12,
         Application = 13,
-        Empty = 14
+        Empty = 14,
+        Chatroom = 15,
+        OneToOneMessages = 16,
+        Query_Result = 17
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using org.fentetix.cmcf;
+using org.fentetix.lorretix.bdtm.utilities;
 
 namespace org.fentetix.client.gui
 {

@@ -7,6 +7,7 @@ using GisSharpBlog.NetTopologySuite.Geometries;
 using org.fentetix.cmcf.gis.gps;
 using org.fentetix.client.common;
 using Point = GisSharpBlog.NetTopologySuite.Geometries.Point;
+using Location = org.fentetix.cmcf.gis.engine.Location;
 namespace org.fentetix.client.gui
 {
     public class GPSLayer : TileLayer
@@ -22,7 +23,7 @@ namespace org.fentetix.client.gui
             myImagedBased = false;
             myGPSTrackerImage =
                 Image.FromFile(
-                    Application.StartupPath + "\\mmedia\\images\\dot16.png");
+                    System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "dot16.png"));
             myTrackerPen = new Pen(Color.LemonChiffon, 2);
             LocationManager.GetInstance().Location += new LocationEventHandler(GPSLayer_Location);
            

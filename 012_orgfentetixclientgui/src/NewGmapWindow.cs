@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using org.fentetix.client.common;
 using org.fentetix.client.ws.IncidentAPI;
 using org.fentetix.cmcf.gis.engine;
-using org.fentetix.client.ws.CameraAPI;
 
 namespace org.fentetix.client.gui
 {
@@ -142,7 +141,7 @@ namespace org.fentetix.client.gui
             {
                 buttonTrackLocation.Visible = true;
                 gmap.Overlays.Add(gpsLayer);
-                string imgPath = Application.StartupPath + "\\mmedia\\images\\dot16.png";
+                string imgPath = Path.Combine(Application.StartupPath, "mmedia", "images", "dot16.png");
                 if (File.Exists(imgPath))
                 {
                     myGPSTrackerImage = (Bitmap)Image.FromFile(imgPath);
@@ -478,7 +477,7 @@ namespace org.fentetix.client.gui
             foreach(MapDataPoint md in mdCameras)
             {
                 PointLatLng p = new PointLatLng(md.GeoPoint.Y, md.GeoPoint.X);
-                Bitmap camera = new Bitmap(Application.StartupPath + "\\mmedia\\images\\cameragreen22.png");
+                Bitmap camera = new Bitmap(Path.Combine(Application.StartupPath, "mmedia", "images", "cameragreen22.png"));
                 GMarkerGoogle mdCamera = new GMarkerGoogle(p, camera);
                 mdCamera.Tag = md.Description;
                 mdCamera.ToolTipText = md.Name;
@@ -604,7 +603,7 @@ namespace org.fentetix.client.gui
 
                 if (pll.Lat != 0)
                 {
-                    Bitmap incidentIcon = new Bitmap(Application.StartupPath + "\\mmedia\\images\\sensorred.png");
+                    Bitmap incidentIcon = new Bitmap(Path.Combine(Application.StartupPath, "mmedia", "images", "sensorred.png"));
                     GMarkerGoogle incidentMarker = new GMarkerGoogle(pll, incidentIcon);
                     incidentMarker.ToolTipText = incident.incidentName;
                     // store incidentDisplayId in Tag to use it later

@@ -18,8 +18,7 @@ namespace org.fentetix.cmcf.gis.engine
         {
             myImagedBased = false;
 
-            myMarkerImage = Image.FromFile(Application.StartupPath
-                + @"\mmedia\images\marker.png");
+            myMarkerImage = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "marker.png"));
 
             IsVisible = false;
             myData = new List<MapDataPoint>();

@@ -28,7 +28,7 @@ namespace org.fentetix.cmcf.gis.engine
         {
             myPoints = new List<MapDataPoint>();
             myImagedBased = true;
-            myMarkerImage = new Bitmap(Application.StartupPath + "\\mmedia\\images\\redpin.png");
+            myMarkerImage = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "redpin.png"));
             myGutter = 50;
         }
 

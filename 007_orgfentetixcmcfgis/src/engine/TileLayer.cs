@@ -235,7 +235,7 @@ namespace org.fentetix.cmcf.gis.engine
             myData = new List<MapDataPoint>();
             myIsTimeline = false;
             FiresUpdate = false;
-            myMarkerImage = new Bitmap(Application.StartupPath + "\\mmedia\\images\\cameragreen22.png");      
+            myMarkerImage = new Bitmap(System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "cameragreen22.png"));      
 
             myTimer_Elapsed(null, null);
         }

@@ -1136,7 +1136,7 @@ public class TileManager : Control
 
         myTiles = new List<Tile>();
 
-        string gpsIconPath = Application.StartupPath + @"\mmedia\images\dot16.png";
+        string gpsIconPath = System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "dot16.png");
         if (File.Exists(gpsIconPath))
         {
             myGPSTrackerImage = Image.FromFile(gpsIconPath);
@@ -1147,7 +1147,7 @@ public class TileManager : Control
         }
         myGPSTrackerVisible = false;
 
-        string markerPath = Application.StartupPath + @"\mmedia\images\marker.png";
+        string markerPath = System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "marker.png");
         if (File.Exists(markerPath))
         {
             myMarkerImage = Image.FromFile(markerPath);

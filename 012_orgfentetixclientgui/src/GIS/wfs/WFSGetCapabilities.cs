@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using IO = System.IO;
 using System.Xml;
 using org.fentetix.client.common;
+using org.fentetix.cmcf;
 using System.Xml.XPath;
 using System.Xml.Schema;
 
@@ -19,7 +20,11 @@ namespace org.fentetix.client.gui.GIS.wfs
 
             try
             {
-                HTTPPoller http = new HTTPPoller("http://203.0.113.10:8080/geoserver/wfs?request=getcapabilities");
+                string server = Config.ReadConfigInfo("coreSystemConfig", "wfsServer", SettingType.SYSTEM_PARAM);
+                server = server == null ? string.Empty : server.Trim();
+                if (server == string.Empty)
+                    server = "http://127.0.0.1:8080/geoserver/wfs";
+                HTTPPoller http = new HTTPPoller(server + "?request=getcapabilities");
                 http.Get();
             
                 XmlDocument dom = new XmlDocument();

@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+namespace org.fentetix.client.gui
+{
+    /// <summary>
+    /// Base form of the program. Its static part applies the current colour scheme and font to
+    /// forms and controls (frmFenteTix.ColorScheme.cs).
+    /// </summary>
+    public partial class frmFenteTix : Form
+    {
+        #region Constructors
+        public frmFenteTix()
+        {
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Flashes the form's caption until StopFlashing is called on the FlashManager or, if
+        /// stopWhenActivated, until the user activates the form. May be called from any thread.
+        /// </summary>
+        public void StartFlashingUntilStopped(bool stopWhenActivated)
+        {
+            FlashManager.StartFlashing(this, true, stopWhenActivated);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace org.fentetix.client.gui
+{
+    /// <summary>
+    /// Base of every work pane: a window that the WorkPaneManager shows, docks beside the control
+    /// center or lets float.
+    /// </summary>
+    public class frmWorkPane : frmFenteTix
+    {
+        #region Private Member Variables
+        private bool myDoZOrder;
+        private bool myIsDocked;
+        private bool myIsModalDialog;
+        private bool myHideOnClose;
+        private bool myIsPlacedDocked;
+        private Rectangle myFloatingBounds;
+        private FormBorderStyle myFloatingBorderStyle;
+        private bool myFloatingShowInTaskbar;
+        #endregion
+
+        #region Constructors
+        /// <summary>A floating work pane that shows in the taskbar.</summary>
+        public frmWorkPane()
+            : this(false, true, false, false, false)
+        {
+        }
+
+        /// <param name="doZOrder">Workpane should implement its own z-order manager if true.</param>
+        /// <param name="showInTaskBar">Workpane should appear in the taskbar and be in the Alt-Tab dialog box.</param>
+        /// <param name="isDocked">Workpane is docked beside the control center if true.</param>
+        /// <param name="isModalDialog">Workpane will be 'sited' on its owner and cannot be moved outside the owner's bounds.</param>
+        /// <param name="hideOnClose">Workpane is hidden, not closed, when the user closes it (the pane is kept for reuse).</param>
+        public frmWorkPane(bool doZOrder, bool showInTaskBar, bool isDocked, bool isModalDialog, bool hideOnClose)
+        {
+            myDoZOrder = doZOrder;
+            myIsDocked = isDocked;
+            myIsModalDialog = isModalDialog;
+            myHideOnClose = hideOnClose;
+            ShowInTaskbar = showInTaskBar;
+        }
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// True when the pane sits beside the control center. Changing it on a shown pane docks or
+        /// undocks it at once.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool IsDocked
+        {
+            get { return myIsDocked; }
+            set
+            {
+                if (myIsDocked == value)
+                {
+                    return;
+                }
+                myIsDocked = value;
+                if (Visible && !IsDisposed)
+                {
+                    WorkPaneManager.GetInstance().DockingChanged(this);
+                }
+            }
+        }
+
+        /// <summary>True when the pane keeps its own z-order; otherwise the WorkPaneManager does.</summary>
+        public bool DoZOrder
+        {
+            get { return myDoZOrder; }
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>Flashes the pane's caption; if untilStopped, until StopFlashing, else a few times.</summary>
+        public void StartFlashing(bool untilStopped)
+        {
+            FlashManager.StartFlashing(this, untilStopped, false);
+        }
+
+        public void StopFlashing()
+        {
+            FlashManager.StopFlashing(this);
+        }
+
+        /// <summary>Anchors the pane's panels so they follow its size; called when the pane loads.</summary>
+        public virtual void AnchorPanels()
+        {
+        }
+        #endregion
+
+        #region Internal Methods
+        /// <summary>Puts the pane, borderless and out of the taskbar, on the given bounds beside the control center.</summary>
+        internal void PlaceDocked(Rectangle bounds)
+        {
+            if (!myIsPlacedDocked)
+            {
+                myFloatingBounds = Bounds;
+                myFloatingBorderStyle = FormBorderStyle;
+                myFloatingShowInTaskbar = ShowInTaskbar;
+                myIsPlacedDocked = true;
+            }
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = bounds;
+        }
+
+        /// <summary>Gives an undocked pane back the border, taskbar entry and bounds it had before it was docked.</summary>
+        internal void RestoreFloating()
+        {
+            if (!myIsPlacedDocked)
+            {
+                return;
+            }
+            myIsPlacedDocked = false;
+            FormBorderStyle = myFloatingBorderStyle;
+            ShowInTaskbar = myFloatingShowInTaskbar;
+            Bounds = myFloatingBounds;
+        }
+        #endregion
+
+        #region Overrides
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            AnchorPanels();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (myHideOnClose && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
+
+        protected override void OnMove(EventArgs e)
+        {
+            base.OnMove(e);
+            if (myIsModalDialog && Owner != null && WindowState == FormWindowState.Normal)
+            {
+                Rectangle owner = Owner.Bounds;
+                int left = Math.Max(owner.Left, Math.Min(Left, owner.Right - Width));
+                int top = Math.Max(owner.Top, Math.Min(Top, owner.Bottom - Height));
+                if (left != Left || top != Top)
+                {
+                    Location = new Point(left, top);
+                }
+            }
+        }
+        #endregion
+    }
+}
