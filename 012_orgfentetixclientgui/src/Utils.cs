@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using log4net;
 using org.fentetix.cmcf;
+using Agency = org.fentetix.client.ws.SearchAPI.Agency;
 
 namespace org.fentetix.client.gui
 {
@@ -103,6 +104,22 @@ namespace org.fentetix.client.gui
         #endregion
 
         #region Text
+        /// <summary>The short name of the agency with this id among the agencies (the session's list of all agencies); the id if it is not there.</summary>
+        public static string GetAgencyShortName(string agencyId, Agency[] agencies)
+        {
+            if (agencies != null)
+            {
+                foreach (Agency agency in agencies)
+                {
+                    if (agency != null && agency.agencyId == agencyId)
+                    {
+                        return agency.agencyShortName;
+                    }
+                }
+            }
+            return agencyId;
+        }
+
         /// <summary>Replaces typographic ("smart") quotation marks with plain ' and ".</summary>
         public static string NormalizeQuotationChars(string text)
         {

@@ -62,7 +62,8 @@ namespace FenteTix.Tests.Part007
             LocationEventHandler handler = (s, e) => { received = e.Location; got.Set(); };
             gps.Location += handler;
             using (var sender = new UdpClient())
-            using (var timer = new Timer(_ => sender.Send(Encoding.ASCII.GetBytes(GGA), GGA.Length, "127.0.0.1", port), null, 0, 300))
+            // A tick may still run while the sender is disposed.
+            using (var timer = new Timer(_ => { try { sender.Send(Encoding.ASCII.GetBytes(GGA), GGA.Length, "127.0.0.1", port); } catch (ObjectDisposedException) { } }, null, 0, 300))
             {
                 gps.ActivateLocalGPSDevice(PINPOINT, null, port.ToString());
                 Assert.True(got.Wait(TimeSpan.FromSeconds(10)));
