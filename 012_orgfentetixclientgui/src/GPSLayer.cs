@@ -23,7 +23,7 @@ namespace org.fentetix.client.gui
             myImagedBased = false;
             myGPSTrackerImage =
                 Image.FromFile(
-                    Application.StartupPath + "\\mmedia\\images\\dot16.png");
+                    System.IO.Path.Combine(Application.StartupPath, "mmedia", "images", "dot16.png"));
             myTrackerPen = new Pen(Color.LemonChiffon, 2);
             LocationManager.GetInstance().Location += new LocationEventHandler(GPSLayer_Location);
            
