@@ -4,9 +4,10 @@ namespace org.fentetix.client.common
 {
     /// <summary>
     /// A contact of the signed-in user's contact list (Session "org.fentetix.client.myContactList",
-    /// keyed by user id): the contact's profile and their presence.
+    /// keyed by user id): the contact's profile and their presence. Contacts sort by last, then
+    /// first name.
     /// </summary>
-    public class ContactProfile
+    public class ContactProfile : System.IComparable
     {
         #region Instance Variables
         private readonly ws.ProfileAPI.UserActiveProfile myProfile;
@@ -32,7 +33,22 @@ namespace org.fentetix.client.common
             get { return myContactStatus; }
             set { myContactStatus = value; }
         }
+
+        public int CompareTo(object other)
+        {
+            ContactProfile contact = other as ContactProfile;
+            if (contact == null)
+            {
+                return 1;
+            }
+            return string.Compare(SortName, contact.SortName, System.StringComparison.CurrentCultureIgnoreCase);
+        }
         #endregion
+
+        private string SortName
+        {
+            get { return myProfile.user.lastName + ", " + myProfile.user.firstName; }
+        }
     }
 
     /// <summary>The contacts CommonTasksManager.ContactsRefreshed hands out.</summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using org.fentetix.client.ws.ProfileAPI;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
-using org.fentetix.client.ws.SystemAPI;
 using org.fentetix.cmcf;
 using org.fentetix.client.messaginghelper;
 using org.fentetix.cmcf.cmm;

@@ -9,6 +9,7 @@ using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.directory.workItems;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
+using WIGetAllSkills = org.fentetix.client.directory.workItems.WIGetAllSkills;
 using log4net;
 
 namespace org.fentetix.client.directory

@@ -19,7 +19,7 @@ using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.UserServices;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
-using mywebservice = org.fentetix.client.ws.SearchAPI.CentraxSearchesService;
+using WIGetAllSkills = org.fentetix.client.directory.workItems.WIGetAllSkills;
 
 namespace org.fentetix.client.directory
 {
@@ -55,7 +55,7 @@ namespace org.fentetix.client.directory
         private void GetAllSkillsLocalFile()
         {
             string s_locAppDataDir = Environment.GetEnvironmentVariable("LocalAppData");
-            string strXMLDataPath = "\\FenteTixClient";
+            string strXMLDataPath = "FenteTixClient";
             string s_dataPath = Path.Combine(Path.Combine(s_locAppDataDir, strXMLDataPath), @"data\DirSkills.xml"); 
             
             Utils.PopulateC1ListWithXml(c1LstSkills, s_dataPath, "", "skill",
@@ -130,7 +130,7 @@ namespace org.fentetix.client.directory
         private void GetAllDisciplinesLocalFile()
         {
             string s_locAppDataDir = Environment.GetEnvironmentVariable("LocalAppData");
-            string strXMLDataPath = "\\FenteTixClient";
+            string strXMLDataPath = "FenteTixClient";
             string s_dataPath = Path.Combine(Path.Combine(s_locAppDataDir, strXMLDataPath), @"data\DirDisciplines.xml"); 
             
             Utils.PopulateC1ListWithXml(c1LstDisciplines, s_dataPath, "", "discipline",

@@ -9,10 +9,10 @@ using System.Runtime.Remoting;
 using org.fentetix.client.gui;
 using org.fentetix.client.common;
 using org.fentetix.client.common.workItems;
-using org.fentetix.client.common.remoting;
 using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.UserAdminAPI;
 using org.fentetix.client.ws;
+using Agency = org.fentetix.client.ws.SearchAPI.Agency;
 
 using org.fentetix.client.messaginghelper;
 
@@ -20,9 +20,7 @@ using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
 
 using org.fentetix.cmcf.cmm;
-using org.fentetix.client.messaginghelper.messageinfoholder;
 
-using org.fentetix.client.directory.record;
 using C1.Win.C1List;
 using C1.Win.C1Command;
 
@@ -39,7 +37,7 @@ namespace org.fentetix.client.directory
 
         private void getProfile_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
-            this.myLog.Error("Exception.", e.Exception);
+            myLog.Error("Exception.", e.Exception);
         }
 
         private void getProfile_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -55,7 +53,7 @@ namespace org.fentetix.client.directory
             }
             catch (Exception ex)
             {
-                this.myLog.Error("Exception", ex);
+                myLog.Error("Exception", ex);
             }
         }
 
@@ -67,13 +65,13 @@ namespace org.fentetix.client.directory
             }
             catch (Exception ex)
             {
-                this.myLog.Error(ex.ToString());
+                myLog.Error(ex.ToString());
             }
         }
 
         private void getAdminProfile_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
-            this.myLog.Error("Failed to get user profile.", e.Exception);
+            myLog.Error("Failed to get user profile.", e.Exception);
         }
 
         private void SetDefaultAffiliation()
@@ -503,7 +501,7 @@ namespace org.fentetix.client.directory
             }
             catch (Exception ex)
             {
-                this.myLog.Error("ProfileIM_Click", ex);
+                myLog.Error("ProfileIM_Click", ex);
             }
         }
 

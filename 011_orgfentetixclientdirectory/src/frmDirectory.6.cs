@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using log4net;
 using C1.Win.C1List;
-using C1.Win.C1List.ListBase;
 using C1.Win.C1Command;
 
 using org.fentetix.cmcf;
@@ -13,10 +12,7 @@ using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.AgencyAdminAPI;
 using org.fentetix.client.common;
 using org.fentetix.client.common.workItems;
-using org.fentetix.client.common.utility;
-using org.fentetix.client.directory.environment;
 using org.fentetix.client.directory.workItems;
-using org.fentetix.client.common.exceptions;
 
 namespace org.fentetix.client.directory
 {

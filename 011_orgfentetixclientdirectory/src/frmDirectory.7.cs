@@ -20,12 +20,8 @@ using org.fentetix.client.directory.workItems;
 using C1.Win.C1Input;
 
 using org.fentetix.client.ws;
-using org.fentetix.client.gui.Controls;
-using org.fentetix.client.directory.Controls;
-using org.fentetix.client.directory.Helpers;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.messaginghelper;
-using org.fentetix.client.messaginghelper.Controls;
 using org.fentetix.client.ws.UserServices;
 #endregion using
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using System.Reflection;
 
 using log4net;
 
@@ -10,10 +9,8 @@ using org.fentetix.client.gui;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.client.ws.SearchAPI;
-using org.fentetix.client.ws.Location;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.ws.ProfileAPI;
-using org.fentetix.client.gui.XMLRepository;
 using org.fentetix.client.common;
 
 
@@ -25,9 +22,6 @@ namespace org.fentetix.client.directory
 {
 	public partial class  frmDirectory : org.fentetix.client.gui.frmWorkPane
 	{
-        #region Constants and Member Variables
-		private static readonly ILog myLog = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
-        #endregion
 
         private void txtMyEmail_Leave(object sender, EventArgs e)
         {

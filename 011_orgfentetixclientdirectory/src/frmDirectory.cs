@@ -4,19 +4,17 @@ using System.Windows.Forms;
 using C1.Win.C1Command;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
-using org.fentetix.cmcf.xmpp;
 using org.fentetix.client.common;
-using org.fentetix.client.common.formhelpers;
 using org.fentetix.client.common.workItems;
 using org.fentetix.client.ws;
+using SearchAPI = org.fentetix.client.ws.SearchAPI;
+using UserAdminAPI = org.fentetix.client.ws.UserAdminAPI;
 using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.UserServices;
 using org.fentetix.client.ws.UserAdminAPI;
 using System.ComponentModel;
-using org.fentetix.client.dwm;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.client.gui;
-using org.fentetix.client.gui.monitors;
 using log4net;
 
 namespace org.fentetix.client.directory {

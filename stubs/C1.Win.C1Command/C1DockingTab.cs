@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTab: a TabControl that keeps every page
 // in its order, so that pages hidden with TabVisible come back at their place; it asks before
-// the selected page changes (SelectedIndexChanging) and paints each tab in its page's colour.
+// the selected page changes (SelectedIndexChanging) and paints each tab in its page's colour. As
+// ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -141,6 +142,23 @@ namespace C1.Win.C1Command
                 if (page.Owner == this)
                     page.Owner = null;
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (C1DockingTabPage page in myPages)
+                CreateHandles(page);
+        }
+
+        private static void CreateHandles(Control control)
+        {
+            if (!control.IsHandleCreated)
+            {
+                IntPtr handle = control.Handle;
+            }
+            foreach (Control child in control.Controls)
+                CreateHandles(child);
         }
 
         protected override void OnSelecting(TabControlCancelEventArgs e)

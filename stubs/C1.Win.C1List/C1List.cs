@@ -178,6 +178,7 @@ namespace C1.Win.C1List
                     if (i < properties.Count)
                         base.Columns[i].HeaderText = properties[i].Name;
                 }
+                bool hadCurrentRow = CurrentCell != null;
                 foreach (object item in items)
                 {
                     object[] values = new object[properties.Count];
@@ -185,6 +186,7 @@ namespace C1.Win.C1List
                         values[i] = properties[i].GetValue(item);
                     Rows[Rows.Add(values)].Tag = item;
                 }
+                KeepWithoutCurrentRow(hadCurrentRow);
             }
         }
 
@@ -200,7 +202,20 @@ namespace C1.Win.C1List
                 while (index < Rows.Count && Compare(GetItemText(index, mySortCol), key) <= 0)
                     index++;
             }
+            bool hadCurrentRow = CurrentCell != null;
             Rows.Insert(index, fields);
+            KeepWithoutCurrentRow(hadCurrentRow);
+        }
+
+        // Rows added to a list without a current row leave it so, unselected (the grid would make
+        // the first one current): the user's click picks the current row.
+        private void KeepWithoutCurrentRow(bool hadCurrentRow)
+        {
+            if (!hadCurrentRow && CurrentCell != null)
+            {
+                CurrentCell = null;
+                ClearSelection();
+            }
         }
 
         public void SetAddItemData(int row, int col, string text)

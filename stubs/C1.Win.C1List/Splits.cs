@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne C1List's column objects: the split (the list has one), its display
-// columns (width, visibility, style, whether FetchCellStyle is asked) and the data columns
-// (caption, cell text), each over one DataGridView column of the C1List.
+// columns (width, no less than the grid allows, visibility, style, whether FetchCellStyle is
+// asked) and the data columns (caption, cell text), each over one DataGridView column of the C1List.
+using System;
 using System.Windows.Forms;
 
 namespace C1.Win.C1List
@@ -75,7 +76,7 @@ namespace C1.Win.C1List
         public Style Style { get; private set; }
         public C1DataColumn DataColumn { get; private set; }
 
-        public int Width { get { return myColumn.Width; } set { myColumn.Width = value; } }
+        public int Width { get { return myColumn.Width; } set { myColumn.Width = Math.Max(value, myColumn.MinimumWidth); } }
 
         public bool Visible { get { return myColumn.Visible; } set { myColumn.Visible = value; } }
     }

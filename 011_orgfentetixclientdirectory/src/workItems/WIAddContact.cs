@@ -3,7 +3,6 @@ using System;
 using log4net;
 
 using org.fentetix.client.ws;
-using org.fentetix.client.ws.Location;
 using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.ProfileAPI;
 

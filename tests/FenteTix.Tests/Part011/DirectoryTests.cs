@@ -1,0 +1,279 @@
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using C1.Win.C1Input;
+using C1.Win.C1List;
+using org.fentetix.client.directory;
+using org.fentetix.client.messaginghelper;
+using org.fentetix.client.common;
+using org.fentetix.client.ws.PresenceAPI;
+using org.fentetix.client.ws.ProfileAPI;
+using org.fentetix.client.ws.SearchAPI;
+using org.fentetix.client.ws.UserServices;
+using org.fentetix.cmcf.cmm;
+using Server = FenteTix.Tests.Part002.Server;
+using Xunit;
+
+namespace FenteTix.Tests.Part011
+{
+    [Collection("CMCF")]
+    public class DirectoryTests
+    {
+        [Fact]
+        public void OpeningThePaneLoadsRanksCarriersProfileUnitsAndContacts()
+        {
+            using (var pane = new DirectoryPane())
+            {
+                var rank = pane.Control<C1Combo>("cboMyProfRank");
+                var unit = pane.Control<C1Combo>("cboMyProfCurUnit");
+                pane.WaitFor(() => rank.SelectedText == "Captain", "rank");
+                pane.WaitFor(() => unit.SelectedText == "Patrol Division", "current unit");
+                pane.WaitFor(() => pane.Control<C1Combo>("cboMyPhoneCarrierMobile").SelectedText == "AT&T", "carrier");
+                Assert.Equal("John Smith", pane.Get(() => pane.Control<Label>("lblMyProfName").Text));
+                Assert.Equal("Fairfax County Police Department", pane.Get(() => pane.Control<Label>("lblMyProfAgency").Text));
+                Assert.Equal("(703) 555-0201", pane.Get(() => pane.Control<C1TextBox>("txtMyPhoneWork").Text));
+                Assert.Equal("Contacts (3)", pane.Get(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text));
+                Assert.Equal(5, pane.Get(() => pane.Control<C1List>("c1LstSkills").ListCount));
+                Assert.Equal("Police", pane.Get(() => pane.Control<C1List>("c1LstDisciplines").GetItemText(3, 0)));
+                Assert.Equal(5, pane.Get(() => pane.Control<C1Combo>("cboAgency").ListCount));
+                Assert.Equal(4, pane.Get(() => pane.Control<C1Combo>("cboState").ListCount));
+            }
+        }
+    
+        [Fact]
+        public void SearchingNarrowsTheUsersByEachCriterion()
+        {
+            using (var pane = new DirectoryPane())
+            {
+                Assert.Equal(new[] { "Jones, Mary" }, Search(pane, () => pane.Control<TextBox>("mytxtLastName").Text = "jo"));
+                Assert.Equal(new[] { "Lee, Brian" }, Search(pane, () => pane.Control<TextBox>("mytxtUserID").Text = "BLEE"));
+
+                ShowTab(pane, "c1DockingTabSearch", "c1dtpSearch");
+                pane.Click("mybtnClear");
+                pane.Do(() => pane.Control<C1Combo>("cboAgency").SelectedText = "Fairfax County Police Department");
+                pane.WaitFor(() => pane.Control<C1Combo>("cboUnit").ListCount == 3, "units of FCPD");
+                Assert.Equal(new[] { "Jones, Mary" }, Search(pane, () => pane.Control<C1Combo>("cboUnit").SelectedText = "Criminal Investigations", false));
+
+                Assert.Equal(new[] { "Jones, Mary" }, Search(pane, () =>
+                {
+                    pane.Control<C1Combo>("cboState").SelectedText = "Virginia";
+                    pane.Control<C1Combo>("cboLocation").SelectedText = "Arlington County";
+                }));
+                Assert.Equal(new[] { "Garcia, Ana" }, Search(pane, () =>
+                {
+                    SelectRows(pane.Control<C1List>("c1LstSkills"), "Spanish Speaker", "HAZMAT Technician");
+                }));
+                Assert.Equal("2 selected", pane.Get(() => pane.Control<Label>("mylblSkillsSelected").Text));
+                Assert.Equal(new[] { "Garcia, Ana" }, Search(pane, () => SelectRows(pane.Control<C1List>("c1LstDisciplines"), "Fire")));
+                Assert.Equal(new[] { "Smith, John" }, Search(pane, () => pane.Control<CheckBox>("mychkOnlineOnly").Checked = true));
+
+                Assert.Empty(Search(pane, () => pane.Control<TextBox>("mytxtLastName").Text = "Nobody"));
+                Assert.Equal("Results (0)", pane.Get(() => pane.Control<C1DockingTabPage>("c1dtpResults").Text));
+            }
+        }
+
+        [Fact]
+        public void AProfileOpensFromEveryList()
+        {
+            CMMController sysadmin = Server.Other("sysadmin");
+            try
+            {
+                using (var pane = new DirectoryPane())
+                {
+                    Search(pane, () => pane.Control<TextBox>("mytxtLastName").Text = "Jones");
+                    OpenProfile(pane, "ctrUserSearchListing", "Jones, Mary", "cmdProfile", "Mary Jones");
+                    Assert.Equal("Sergeant", pane.Get(() => pane.Control<Label>("lblProfileUserRank").Text));
+                    Assert.Equal("Spanish Speaker", pane.Get(() => pane.Control<Label>("lblProfileSkills").Text));
+                    Assert.Equal("Criminal Investigations", pane.Get(() => pane.Control<Label>("lblProfileCurUnit").Text));
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpMyContacts");
+                    OpenProfile(pane, "ctrMyContactsList", "Garcia, Ana", "cmdContactsProfile", "Ana Garcia");
+                    Assert.StartsWith("Bilingual", pane.Get(() => pane.Control<TextBox>("txtMyProfileNotes").Text));
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineUsers");
+                    pane.WaitFor(() => pane.Rows("ctrOnlineUsersList").Length == 2, "online users");
+                    OpenProfile(pane, "ctrOnlineUsersList", "Admin, Sam", "mybtnOnlineProfile", "Sam Admin");
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineHelp");
+                    pane.WaitFor(() => pane.Rows("ctrOnlineHelpList").Length == 1, "online help");
+                    OpenProfile(pane, "ctrOnlineHelpList", "Admin, Sam", "mybtnHelpProfile", "Sam Admin");
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpUnits");
+                    pane.WaitFor(() => pane.Rows("ctrUnitList").Length == 1, "unit members");
+                    OpenProfile(pane, "ctrUnitList", "Smith, John", "mybtnUnitsProfile", "John Smith");
+                    Assert.Equal("Fairfax County Police Department", pane.Get(() => pane.Control<Label>("lblProfileAgencyAffiliation").Text));
+                }
+            }
+            finally
+            {
+                sysadmin.Dispose();
+            }
+        }
+
+        [Fact]
+        public void OnlineUsersHelpDeskAndUnitMembersAreListed()
+        {
+            using (var pane = new DirectoryPane())
+            {
+                ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineHelp");
+                pane.WaitFor(() => pane.Control<Label>("mylblOnlineHelpInfo").Text.StartsWith("There are no Help Desk Operators"), "no help desk");
+                CMMController sysadmin = Server.Other("sysadmin");
+                CMMController mjones = Server.Other("mjones");
+                try
+                {
+                    pane.Click("mybtnHelpRefresh");
+                    pane.WaitFor(() => pane.Control<Label>("mylblOnlineHelpInfo").Text.StartsWith("To speak with Help Desk Operators"), "help desk");
+                    Assert.Equal("1|Admin, Sam|FenteTix Support|1|0", Assert.Single(pane.Rows("ctrOnlineHelpList")));
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineUsers");
+                    pane.WaitFor(() => pane.Get(() => pane.Control<C1DockingTabPage>("c1dtpUsersOnline").Text) == "Users (3)", "online users");
+                    Assert.Contains("1|Jones, Mary|Fairfax County Police Department|Arlington County|3|1", pane.Rows("ctrOnlineUsersList"));
+
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpUnits");
+                    pane.WaitFor(() => pane.Rows("ctrUnitList").Length == 2, "unit members");
+                    Assert.Equal(new[] { "mjones/Criminal Investigations|1|Criminal Investigations|Arlington County|Jones, Mary",
+                        "jsmith/Patrol Division|1|Patrol Division|Fairfax County|Smith, John" }, pane.Rows("ctrUnitList"));
+                }
+                finally
+                {
+                    sysadmin.Dispose();
+                    mjones.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void StartingAnIMAsksForTheMessagingPane()
+        {
+            string asked = null;
+            OneToOneMessagingActivationRequestedDelegate onRequest = userId => asked = userId;
+            MessageActivationRequester.OneToOneMessagingActivationRequested += onRequest;
+            try
+            {
+                using (var pane = new DirectoryPane())
+                {
+                    Search(pane, () => pane.Control<TextBox>("mytxtFirstName").Text = "Ana");
+                    pane.Select("ctrUserSearchListing", "Garcia, Ana");
+                    pane.Click("cmdIm");
+                    Assert.Equal("agarcia", asked);
+                }
+            }
+            finally
+            {
+                MessageActivationRequester.OneToOneMessagingActivationRequested -= onRequest;
+            }
+        }
+
+        [Fact]
+        public void AContactIsAddedAndRemovedAfterTheUserConfirms()
+        {
+            using (var pane = new DirectoryPane())
+            {
+                try
+                {
+                    Search(pane, () => pane.Control<TextBox>("mytxtLastName").Text = "Lee");
+                    pane.Select("ctrUserSearchListing", "Lee, Brian");
+                    pane.Click("cmdAddToContacts");
+                    pane.WaitFor(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text == "Contacts (4)", "contact added");
+                    Assert.Contains("blee", Contacts());
+
+                    pane.Select("ctrMyContactsList", "Lee, Brian");
+                    pane.ClickAndAnswer("cmdContactsRemove", "Remove Contact", "No");
+                    pane.ClickAndAnswer("cmdContactsRemove", "Remove Contact", "Yes");
+                    pane.WaitFor(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text == "Contacts (3)", "contact removed");
+                    Assert.DoesNotContain("blee", Contacts());
+                }
+                finally
+                {
+                    if (Contacts().Contains("blee"))
+                        Profiles().removeContact("blee", Server.SignedIn().SecurityToken);
+                }
+            }
+        }
+
+        [Fact]
+        public void MyProfileSubmitsPresenceRankContactInformationAndLoginDefaults()
+        {
+            string token = Server.SignedIn().SecurityToken;
+            user before = new UserServices().getUser("jsmith", token);
+            try
+            {
+                using (var pane = new DirectoryPane())
+                {
+                    ShowTab(pane, "c1DockingTabMain", "c1dtpMyProfile");
+                    pane.WaitFor(() => pane.Control<C1Combo>("cboMyProfRank").SelectedText == "Captain", "my profile");
+                    pane.WaitFor(() => pane.Control<C1Combo>("cboMyProfDefLoc").SelectedText == "Fairfax County", "my locations");
+                    pane.Do(() =>
+                    {
+                        pane.Control<C1Combo>("cboMyProfCurLoc").SelectedText = "Loudoun County";
+                        pane.Control<C1Combo>("cboMyProfDefLoc").SelectedText = "Arlington County";
+                        pane.Control<C1Combo>("cboMyProfRank").SelectedText = "Lieutenant";
+                        pane.Control<C1TextBox>("txtMyPhoneWork").Value = "7035550222";
+                        pane.Control<TextBox>("txtMyEmail").Text = "john.smith@fcpd.example";
+                    });
+                    pane.Click("btnMyProfSubmit");
+                    pane.WaitFor(() => Session.GetInstance()[Session.CURRENT_LOCATION_ID] as string == "VA-LOUDOUN", "presence");
+                    Assert.True(SpinWait.SpinUntil(() => new SearchAPIService().getUserProfile2("jsmith", token).defaultLocation.locationId == "VA-ARLINGTON", 10000), "login defaults");
+                    user after = new UserServices().getUser("jsmith", token);
+                    Assert.Equal("Lieutenant", after.rank.rankName);
+                    Assert.Equal("(703) 555-0222", after.workPhoneNumber.number);
+                    Assert.Equal("john.smith@fcpd.example", after.emailAddress);
+                    Assert.Equal("Loudoun County", new SearchAPIService().getUserProfile2("jsmith", token).currentLocation.locationName);
+                }
+            }
+            finally
+            {
+                new UserServices().updateUserRank(before.rank.rankId, token);
+                new UserServices().updateUserContactInformation(new userContactInformation
+                {
+                    userId = "jsmith", workPhoneNumber = before.workPhoneNumber, operationCenterPhoneNumber = before.operationCenterPhoneNumber,
+                    mobilePhoneNumber = before.mobilePhoneNumber, emailAddress = before.emailAddress
+                }, token);
+                new ProfileAPIService().changeLoginDefaults("VA-FAIRFAX", "FCPD-PATROL", "FCPD", token);
+                new PresenceAPIService().updatePresence("FCPD", "FCPD-PATROL", "VA-FAIRFAX", "0.0.0.0", 0, 0, "CV2", "", "", token);
+            }
+        }
+
+        static string[] Contacts()
+        {
+            return Profiles().getContacts2(Server.SignedIn().SecurityToken).Select(c => c.user.userId).ToArray();
+        }
+
+        static ProfileAPIService Profiles()
+        {
+            return new ProfileAPIService();
+        }
+
+        static void OpenProfile(DirectoryPane pane, string list, string row, string button, string name)
+        {
+            pane.Select(list, row);
+            pane.Click(button);
+            pane.WaitFor(() => pane.Control<Label>("lblProfileName").Text.Trim() == name, "profile of " + name);
+            pane.WaitFor(() => pane.Control<Label>("lblProfileEmail").Text != "", "contact record of " + name);
+        }
+
+        static void ShowTab(DirectoryPane pane, string dockingTab, string page)
+        {
+            pane.Do(() => pane.Control<C1DockingTab>(dockingTab).SelectedTab = pane.Control<C1DockingTabPage>(page));
+        }
+
+        static void SelectRows(C1List list, params string[] texts)
+        {
+            for (int i = 0; i < list.ListCount; i++)
+                list.Rows[i].Selected = System.Array.IndexOf(texts, list.GetItemText(i, 0)) >= 0;
+        }
+
+        /// <summary>Clears the search form (unless not asked), sets the criteria, searches; the names found.</summary>
+        static string[] Search(DirectoryPane pane, System.Action criteria, bool clear = true)
+        {
+            ShowTab(pane, "c1DockingTabSearch", "c1dtpSearch");
+            if (clear)
+                pane.Click("mybtnClear");
+            pane.Do(criteria);
+            pane.Click("mybtnSearch");
+            pane.WaitFor(() => pane.Control<C1DockingTab>("c1DockingTabSearch").SelectedTab == pane.Control<C1DockingTabPage>("c1dtpResults"), "search results");
+            return pane.Rows("ctrUserSearchListing").Select(r => r.Split('|')[1]).ToArray();
+        }
+    }
+}
