@@ -8,7 +8,7 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.LoginAPI
 {
-    /// <summary>Sign-in, sign-out, server time and the units of an agency. Url is ignored.</summary>
+    /// <summary>Sign-in, sign-out, the signed-in user's login profile, server time and the units of an agency. Url is ignored.</summary>
     [WebServiceBinding(Name = "LoginAPIServiceSoapBinding")]
     public class LoginAPIService : SoapHttpClientProtocol
     {
@@ -24,6 +24,25 @@ namespace org.fentetix.client.ws.LoginAPI
             if (token == null)
                 throw Faults.Fault("AuthenticationException", "Unknown user or wrong password.");
             return token;
+        }
+
+        /// <summary>The signed-in user's login profile: the unique id and the roles held in the current agency.</summary>
+        public LoginProfile getLoginProfile(string securityToken)
+        {
+            UserRecord user = ServerStore.CheckToken(securityToken);
+            List<Role> roles = new List<Role>();
+            lock (ServerStore.SyncRoot)
+            {
+                AssociationRecord current = user.Associations.Find(a => a.AgencyId == user.CurrentAgencyId)
+                    ?? (user.Associations.Count > 0 ? user.Associations[0] : null);
+                foreach (string roleId in current != null ? current.RoleIds : new List<string>())
+                {
+                    CodeRecord role = ServerStore.Roles.Find(r => r.Id == roleId);
+                    if (role != null)
+                        roles.Add(new Role { roleId = role.Id, roleName = role.Name });
+                }
+            }
+            return new LoginProfile { userId = user.UserId, uniqueId = user.UniqueId, roles = roles.ToArray() };
         }
 
         /// <summary>Ends the session of the token.</summary>
@@ -66,5 +85,25 @@ namespace org.fentetix.client.ws.LoginAPI
         public string unitId;
         /// <summary>Display name of the unit.</summary>
         public string unitName;
+    }
+
+    /// <summary>What the server tells the client about the signed-in user.</summary>
+    public class LoginProfile
+    {
+        /// <summary>Id of the user.</summary>
+        public string userId;
+        /// <summary>The user's unique id (the id the state query systems know the user by).</summary>
+        public string uniqueId;
+        /// <summary>The roles the user holds in the current agency.</summary>
+        public Role[] roles;
+    }
+
+    /// <summary>A role a user holds; role "9" may create private rooms.</summary>
+    public class Role
+    {
+        /// <summary>Id of the role.</summary>
+        public string roleId;
+        /// <summary>Display name of the role, e.g. "System Administrator".</summary>
+        public string roleName;
     }
 }

@@ -114,6 +114,8 @@ namespace FenteTixServer.Store
         public string RankId;
         public string EmailAddress;
         public string DefaultLocationId;
+        /// <summary>The user's unique id (the id the state query systems know the user by).</summary>
+        public string UniqueId;
         public List<string> DisciplineIds;
         public List<string> SkillIds;
         /// <summary>User ids of the roster.</summary>

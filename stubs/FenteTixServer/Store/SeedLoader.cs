@@ -147,6 +147,7 @@ namespace FenteTixServer.Store
                     FirstName = Attr(e, "firstName"), MiddleName = Attr(e, "middleName"), LastName = Attr(e, "lastName"),
                     Status = Attr(e, "status") ?? "active", RankId = Attr(e, "rankId"),
                     EmailAddress = Attr(e, "email"), DefaultLocationId = Attr(e, "defaultLocationId"),
+                    UniqueId = Attr(e, "uniqueId"),
                     DisciplineIds = List(e, "disciplines"), SkillIds = List(e, "skills"), ContactIds = List(e, "contacts")
                 };
                 foreach (XmlElement p in Children(e, "phone"))
