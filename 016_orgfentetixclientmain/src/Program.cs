@@ -1,0 +1,87 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using log4net;
+
+using org.fentetix.client.common;
+using org.fentetix.client.gui;
+using org.fentetix.cmcf;
+
+namespace org.fentetix.client.main
+{
+    /// <summary>
+    /// The program's start: CMCF and the settings, the sign-in, the background services, then the
+    /// control center until it closes.
+    /// </summary>
+    public static class Program
+    {
+        #region logging
+        private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        #endregion
+
+        #region Main
+        /// <summary>Starts FenteTix; ends when the sign-in is cancelled or the control center closes.</summary>
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            InitializeClient();
+
+            using (frmLogin login = new frmLogin())
+            {
+                if (login.ShowDialog() != DialogResult.OK)
+                {
+                    myLog.Info("Sign-in cancelled.");
+                    CMCFManager.GetInstance().Dispose();
+                    return;
+                }
+            }
+
+            StartServices();
+
+            Application.Run(new frmControlCenter());
+        }
+        #endregion
+
+        #region Start steps
+        /// <summary>
+        /// Creates CMCF (logging, Config, CMM, work item queue) and ClientConfig, and puts into the
+        /// session the values the parts unbox before anyone signs in.
+        /// </summary>
+        public static void InitializeClient()
+        {
+            CMCFManager.GetInstance();
+            ClientConfig.Initialize();
+
+            Session session = Session.GetInstance();
+            session.Update(Session.CLIENT_VERSION, typeof(Program).Assembly.GetName().Version.ToString());
+            session.Update(Session.WINDOW_MODE, WindowMode.undocked);
+            session.Update(Session.COMPASS_ENABLED, false);
+        }
+
+        /// <summary>
+        /// Starts what runs in the background once a user is signed in: the monitors of the
+        /// network, the web services, the server's time and the Jabber session, then the loads of
+        /// the parts in the build. Call on the UI thread.
+        /// </summary>
+        public static void StartServices()
+        {
+            CMCFManager cmcf = CMCFManager.GetInstance();
+            cmcf.MonitorNetworkStatus();
+            cmcf.MonitorWebServicesStatus();
+            cmcf.MonitorFentetixSystemTimeOffset();
+            cmcf.MonitorLoginJabber();
+
+            CommonTasksManager.Initialize();
+            CommonTasksManager tasks = CommonTasksManager.GetInstance();
+            tasks.GetAllAgencies();
+            tasks.GetAllLocations();
+            tasks.GetContacts(true);
+
+            RapidSpellManager.InitializeInstance();
+        }
+        #endregion
+    }
+}
