@@ -72,7 +72,8 @@ namespace org.fentetix.client.gui
 
         /// <summary>
         /// Fills the list from an XML file: a row for each element named node, its textName child (or
-        /// attribute) in the first column and its keyName child (or attribute) in the second, hidden one.
+        /// attribute) in the first column, as wide as the list and in the list's colour, and its
+        /// keyName child (or attribute) in the second, hidden one.
         /// A firstItemText that is not empty is a first row with an empty key. A missing file leaves the
         /// list empty.
         /// </summary>
@@ -100,6 +101,9 @@ namespace org.fentetix.client.gui
             }
             if (list.ListCount > 0)
             {
+                C1DisplayColumn text = list.Splits[0].DisplayColumns[0];
+                text.Style.ForeColor = Color.Empty;
+                text.Width = list.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 2;
                 list.Splits[0].DisplayColumns[1].Visible = false;
             }
             list.ClearSelection();

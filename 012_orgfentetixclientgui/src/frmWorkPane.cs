@@ -41,6 +41,9 @@ namespace org.fentetix.client.gui
             myIsModalDialog = isModalDialog;
             myHideOnClose = hideOnClose;
             ShowInTaskbar = showInTaskBar;
+            // The panes are laid out for this font (their designers' AutoScaleBaseSize 9x22 and
+            // AutoScaleDimensions 11x24 are its size): with it they are not scaled down.
+            Font = new Font("Microsoft Sans Serif", 14.25F);
         }
         #endregion
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using log4net;
 
 using org.fentetix.client.common;
+using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.cmcf;
 
@@ -59,6 +60,12 @@ namespace org.fentetix.client.main
             session.Update(Session.CLIENT_VERSION, typeof(Program).Assembly.GetName().Version.ToString());
             session.Update(Session.WINDOW_MODE, WindowMode.undocked);
             session.Update(Session.COMPASS_ENABLED, false);
+
+            // The directory keeps its files under %LocalAppData%, which only Windows sets.
+            if (Environment.GetEnvironmentVariable("LocalAppData") == null)
+            {
+                Environment.SetEnvironmentVariable("LocalAppData", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
+            }
         }
 
         /// <summary>
@@ -79,6 +86,11 @@ namespace org.fentetix.client.main
             tasks.GetAllAgencies();
             tasks.GetAllLocations();
             tasks.GetContacts(true);
+
+            // The directory's skill and discipline lists; its contacts follow what it adds and removes.
+            DirectoryFileManager.GetInstance().GenerateDirectoryFiles();
+            ContactList.getInstance().AddContactTrigger += delegate { tasks.GetContacts(true); };
+            ContactList.getInstance().RemoveContactTrigger += delegate { tasks.GetContacts(true); };
 
             RapidSpellManager.InitializeInstance();
         }

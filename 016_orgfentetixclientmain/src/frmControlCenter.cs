@@ -8,6 +8,7 @@ using System.Xml;
 using log4net;
 
 using org.fentetix.client.common;
+using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.cmcf;
 
@@ -36,7 +37,10 @@ namespace org.fentetix.client.main
 
         #region Private Member Variables
         /// <summary>The work pane each button opens, created on its first click; each part's issue adds its own.</summary>
-        private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>();
+        private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
+        {
+            { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
+        };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();
         private ButtonGroup myButtonGroup;

@@ -49,6 +49,17 @@ namespace C1.Win.C1Command
             }
         }
 
+        // An index with no page (a designer may keep one of a page since removed) is ignored.
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                if (value < TabPages.Count)
+                    base.SelectedIndex = value;
+            }
+        }
+
         public BorderStyle BorderStyle { get; set; }
         public bool CanMoveTabs { get; set; }
         public Color TabAreaBackColor { get; set; }

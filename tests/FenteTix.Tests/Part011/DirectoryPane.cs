@@ -38,7 +38,7 @@ namespace FenteTix.Tests.Part011
         }
 
         /// <summary>The session's values and loads the start makes once jsmith is signed in.</summary>
-        static void StartAsAfterSignIn()
+        public static void StartAsAfterSignIn()
         {
             lock (myLock)
             {

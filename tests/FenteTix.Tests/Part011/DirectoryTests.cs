@@ -5,6 +5,8 @@ using C1.Win.C1Command;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 using org.fentetix.client.directory;
+using org.fentetix.client.gui;
+using org.fentetix.client.main;
 using org.fentetix.client.messaginghelper;
 using org.fentetix.client.common;
 using org.fentetix.client.ws.PresenceAPI;
@@ -13,6 +15,7 @@ using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.UserServices;
 using org.fentetix.cmcf.cmm;
 using Server = FenteTix.Tests.Part002.Server;
+using UiThread = FenteTix.Tests.Part012.UiThread;
 using Xunit;
 
 namespace FenteTix.Tests.Part011
@@ -41,6 +44,36 @@ namespace FenteTix.Tests.Part011
             }
         }
     
+        [Fact]
+        public void TheControlCentersDirectoryButtonOpensTheDirectory()
+        {
+            Program.InitializeClient();
+            Assert.Null(LoginManager.SignIn("jsmith", "jsmith1"));
+            DirectoryPane.StartAsAfterSignIn();
+            frmControlCenter center = UiThread.Run(() =>
+            {
+                var form = new frmControlCenter();
+                form.Show();
+                return form;
+            });
+            try
+            {
+                UiThread.Run(() => center.ButtonGroup.ButtonList.Cast<ButtonInfo>()
+                    .Single(b => b.ID == ButtonTypes.Directory).Button.PerformClick());
+                frmWorkPane pane = UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane);
+                Assert.IsType<frmDirectory>(pane);
+                Assert.True(UiThread.Run(() => pane.Visible && pane.IsDocked));
+            }
+            finally
+            {
+                UiThread.Run(() =>
+                {
+                    WorkPaneManager.GetInstance().ActiveWorkPane?.Close();
+                    center.Close();
+                });
+            }
+        }
+
         [Fact]
         public void SearchingNarrowsTheUsersByEachCriterion()
         {
