@@ -1,7 +1,8 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTab: a TabControl that keeps every page
 // in its order, so that pages hidden with TabVisible come back at their place; it asks before
 // the selected page changes (SelectedIndexChanging) and paints each tab in its page's colour. As
-// ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself.
+// ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself and
+// gives them all its page area.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -37,6 +38,15 @@ namespace C1.Win.C1Command
         public C1DockingTab()
         {
             DrawMode = TabDrawMode.OwnerDrawFixed;
+            TabPages = new C1DockingTabPageCollection(this);
+        }
+
+        // The pages as ComponentOne's docking tab holds them: hidden pages are in it too.
+        public new C1DockingTabPageCollection TabPages { get; private set; }
+
+        internal bool HasPage(C1DockingTabPage page)
+        {
+            return myPages.Contains(page);
         }
 
         public new C1DockingTabPage SelectedTab
@@ -44,7 +54,7 @@ namespace C1.Win.C1Command
             get { return base.SelectedTab as C1DockingTabPage; }
             set
             {
-                if (value == null || TabPages.Contains(value))
+                if (value == null || base.TabPages.Contains(value))
                     base.SelectedTab = value;
             }
         }
@@ -55,7 +65,7 @@ namespace C1.Win.C1Command
             get { return base.SelectedIndex; }
             set
             {
-                if (value < TabPages.Count)
+                if (value < base.TabPages.Count)
                     base.SelectedIndex = value;
             }
         }
@@ -82,7 +92,7 @@ namespace C1.Win.C1Command
         public void Close(C1DockingTabPage page)
         {
             myPages.Remove(page);
-            TabPages.Remove(page);
+            base.TabPages.Remove(page);
             // The page may be closing itself from one of its own handlers: dispose of it afterwards.
             if (IsHandleCreated)
                 BeginInvoke((MethodInvoker)page.Dispose);
@@ -98,17 +108,17 @@ namespace C1.Win.C1Command
 
         internal void ShowPage(C1DockingTabPage page)
         {
-            if (TabPages.Contains(page) || !myPages.Contains(page))
+            if (base.TabPages.Contains(page) || !myPages.Contains(page))
                 return;
             int index = 0;
             foreach (C1DockingTabPage other in myPages)
             {
                 if (other == page)
                     break;
-                if (TabPages.Contains(other))
+                if (base.TabPages.Contains(other))
                     index++;
             }
-            TabPages.Insert(index, page);
+            base.TabPages.Insert(index, page);
         }
 
         internal void HidePage(C1DockingTabPage page)
@@ -116,7 +126,7 @@ namespace C1.Win.C1Command
             myHiding = true;
             try
             {
-                TabPages.Remove(page);
+                base.TabPages.Remove(page);
             }
             finally
             {
@@ -127,6 +137,8 @@ namespace C1.Win.C1Command
         internal void ForgetPage(C1DockingTabPage page)
         {
             myPages.Remove(page);
+            if (page.Owner == this)
+                page.Owner = null;
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
@@ -152,6 +164,19 @@ namespace C1.Win.C1Command
                 myPages.Remove(page);
                 if (page.Owner == this)
                     page.Owner = null;
+            }
+        }
+
+        // Every page, hidden or not shown, has the page area, so that the controls anchored on it
+        // follow the docking tab's size.
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            Rectangle area = DisplayRectangle;
+            foreach (C1DockingTabPage page in myPages)
+            {
+                if (page.Bounds != area)
+                    page.Bounds = area;
             }
         }
 
@@ -185,9 +210,9 @@ namespace C1.Win.C1Command
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
-            if (e.Index < 0 || e.Index >= TabPages.Count)
+            if (e.Index < 0 || e.Index >= base.TabPages.Count)
                 return;
-            C1DockingTabPage page = TabPages[e.Index] as C1DockingTabPage;
+            C1DockingTabPage page = base.TabPages[e.Index] as C1DockingTabPage;
             Rectangle bounds = e.Bounds;
             Color back = SystemColors.Control;
             if (page != null)
@@ -201,7 +226,7 @@ namespace C1.Win.C1Command
                 e.Graphics.DrawImage(image, bounds.Left + 2, bounds.Top + (bounds.Height - image.Height) / 2);
                 bounds = new Rectangle(bounds.Left + image.Width + 2, bounds.Top, bounds.Width - image.Width - 2, bounds.Height);
             }
-            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, bounds, ForeColor,
+            TextRenderer.DrawText(e.Graphics, base.TabPages[e.Index].Text, Font, bounds, ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             base.OnDrawItem(e);
         }
@@ -212,6 +237,52 @@ namespace C1.Win.C1Command
 
         public void EndInit()
         {
+        }
+    }
+
+    // The pages of a docking tab: Contains, Add and Remove know the hidden pages as well; Count and
+    // the indexer go over the pages whose tabs show, as the selected index does.
+    public class C1DockingTabPageCollection
+    {
+        private readonly C1DockingTab myOwner;
+
+        internal C1DockingTabPageCollection(C1DockingTab owner)
+        {
+            myOwner = owner;
+        }
+
+        private TabControl.TabPageCollection Shown
+        {
+            get { return ((TabControl)myOwner).TabPages; }
+        }
+
+        public int Count
+        {
+            get { return Shown.Count; }
+        }
+
+        public C1DockingTabPage this[int index]
+        {
+            get { return (C1DockingTabPage)Shown[index]; }
+        }
+
+        public bool Contains(C1DockingTabPage page)
+        {
+            return myOwner.HasPage(page);
+        }
+
+        // A page hidden with TabVisible stays hidden in its new docking tab.
+        public void Add(C1DockingTabPage page)
+        {
+            Shown.Add(page);
+        }
+
+        public void Remove(C1DockingTabPage page)
+        {
+            if (Shown.Contains(page))
+                Shown.Remove(page);
+            else if (myOwner.HasPage(page))
+                myOwner.ForgetPage(page);
         }
     }
 }

@@ -22,6 +22,7 @@ namespace C1.Win.C1List
         private int myCurrentRow = -1;
         private List<int> mySelection = new List<int>();
         private bool myRestoring;
+        private bool myRowChangePending;
 
         public event FetchCellStyleEventHandler FetchCellStyle;
         public event FetchRowStyleEventHandler FetchRowStyle;
@@ -349,12 +350,20 @@ namespace C1.Win.C1List
             return hit.Type == DataGridViewHitTestType.Cell;
         }
 
+        // RowChange comes once the new current row is selected, so that its handlers see the selection.
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
             if (CurrentCellAddress.Y == myCurrentRow)
                 return;
             myCurrentRow = CurrentCellAddress.Y;
+            myRowChangePending = myCurrentRow >= 0 && !Rows[myCurrentRow].Selected;
+            if (!myRowChangePending)
+                OnRowChange();
+        }
+
+        private void OnRowChange()
+        {
             if (RowChange != null)
                 RowChange(this, EventArgs.Empty);
             // Only a bound list has a selected value to change; AddItem rows have none.
@@ -374,6 +383,11 @@ namespace C1.Win.C1List
             if (!args.Cancel)
             {
                 mySelection = SelectedIndices.ToList();
+                if (myRowChangePending)
+                {
+                    myRowChangePending = false;
+                    OnRowChange();
+                }
                 return;
             }
             myRestoring = true;
@@ -401,7 +415,10 @@ namespace C1.Win.C1List
             bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
             if (!style.BackColor.IsEmpty)
                 e.CellStyle.BackColor = style.BackColor;
-            e.PaintBackground(e.ClipBounds, true);
+            // The selected rows in the selection colours (the grid's own background painting may not show them).
+            using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+                e.Graphics.FillRectangle(back, e.CellBounds);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
             Image image = style.ForegroundImage;
             bool pictureOnly = style.ForeGroundPicturePosition == ForeGroundPicturePositionEnum.PictureOnly;

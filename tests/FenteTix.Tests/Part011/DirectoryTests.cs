@@ -115,26 +115,26 @@ namespace FenteTix.Tests.Part011
                 using (var pane = new DirectoryPane())
                 {
                     Search(pane, () => pane.Control<TextBox>("mytxtLastName").Text = "Jones");
-                    OpenProfile(pane, "ctrUserSearchListing", "Jones, Mary", "cmdProfile", "Mary Jones");
+                    OpenProfile(pane, "ctrUserSearchListing", "Jones, Mary", "cmdProfile", "Mary Jones", "c1DockingTabSearch");
                     Assert.Equal("Sergeant", pane.Get(() => pane.Control<Label>("lblProfileUserRank").Text));
                     Assert.Equal("Spanish Speaker", pane.Get(() => pane.Control<Label>("lblProfileSkills").Text));
                     Assert.Equal("Criminal Investigations", pane.Get(() => pane.Control<Label>("lblProfileCurUnit").Text));
 
                     ShowTab(pane, "c1DockingTabMain", "c1dtpMyContacts");
-                    OpenProfile(pane, "ctrMyContactsList", "Garcia, Ana", "cmdContactsProfile", "Ana Garcia");
+                    OpenProfile(pane, "ctrMyContactsList", "Garcia, Ana", "cmdContactsProfile", "Ana Garcia", "c1DockingTabContacts");
                     Assert.StartsWith("Bilingual", pane.Get(() => pane.Control<TextBox>("txtMyProfileNotes").Text));
 
                     ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineUsers");
                     pane.WaitFor(() => pane.Rows("ctrOnlineUsersList").Length == 2, "online users");
-                    OpenProfile(pane, "ctrOnlineUsersList", "Admin, Sam", "mybtnOnlineProfile", "Sam Admin");
+                    OpenProfile(pane, "ctrOnlineUsersList", "Admin, Sam", "mybtnOnlineProfile", "Sam Admin", "c1DockingTabOnlineUsers");
 
                     ShowTab(pane, "c1DockingTabMain", "c1dtpOnlineHelp");
                     pane.WaitFor(() => pane.Rows("ctrOnlineHelpList").Length == 1, "online help");
-                    OpenProfile(pane, "ctrOnlineHelpList", "Admin, Sam", "mybtnHelpProfile", "Sam Admin");
+                    OpenProfile(pane, "ctrOnlineHelpList", "Admin, Sam", "mybtnHelpProfile", "Sam Admin", "c1DockingTabHelp");
 
                     ShowTab(pane, "c1DockingTabMain", "c1dtpUnits");
                     pane.WaitFor(() => pane.Rows("ctrUnitList").Length == 1, "unit members");
-                    OpenProfile(pane, "ctrUnitList", "Smith, John", "mybtnUnitsProfile", "John Smith");
+                    OpenProfile(pane, "ctrUnitList", "Smith, John", "mybtnUnitsProfile", "John Smith", "c1DockingTabUnits");
                     Assert.Equal("Fairfax County Police Department", pane.Get(() => pane.Control<Label>("lblProfileAgencyAffiliation").Text));
                 }
             }
@@ -278,10 +278,12 @@ namespace FenteTix.Tests.Part011
             return new ProfileAPIService();
         }
 
-        static void OpenProfile(DirectoryPane pane, string list, string row, string button, string name)
+        /// <summary>Opens the profile of the list's row; it shows on the list's docking tab.</summary>
+        static void OpenProfile(DirectoryPane pane, string list, string row, string button, string name, string dockingTab)
         {
             pane.Select(list, row);
             pane.Click(button);
+            Assert.Same(pane.Control<C1DockingTabPage>("c1dtpProfile"), pane.Get(() => pane.Control<C1DockingTab>(dockingTab).SelectedTab));
             pane.WaitFor(() => pane.Control<Label>("lblProfileName").Text.Trim() == name, "profile of " + name);
             pane.WaitFor(() => pane.Control<Label>("lblProfileEmail").Text != "", "contact record of " + name);
         }
