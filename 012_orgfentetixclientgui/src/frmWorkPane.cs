@@ -42,10 +42,9 @@ namespace org.fentetix.client.gui
             myHideOnClose = hideOnClose;
             ShowInTaskbar = showInTaskBar;
             // The panes are laid out for this font (their designers' AutoScaleBaseSize 9x22 and
-            // AutoScaleDimensions 11x24 are its size), so they keep their designed sizes: a
-            // substitute font's slightly other size doesn't scale them.
+            // AutoScaleDimensions 11x24 are its size): they are scaled only as much as a substitute
+            // font's size differs from it.
             Font = new Font("Microsoft Sans Serif", 14.25F);
-            AutoScale = false;
         }
         #endregion
 

@@ -180,6 +180,24 @@ namespace C1.Win.C1Command
             }
         }
 
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            AwaitPagesScale();
+            base.ScaleControl(factor, specified);
+        }
+
+        protected override void ScaleCore(float dx, float dy)
+        {
+            AwaitPagesScale();
+            base.ScaleCore(dx, dy);
+        }
+
+        private void AwaitPagesScale()
+        {
+            foreach (C1DockingTabPage page in myPages)
+                page.AwaitingScale = true;
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);

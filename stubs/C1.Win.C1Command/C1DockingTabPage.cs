@@ -16,6 +16,28 @@ namespace C1.Win.C1Command
 
         public string CaptionText { get; set; }
 
+        // Set while the docking tab is being scaled: the page then keeps its size until it is scaled
+        // itself, so that its controls are scaled from the sizes they were laid out for.
+        internal bool AwaitingScale { get; set; }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            AwaitingScale = false;
+            base.ScaleControl(factor, specified);
+        }
+
+        protected override void ScaleCore(float dx, float dy)
+        {
+            AwaitingScale = false;
+            base.ScaleCore(dx, dy);
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (!AwaitingScale)
+                base.SetBoundsCore(x, y, width, height, specified);
+        }
+
         public bool TabVisible
         {
             get { return myTabVisible; }
