@@ -12,6 +12,8 @@ using Xunit;
 
 namespace FenteTix.Tests.Part007
 {
+    // GPSManager is one per program: these tests share the collection of 002's LocationManager tests, so they never run at the same time.
+    [Collection("CMCF")]
     public class GpsTests
     {
         const string PINPOINT = "F78881D9-7F9D-44af-A618-4D8895899074";
