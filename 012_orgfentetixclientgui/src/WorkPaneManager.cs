@@ -150,6 +150,21 @@ namespace org.fentetix.client.gui
             controlCenter.ButtonGroup.TurnOffAlert(GetButtonOf(buttonType));
         }
 
+        /// <summary>The control center button that stands for a pane type (messages and chat rooms: Messaging; query results: Query).</summary>
+        public static ButtonTypes GetButtonOf(ButtonTypes buttonType)
+        {
+            switch (buttonType)
+            {
+                case ButtonTypes.Chatroom:
+                case ButtonTypes.OneToOneMessages:
+                    return ButtonTypes.Messaging;
+                case ButtonTypes.Query_Result:
+                    return ButtonTypes.Query;
+                default:
+                    return buttonType;
+            }
+        }
+
         /// <summary>
         /// Sizes a work pane to its default size (the session's WP_DEFAULT_WIDTH/HEIGHT for its type,
         /// else its own size) scaled by the session's SIZE_RATIO and kept on the screen.
@@ -305,21 +320,6 @@ namespace org.fentetix.client.gui
                 {
                     other.Hide();
                 }
-            }
-        }
-
-        /// <summary>The control center button that stands for a pane type.</summary>
-        private static ButtonTypes GetButtonOf(ButtonTypes buttonType)
-        {
-            switch (buttonType)
-            {
-                case ButtonTypes.Chatroom:
-                case ButtonTypes.OneToOneMessages:
-                    return ButtonTypes.Messaging;
-                case ButtonTypes.Query_Result:
-                    return ButtonTypes.Query;
-                default:
-                    return buttonType;
             }
         }
 

@@ -336,8 +336,7 @@ namespace org.fentetix.client.main
         /// <summary>Shows the pane a part asks for (WorkPaneControlRequester), if its part is in the build.</summary>
         private void WorkPaneControlRequester_ActivationRequested(ButtonTypes buttonType)
         {
-            ButtonTypes paneType = buttonType == ButtonTypes.OneToOneMessages || buttonType == ButtonTypes.Chatroom ? ButtonTypes.Messaging
-                : buttonType == ButtonTypes.Query_Result ? ButtonTypes.Query : buttonType;
+            ButtonTypes paneType = WorkPaneManager.GetButtonOf(buttonType);
             foreach (ButtonInfo button in myButtonGroup.ButtonList)
             {
                 if (button.ID == paneType && myWorkPaneCreators.ContainsKey(paneType))
