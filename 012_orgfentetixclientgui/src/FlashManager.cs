@@ -103,12 +103,6 @@ namespace org.fentetix.client.gui
                 form.Text = state.PlainText;
             }
         }
-
-        /// <summary>True while the form is flashing.</summary>
-        public static bool IsFlashing(Form form)
-        {
-            return form != null && myFlashingForms.ContainsKey(form);
-        }
         #endregion
 
         #region Private Methods

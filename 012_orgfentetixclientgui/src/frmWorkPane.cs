@@ -12,7 +12,6 @@ namespace org.fentetix.client.gui
     public class frmWorkPane : frmFenteTix
     {
         #region Private Member Variables
-        private bool myDoZOrder;
         private bool myIsDocked;
         private bool myIsModalDialog;
         private bool myHideOnClose;
@@ -36,7 +35,6 @@ namespace org.fentetix.client.gui
         /// <param name="hideOnClose">Workpane is hidden, not closed, when the user closes it (the pane is kept for reuse).</param>
         public frmWorkPane(bool doZOrder, bool showInTaskBar, bool isDocked, bool isModalDialog, bool hideOnClose)
         {
-            myDoZOrder = doZOrder;
             myIsDocked = isDocked;
             myIsModalDialog = isModalDialog;
             myHideOnClose = hideOnClose;
@@ -69,12 +67,6 @@ namespace org.fentetix.client.gui
                     WorkPaneManager.GetInstance().DockingChanged(this);
                 }
             }
-        }
-
-        /// <summary>True when the pane keeps its own z-order; otherwise the WorkPaneManager does.</summary>
-        public bool DoZOrder
-        {
-            get { return myDoZOrder; }
         }
         #endregion
 
