@@ -25,20 +25,6 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
                 AgencyRecord agency = ServerStore.FindAgency(agencyId);
                 if (agency == null)
                     throw Faults.Fault("InvalidAgencyException", "Unknown agency '" + agencyId + "'.");
-                List<Role> roles = new List<Role>();
-                foreach (string roleId in agency.RoleIds)
-                {
-                    CodeRecord code = ServerStore.Roles.Find(r => r.Id == roleId);
-                    if (code != null)
-                        roles.Add(new Role { roleId = code.Id, roleName = code.Name });
-                }
-                List<Skill> skills = new List<Skill>();
-                foreach (string skillId in agency.SkillIds)
-                {
-                    CodeRecord code = ServerStore.Skills.Find(s => s.Id == skillId);
-                    if (code != null)
-                        skills.Add(new Skill { skillId = code.Id, skillName = code.Name });
-                }
                 List<ORI> oris = new List<ORI>();
                 foreach (OriRecord ori in agency.Oris)
                 {
@@ -58,8 +44,8 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
                         jurisdiction = agency.Jurisdiction, disciplineId = agency.DisciplineId,
                         status = agency.Status, domainName = agency.DomainName
                     },
-                    roles = roles.ToArray(),
-                    skills = skills.ToArray(),
+                    roles = ServerStore.CodesOf(ServerStore.Roles, agency.RoleIds, c => new Role { roleId = c.Id, roleName = c.Name }),
+                    skills = ServerStore.CodesOf(ServerStore.Skills, agency.SkillIds, c => new Skill { skillId = c.Id, skillName = c.Name }),
                     ORI = oris.ToArray()
                 };
             }

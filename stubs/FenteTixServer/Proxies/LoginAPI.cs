@@ -30,19 +30,12 @@ namespace org.fentetix.client.ws.LoginAPI
         public LoginProfile getLoginProfile(string securityToken)
         {
             UserRecord user = ServerStore.CheckToken(securityToken);
-            List<Role> roles = new List<Role>();
+            Role[] roles;
             lock (ServerStore.SyncRoot)
             {
-                AssociationRecord current = user.Associations.Find(a => a.AgencyId == user.CurrentAgencyId)
-                    ?? (user.Associations.Count > 0 ? user.Associations[0] : null);
-                foreach (string roleId in current != null ? current.RoleIds : new List<string>())
-                {
-                    CodeRecord role = ServerStore.Roles.Find(r => r.Id == roleId);
-                    if (role != null)
-                        roles.Add(new Role { roleId = role.Id, roleName = role.Name });
-                }
+                roles = ServerStore.CodesOf(ServerStore.Roles, user.CurrentRoleIds, c => new Role { roleId = c.Id, roleName = c.Name });
             }
-            return new LoginProfile { userId = user.UserId, uniqueId = user.UniqueId, roles = roles.ToArray() };
+            return new LoginProfile { userId = user.UserId, uniqueId = user.UniqueId, roles = roles };
         }
 
         /// <summary>Ends the session of the token.</summary>
@@ -61,20 +54,11 @@ namespace org.fentetix.client.ws.LoginAPI
         public Unit[] getUnits(string agencyId, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
-            List<Unit> result = new List<Unit>();
+            AgencyRecord agency;
             lock (ServerStore.SyncRoot)
-            {
-                AgencyRecord agency = ServerStore.FindAgency(agencyId);
-                if (agency != null)
-                {
-                    foreach (UnitRecord unit in agency.Units)
-                    {
-                        if (unit.Status == "active")
-                            result.Add(new Unit { unitId = unit.UnitId, unitName = unit.UnitName });
-                    }
-                }
-            }
-            return result.ToArray();
+                agency = ServerStore.FindAgency(agencyId);
+            return ServerStore.Select(agency != null ? agency.Units : new List<UnitRecord>(), u => u.Status == "active",
+                u => new Unit { unitId = u.UnitId, unitName = u.UnitName });
         }
     }
 

@@ -30,8 +30,7 @@ namespace org.fentetix.client.ws.ProfileAPI
                     UserRecord contact = ServerStore.FindUser(contactId);
                     if (contact == null)
                         continue;
-                    string agencyId = contact.CurrentAgencyId
-                        ?? (contact.Associations.Count > 0 ? contact.Associations[0].AgencyId : null);
+                    string agencyId = contact.CurrentAgencyId ?? contact.HomeAssociation?.AgencyId;
                     result.Add(new UserActiveProfile
                     {
                         user = new User
@@ -49,15 +48,7 @@ namespace org.fentetix.client.ws.ProfileAPI
         /// <summary>Adds a user to the caller's contacts; fault "InvalidUserException" for an unknown user.</summary>
         public void addContact(string userId, string securityToken)
         {
-            UserRecord caller = ServerStore.CheckToken(securityToken);
-            lock (ServerStore.SyncRoot)
-            {
-                UserRecord contact = ServerStore.FindUser(userId);
-                if (contact == null)
-                    throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
-                if (!caller.ContactIds.Contains(contact.UserId))
-                    caller.ContactIds.Add(contact.UserId);
-            }
+            addContacts(new string[] { userId }, securityToken);
         }
 
         /// <summary>Adds the users to the caller's contacts; fault "InvalidUserException", adding none, if one is unknown.</summary>
@@ -118,12 +109,7 @@ namespace org.fentetix.client.ws.ProfileAPI
         {
             List<UserRecord> users = new List<UserRecord>();
             foreach (string userId in userIds ?? new string[0])
-            {
-                UserRecord user = ServerStore.FindUser(userId);
-                if (user == null)
-                    throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
-                users.Add(user);
-            }
+                users.Add(ServerStore.KnownUser(userId));
             return users;
         }
     }

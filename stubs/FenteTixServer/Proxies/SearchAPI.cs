@@ -67,10 +67,8 @@ namespace org.fentetix.client.ws.SearchAPI
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                UserRecord user = ServerStore.FindUser(userId);
-                if (user == null)
-                    throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
-                AssociationRecord home = user.Associations.Count > 0 ? user.Associations[0] : null;
+                UserRecord user = ServerStore.KnownUser(userId);
+                AssociationRecord home = user.HomeAssociation;
                 AgencyRecord current = ServerStore.FindAgency(user.CurrentAgencyId ?? (home != null ? home.AgencyId : null));
                 UnitRecord unit = home == null ? null : ServerStore.FindAgency(home.AgencyId)?.Units.Find(u => u.UnitId == home.UnitId);
                 PhoneRecord work = user.Phones.Find(p => p.Kind == "work");

@@ -22,7 +22,7 @@ namespace org.fentetix.client.ws.UserAdminAPI
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                UserRecord user = FindUser(userId);
+                UserRecord user = ServerStore.KnownUser(userId);
                 List<Agency> result = new List<Agency>();
                 foreach (AssociationRecord membership in user.Associations)
                 {
@@ -43,27 +43,13 @@ namespace org.fentetix.client.ws.UserAdminAPI
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                UserRecord user = FindUser(userId);
+                UserRecord user = ServerStore.KnownUser(userId);
                 AgencyRecord agency = ServerStore.FindAgency(agencyId);
                 if (agency == null || !user.Associations.Exists(a => a.AgencyId == agencyId))
                     throw Faults.Fault("InvalidAgencyException", "'" + user.UserId + "' is no member of agency '" + agencyId + "'.");
-                List<Skill> result = new List<Skill>();
-                foreach (CodeRecord skill in ServerStore.Skills)
-                {
-                    if (user.SkillIds.Contains(skill.Id) && agency.SkillIds.Contains(skill.Id))
-                        result.Add(new Skill { skillId = skill.Id, skillName = skill.Name });
-                }
-                return result.ToArray();
+                return ServerStore.Select(ServerStore.Skills, s => user.SkillIds.Contains(s.Id) && agency.SkillIds.Contains(s.Id),
+                    s => new Skill { skillId = s.Id, skillName = s.Name });
             }
-        }
-
-        /// <summary>The user of this id; fault "InvalidUserException" for an unknown one. Call inside the lock.</summary>
-        private static UserRecord FindUser(string userId)
-        {
-            UserRecord user = ServerStore.FindUser(userId);
-            if (user == null)
-                throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
-            return user;
         }
     }
 

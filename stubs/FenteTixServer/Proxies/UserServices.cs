@@ -22,26 +22,8 @@ namespace org.fentetix.client.ws.UserServices
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                UserRecord record = ServerStore.FindUser(userId);
-                if (record == null)
-                    throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
+                UserRecord record = ServerStore.KnownUser(userId);
                 CodeRecord rankRecord = ServerStore.Ranks.Find(r => r.Id == record.RankId);
-                AssociationRecord home = record.Associations.Find(a => a.AgencyId == record.CurrentAgencyId)
-                    ?? (record.Associations.Count > 0 ? record.Associations[0] : null);
-                List<role> roles = new List<role>();
-                foreach (string roleId in home != null ? home.RoleIds : new List<string>())
-                {
-                    CodeRecord code = ServerStore.Roles.Find(r => r.Id == roleId);
-                    if (code != null)
-                        roles.Add(new role { roleId = code.Id, roleName = code.Name });
-                }
-                List<skill> skills = new List<skill>();
-                foreach (string skillId in record.SkillIds)
-                {
-                    CodeRecord code = ServerStore.Skills.Find(s => s.Id == skillId);
-                    if (code != null)
-                        skills.Add(new skill { skillId = code.Id, skillName = code.Name, status = code.Status });
-                }
                 PhoneRecord mobile = record.Phones.Find(p => p.Kind == "mobile");
                 return new user
                 {
@@ -56,8 +38,9 @@ namespace org.fentetix.client.ws.UserServices
                         number = mobile.Number, isPrimary = mobile.IsPrimary, isPrimarySpecified = true,
                         isText = mobile.IsText, isTextSpecified = true, carrier = Carrier(mobile.CarrierId)
                     },
-                    roles = roles.ToArray(),
-                    skills = skills.ToArray()
+                    roles = ServerStore.CodesOf(ServerStore.Roles, record.CurrentRoleIds, c => new role { roleId = c.Id, roleName = c.Name }),
+                    skills = ServerStore.CodesOf(ServerStore.Skills, record.SkillIds,
+                        c => new skill { skillId = c.Id, skillName = c.Name, status = c.Status })
                 };
             }
         }

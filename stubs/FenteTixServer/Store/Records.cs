@@ -138,6 +138,22 @@ namespace FenteTixServer.Store
         public string ClientInfo;
         public DateTime PresenceTime;
 
+        /// <summary>The first membership, or null.</summary>
+        public AssociationRecord HomeAssociation
+        {
+            get { return Associations.Count > 0 ? Associations[0] : null; }
+        }
+
+        /// <summary>The ids of the roles held in the current agency, else in the first one; empty with no membership.</summary>
+        public List<string> CurrentRoleIds
+        {
+            get
+            {
+                AssociationRecord current = Associations.Find(a => a.AgencyId == CurrentAgencyId) ?? HomeAssociation;
+                return current != null ? current.RoleIds : new List<string>();
+            }
+        }
+
         /// <summary>First and last name.</summary>
         public string FullName
         {

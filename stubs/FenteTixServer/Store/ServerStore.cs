@@ -78,6 +78,28 @@ namespace FenteTixServer.Store
             return Users.Find(u => string.Equals(u.UserId, userId, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>The user with this id; throws the fault "InvalidUserException" for an unknown one. Call inside the lock.</summary>
+        public static UserRecord KnownUser(string userId)
+        {
+            UserRecord user = FindUser(userId);
+            if (user == null)
+                throw Faults.Fault("InvalidUserException", "Unknown user '" + userId + "'.");
+            return user;
+        }
+
+        /// <summary>The codes of these ids, in the ids' order, each converted; unknown ids are left out. Call inside the lock.</summary>
+        public static T[] CodesOf<T>(List<CodeRecord> codes, IEnumerable<string> ids, Func<CodeRecord, T> convert)
+        {
+            List<T> result = new List<T>();
+            foreach (string id in ids)
+            {
+                CodeRecord code = codes.Find(c => c.Id == id);
+                if (code != null)
+                    result.Add(convert(code));
+            }
+            return result.ToArray();
+        }
+
         /// <summary>The agency with this id, or null. Call inside the lock.</summary>
         public static AgencyRecord FindAgency(string agencyId)
         {
