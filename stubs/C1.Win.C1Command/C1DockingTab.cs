@@ -160,11 +160,7 @@ namespace C1.Win.C1Command
             base.OnControlRemoved(e);
             C1DockingTabPage page = e.Control as C1DockingTabPage;
             if (page != null && !myHiding)
-            {
-                myPages.Remove(page);
-                if (page.Owner == this)
-                    page.Owner = null;
-            }
+                ForgetPage(page);
         }
 
         // Every page, hidden or not shown, has the page area, so that the controls anchored on it
