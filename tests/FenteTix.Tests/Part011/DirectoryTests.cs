@@ -209,6 +209,8 @@ namespace FenteTix.Tests.Part011
                     pane.Select("ctrUserSearchListing", "Lee, Brian");
                     pane.Click("cmdAddToContacts");
                     pane.WaitFor(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text == "Contacts (4)", "contact added");
+                    // The tab shows the contact at once; the server's add and the contacts loaded after it come later.
+                    pane.WaitFor(() => ContactList.getInstance().Contacts.ContainsKey("blee"), "contacts loaded again");
                     Assert.Contains("blee", Contacts());
 
                     pane.Select("ctrMyContactsList", "Lee, Brian");
