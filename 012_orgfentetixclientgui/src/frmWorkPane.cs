@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using org.fentetix.client.common;
 
 namespace org.fentetix.client.gui
 {
@@ -43,6 +44,8 @@ namespace org.fentetix.client.gui
             // AutoScaleDimensions 11x24 are its size): they are scaled only as much as a substitute
             // font's size differs from it.
             Font = new Font("Microsoft Sans Serif", 14.25F);
+            // The way back from full screen (Esc, Shift+F11) works wherever the focus is.
+            KeyPreview = true;
         }
         #endregion
 
@@ -134,6 +137,23 @@ namespace org.fentetix.client.gui
                 Hide();
             }
             base.OnFormClosing(e);
+        }
+
+        /// <summary>
+        /// In full screen, Esc or Shift+F11 shows the control center again with this pane docked
+        /// beside it, unless the pane's own KeyDown handler has done so already.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if ((e.KeyData == Keys.Escape || e.KeyData == (Keys.F11 | Keys.Shift))
+                && WindowMode.fullscreen.Equals(Session.GetInstance()[Session.WINDOW_MODE])
+                && WorkPaneManager.GetInstance().ActiveWorkPane == this)
+            {
+                WorkPaneManager.GetInstance().SetWindowMode(WindowMode.docked, WindowMode.undocked);
+                WorkPaneManager.GetInstance().BringActiveWorkPaneToTop();
+                e.Handled = true;
+            }
         }
 
         protected override void OnMove(EventArgs e)

@@ -99,5 +99,43 @@ namespace FenteTix.Tests.Part016
                 ClientConfig.GetInstance().GetClientConfig();
             }
         }
+            [Fact]
+        public void EscOrShiftF11InAFullScreenPaneBringsBackTheControlCenterWithThePaneDocked()
+        {
+            SignInJsmith();
+            Part011.DirectoryPane.StartAsAfterSignIn();
+            frmControlCenter center = Part012.UiThread.Run(() =>
+            {
+                var form = new frmControlCenter();
+                form.Show();
+                return form;
+            });
+            try
+            {
+                ButtonInfo Button(ButtonTypes type) => center.ButtonGroup.ButtonList.Cast<ButtonInfo>().Single(b => b.ID == type);
+                Part012.UiThread.Run(() => Button(ButtonTypes.Directory).Button.PerformClick());
+                frmWorkPane pane = Part012.UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane);
+                // the key as the pane's KeyDown sees it (the X server here has no window manager to focus a window for SendKeys)
+                var onKeyDown = typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                foreach (var key in new[] { System.Windows.Forms.Keys.Escape, System.Windows.Forms.Keys.F11 | System.Windows.Forms.Keys.Shift })
+                {
+                    Part012.UiThread.Run(() => Button(ButtonTypes.FullScreen).Button.PerformClick());
+                    Assert.False(Part012.UiThread.Run(() => center.Visible));
+                    Assert.Equal(WindowMode.fullscreen, Session.GetInstance()[Session.WINDOW_MODE]);
+                    Part012.UiThread.Run(() => onKeyDown.Invoke(pane, new object[] { new System.Windows.Forms.KeyEventArgs(key) }));
+                    Assert.True(Part012.UiThread.Run(() => center.Visible), key.ToString());
+                    Assert.True(Part012.UiThread.Run(() => pane.Visible && pane.IsDocked && pane.Left == center.Right), key.ToString());
+                    Assert.Equal(WindowMode.undocked, Session.GetInstance()[Session.WINDOW_MODE]);
+                }
+            }
+            finally
+            {
+                Part012.UiThread.Run(() =>
+                {
+                    WorkPaneManager.GetInstance().ActiveWorkPane?.Close();
+                    center.Close();
+                });
+            }
+        }
     }
 }
