@@ -31,7 +31,12 @@ namespace org.fentetix.client.lanesconfig
             Median = 5,
             MergeLane = 6,
             ExitLane = 7,
-            HOV = 8
+            HOV = 8,
+            // the incident screen's names: a shoulder of either side, and two kinds it never gets from the editors
+            ShoulderLeft = Shoulder,
+            ShoulderRight = Shoulder,
+            LANE_SEPARATOR = 9,
+            SPACE_BETWEEN_LANES = 10
         };
         #endregion Properties
     }

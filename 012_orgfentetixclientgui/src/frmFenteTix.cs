@@ -25,5 +25,13 @@ namespace org.fentetix.client.gui
             FlashManager.StartFlashing(this, true, stopWhenActivated);
         }
         #endregion
+
+        #region Public Properties
+        /// <summary>The lanes a lane editor dialog (part 004) returns to its caller; none for other forms.</summary>
+        public virtual org.fentetix.client.common.LaneConfigData LanesLayoutAndStatusInfo
+        {
+            get { return null; }
+        }
+        #endregion
     }
 }
