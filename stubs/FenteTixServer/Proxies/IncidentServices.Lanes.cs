@@ -1,10 +1,13 @@
 // Part of the stand-in for the FenteTix server: the lane closure calls of the IncidentWebServiceAPI
 // web service (the XML a lane editor saved for an incident), run in-process on the store.
+using System.Web.Services;
 using System.Web.Services.Protocols;
 using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentWebServiceAPI
 {
+    // The class's one binding: Mono refuses a proxy with two, so no other part of it repeats this.
+    [WebServiceBinding(Name = "IncidentServicesSoapBinding")]
     public partial class IncidentServices : SoapHttpClientProtocol
     {
         /// <summary>The lane closure XML saved for the incident; "" when it has none.</summary>
