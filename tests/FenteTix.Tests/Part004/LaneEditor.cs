@@ -47,16 +47,24 @@ namespace FenteTix.Tests.Part004
         }
 
         /// <summary>Clicks the dialog's button as a user does.</summary>
-        public void Click(string button) => UiThread.Run(() => Control<Button>(button).PerformClick());
+        public void Click(string button) => Click(Dialog, button);
+
+        public static void Click(Form form, string button) => UiThread.Run(() => Control<Button>(form, button).PerformClick());
+
+        /// <summary>Double-clicks the lane as a user does.</summary>
+        public static void DoubleClick(Control lane)
+        {
+            UiThread.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lane, new object[] { EventArgs.Empty }));
+        }
 
         /// <summary>
-        /// Clicks the button of the form with the click posted, as it opens a message box, and returns
-        /// the message box's text once it shows, closing it.
+        /// Does the step with it posted to the UI thread, as it opens a message box, and returns the
+        /// message box's text once it shows, closing it.
         /// </summary>
-        public static string ClickForMessage(Form form, string button)
+        public static string MessageAfter(Action step)
         {
-            UiThread.Run(() => form.BeginInvoke((Action)(() => Control<Button>(form, button).PerformClick())));
             Form box = null;
+            UiThread.Run(() => Application.OpenForms[0].BeginInvoke(step));
             Assert.True(UiThread.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null), "no message");
             return UiThread.Run(() =>
             {
@@ -65,6 +73,9 @@ namespace FenteTix.Tests.Part004
                 return text;
             });
         }
+
+        /// <summary>The message a click on the dialog's button shows.</summary>
+        public string MessageAfterClick(string button) => MessageAfter(() => Control<Button>(button).PerformClick());
 
         /// <summary>The lane closure XML of the incident, read as the incident screen reads it.</summary>
         public static string Read(string incidentId)
