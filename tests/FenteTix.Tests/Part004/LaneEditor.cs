@@ -61,10 +61,10 @@ namespace FenteTix.Tests.Part004
         /// Does the step with it posted to the UI thread, as it opens a message box, and returns the
         /// message box's text once it shows, closing it.
         /// </summary>
-        public static string MessageAfter(Action step)
+        public string MessageAfter(Action step)
         {
             Form box = null;
-            UiThread.Run(() => Application.OpenForms[0].BeginInvoke(step));
+            UiThread.Run(() => Dialog.BeginInvoke(step));
             Assert.True(UiThread.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null), "no message");
             return UiThread.Run(() =>
             {

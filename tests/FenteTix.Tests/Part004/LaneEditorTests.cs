@@ -94,7 +94,7 @@ namespace FenteTix.Tests.Part004
                 editor.Click("btnTravelLaneLeft");
                 editor.Click("btnTravelLaneRight");
                 Assert.Equal("Cannot switch to unidirectional road format. Lanes with different directions are detected.",
-                    LaneEditor.MessageAfter(() => editor.Control<CheckBox>("chkUnidirectionalMode").Checked = true));
+                    editor.MessageAfter(() => editor.Control<CheckBox>("chkUnidirectionalMode").Checked = true));
                 editor.Click("btnSaveAndClose");
                 Assert.True(editor.Returned);
                 Assert.Equal(new[] { "link_TravelLaneLeft.GIF=", "link_TravelLaneRight.GIF=" }, Lanes(editor.Dialog.LanesLayoutAndStatusInfo.LanesLayout));
