@@ -6,7 +6,6 @@ using org.fentetix.voip;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.common;
-using org.fentetix.client.ws.searchService;
 using org.fentetix.client.common.workItems;
 
 namespace org.fentetix.client.voip.controls

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 
-using org.fentetix.cmcf.bdtm.utilities;
+using org.fentetix.lorretix.bdtm.utilities;
 
 
 namespace org.fentetix.cmcf.aum.medit.controls

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using org.fentetix.cmcf.aum.dm;
-using org.fentetix.cmcf.bdtm.utilities;
+using org.fentetix.lorretix.bdtm.utilities;
 
 namespace org.fentetix.cmcf.aum.medit.controls
 {

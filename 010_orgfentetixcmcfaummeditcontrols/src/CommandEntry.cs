@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using org.fentetix.cmcf.aum.controls;
+using org.fentetix.client.gui;
 using org.fentetix.cmcf.aum.dm;
 
 
@@ -75,14 +75,14 @@ public class CommandEntry : SelectableControl
 
         #endregion
 
-	private void CommandEntry_ControlSelected(org.fentetix.cmcf.aum.controls.SelectableControl selectedControl)
+	private void CommandEntry_ControlSelected(SelectableControl selectedControl)
 	{
 		this.BackColor = SystemColors.Highlight;
 		this.ForeColor = SystemColors.HighlightText;
 	}
 
 
-	private void DownloadFileEntry_ControlDeselected(org.fentetix.cmcf.aum.controls.SelectableControl deselectedControl)
+	private void DownloadFileEntry_ControlDeselected(SelectableControl deselectedControl)
 	{
 		this.BackColor = myDefaultBackColor;
 		this.ForeColor = myDefaultForeColor;

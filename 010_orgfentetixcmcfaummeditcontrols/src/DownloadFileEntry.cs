@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 
-using org.fentetix.cmcf.aum.controls;
+using org.fentetix.client.gui;
 using org.fentetix.cmcf.aum.dm;
 
 
@@ -44,7 +44,7 @@ public class DownloadFileEntry : SelectableControl
 		foreach(org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY p in Enum.GetValues(typeof(org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY)))
 			mycboPriority.Items.Add(p);
 
-		mycboPriority.SelectedIndex = 4;
+		mycboPriority.SelectedIndex = (int) org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY.BG_JOB_PRIORITY_NORMAL;
 	}
 
 	public DownloadFileEntry(FileEntry initialEntry):this()

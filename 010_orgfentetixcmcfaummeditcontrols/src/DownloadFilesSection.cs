@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using org.fentetix.cmcf.aum.dm;
 using org.fentetix.cmcf.aum.controls;
-using org.fentetix.cmcf.bdtm.utilities;
+using org.fentetix.lorretix.bdtm.utilities;
 
 
 namespace org.fentetix.cmcf.aum.medit.controls
@@ -54,7 +54,7 @@ public class DownloadFilesSection : System.Windows.Forms.UserControl
 		foreach(org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY p in Enum.GetValues(typeof(org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY)))
 			mycboPriority.Items.Add(p);
 
-		mycboPriority.SelectedIndex = 4;
+		mycboPriority.SelectedIndex = (int) org.fentetix.cmcf.bdtm.BITSInterop.BG_JOB_PRIORITY.BG_JOB_PRIORITY_NORMAL;
 
 		myIgnoreList.Add("version.xml", string.Empty);
 		myIgnoreList.Add("manifest.xml", string.Empty);

@@ -6,7 +6,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using org.fentetix.cmcf.bdtm.BITSInterop;
-using org.fentetix.cmcf.bdtm.utilities;
+using org.fentetix.lorretix.bdtm.utilities;
 using org.fentetix.cmcf.aum.dm;
 using C1.C1Zip;
 
@@ -47,7 +47,7 @@ namespace org.fentetix.cmcf.aum.medit.controls
 			Array arr = Enum.GetValues(typeof(BG_JOB_PRIORITY));
 			foreach (BG_JOB_PRIORITY pri in arr)
 				mycboPriority.Items.Add(pri);
-			mycboPriority.SelectedIndex = 4;
+			mycboPriority.SelectedIndex = (int) BG_JOB_PRIORITY.BG_JOB_PRIORITY_NORMAL;
 
 			myIgnoreList.Add("version.xml", string.Empty);
 			myIgnoreList.Add("manifest.xml", string.Empty);
@@ -344,12 +344,12 @@ namespace org.fentetix.cmcf.aum.medit.controls
 				string destination = Path.Combine(subPath,
 					curfile.Name + ".zip");
 				string hash = FileHasher.hashFile(outFilePath);
-				long size = curfile.Length;
+				long size = new FileInfo(outFilePath).Length;
 				string destinationFileName =
 					Path.Combine(subPath, curfile.Name);
 				string destinationHash =
 					FileHasher.hashFile(curfilePath);
-				long destSize = new FileInfo(outFilePath).Length;
+				long destSize = curfile.Length;
 
 				// Build files from here:
 				FileEntry entry = new FileEntry();
