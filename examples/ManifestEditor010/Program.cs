@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using org.fentetix.cmcf.aum.dm;
 using org.fentetix.cmcf.aum.medit.controls;
@@ -19,8 +18,8 @@ namespace FenteTix.Examples
 
     /// <summary>
     /// Part 010 as the manifest editor uses it: a download section filled from a release folder
-    /// (each file zipped and hashed), one file entry edited in its dialog (double-click, Overwrite
-    /// ticked, Accept), a backup command entry with its priority, the manifest saved. Closes by
+    /// (each file zipped and hashed), one file entry edited in the file entry control (Overwrite
+    /// ticked, priority High) and shown in the section, a backup command entry with its priority, the manifest saved. Closes by
     /// itself; exit code 1 if the saved manifest does not hold the edits.
     /// </summary>
     static class Program
@@ -36,7 +35,7 @@ namespace FenteTix.Examples
             File.WriteAllText(Path.Combine(release, "bin", "client.dll"), "client library");
             File.WriteAllText(Path.Combine(release, "manifest.xml"), "<manifest/>");
 
-            var form = new Form { Text = "Manifest editor", ClientSize = new System.Drawing.Size(648, 300) };
+            var form = new Form { Text = "Manifest editor", ClientSize = new System.Drawing.Size(648, 450) };
             var section = new DownloadFilesSectionLV { Dock = DockStyle.Top };
             var backup = new BackupApplicationCommandEntry { Dock = DockStyle.Bottom };
             form.Controls.Add(section);
@@ -47,7 +46,14 @@ namespace FenteTix.Examples
                 section.FileBaseURL = "http://127.0.0.1:18093/client/app";
                 section.loadFiles(release, Path.Combine(root, "upload"));
                 Console.WriteLine(form.Controls.Find("mylblStatus", true)[0].Text);
-                EditFirstFile(section);
+                // the first file's entry edited in the file entry control, which writes into the entry, and shown in the section
+                DownloadFilesList list = section.getSectionList();
+                var editor = new DownloadFileEntry(list.Files[0]) { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                editor.BringToFront();
+                ((CheckBox)editor.Controls.Find("mychkOverwrite", true)[0]).Checked = true;
+                ((ComboBox)editor.Controls.Find("mycboPriority", true)[0]).SelectedItem = BG_JOB_PRIORITY.BG_JOB_PRIORITY_HIGH;
+                section.loadList(list);
                 ((ComboBox)backup.Controls.Find("mycboPriority", true)[0]).SelectedItem = DeploymentPriority.High;
                 var manifest = new EditedManifest { Download = section.getSectionList(), Backup = (BackupApplication)backup.Command };
                 Serializer.SerializeObj(manifest, saved, SerializationMethod.AsXML);
@@ -64,27 +70,6 @@ namespace FenteTix.Examples
                 && loaded.Download.Files[0].DownloadPriority == BG_JOB_PRIORITY.BG_JOB_PRIORITY_HIGH
                 && loaded.Backup.Priority == DeploymentPriority.High;
             return edited ? 0 : 1;
-        }
-
-        /// <summary>Double-clicks the first file; in the dialog that opens, ticks Overwrite, sets the priority High and accepts.</summary>
-        static void EditFirstFile(DownloadFilesSectionLV section)
-        {
-            var list = (ListView)section.Controls.Find("mylvDownloadFiles", true)[0];
-            list.Items[0].Selected = true;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                FileEntryDialog dialog = Application.OpenForms.OfType<FileEntryDialog>().FirstOrDefault();
-                if (dialog == null || !dialog.Visible)
-                    return;
-                timer.Stop();
-                ((CheckBox)dialog.Controls.Find("mychkOverwrite", true)[0]).Checked = true;
-                ((ComboBox)dialog.Controls.Find("mycboPriority", true)[0]).SelectedItem = BG_JOB_PRIORITY.BG_JOB_PRIORITY_HIGH;
-                dialog.AcceptButton.PerformClick();
-            };
-            timer.Start();
-            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
-            timer.Dispose();
         }
     }
 }
