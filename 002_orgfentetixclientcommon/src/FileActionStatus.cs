@@ -8,6 +8,9 @@ namespace org.fentetix.client.common
     Removing,
     UploadFailed,
     DownloadFailed,
-    RemoveFailed
+    RemoveFailed,
+    Download,
+    Save,
+    Error
   }
 }

@@ -253,9 +253,8 @@ namespace org.fentetix.client.file
                     0);
                 wiUploadFile.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiUploadFile_OnWorkItemComplete);
                 wiUploadFile.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiUploadFile_OnWorkItemFailed);
-                CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiUploadFile);
-
                 wiUploadFile.UploadChunk += new WIChunkUploader.UploadChunkEventHandler(downloadChunkComplete);
+                CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiUploadFile);
             }
             catch (Exception e)
             {
@@ -319,11 +318,11 @@ namespace org.fentetix.client.file
                     0);
                 wiDownloadFile.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiDownloadFile_OnWorkItemComplete);
                 wiDownloadFile.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiDownloadFile_OnWorkItemFailed);
-                CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiDownloadFile);
                 if (fentetixFile.OwnerResourceId != null)
                 {
                     wiDownloadFile.DownloadChunk += new WIChunkDownloader.DownloadChunkEventHandler(downloadChunkComplete);
                 }
+                CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiDownloadFile);
             }
             catch (Exception e)
             {
@@ -821,7 +820,7 @@ namespace org.fentetix.client.file
         /// </summary>
         /// <param name="file">The file whose local path is wanted.</param>
         /// <returns>The full path of the local copy.</returns>
-        private static string GetTempFilePath(FenteTixFile file)
+        internal static string GetTempFilePath(FenteTixFile file)
         {
             string tempDir = Utils.GetTempDir();
             string baseDir = String.IsNullOrEmpty(tempDir) ? Directory.GetCurrentDirectory() : Path.GetFullPath(tempDir);
