@@ -67,6 +67,12 @@ namespace org.fentetix.client.file
                 doc.PrintPage += new PrintPageEventHandler(this.print_PrintPage);
                 dlgSettings.Document = doc;
 
+                if (PrinterSettings.InstalledPrinters.Count == 0)
+                {
+                    PrintToFile();
+                    return;
+                }
+
                 DialogResult result = dlgSettings.ShowDialog();
 
                 if (result == DialogResult.OK)
@@ -80,6 +86,27 @@ namespace org.fentetix.client.file
             {
                 myLog.Error("PrintFile failed.", e);
             }
+        }
+
+        /// <summary>
+        /// With no printer on the machine, prints the page (Letter at 100 dpi) into an image in the
+        /// temporary folder and shows it in the picture viewer.
+        /// </summary>
+        private void PrintToFile()
+        {
+            FenteTixFile page = new FenteTixFile();
+            page.FileId = (myFile.FileId ?? Guid.NewGuid().ToString()) + "-print";
+            page.FileName = Path.GetFileNameWithoutExtension(myFile.FileName) + "-print.png";
+            string path = FileManager.GetTempFilePath(page);
+            using (Bitmap bmp = new Bitmap(850, 1100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                print_PrintPage(this, new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings()));
+                bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            myLog.Info("No printer: " + myFile.FileName + " printed to " + path);
+            FileManager.OpenFile(ref page);
         }
 
         /// <summary>

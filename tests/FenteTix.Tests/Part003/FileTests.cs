@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,31 +42,69 @@ namespace FenteTix.Tests.Part003
             return new FenteTixFile { FilePath = path, FileName = Path.GetFileName(path), Description = "scene", OwnerResourceId = incidentId, LocalId = Guid.NewGuid().ToString() };
         }
 
+        /// <summary>The end of a file's transfer: FileManager's completed or failed event for that file.</summary>
+        sealed class Transfer
+        {
+            readonly FenteTixFile myFile;
+            readonly ManualResetEventSlim myDone = new ManualResetEventSlim();
+            bool myCompleted;
+
+            public Transfer(FenteTixFile file) { myFile = file; }
+            public void Completed(object sender, FileProfileEventArgs e) { End(e, true); }
+            public void Failed(object sender, FileProfileEventArgs e) { End(e, false); }
+
+            void End(FileProfileEventArgs e, bool completed)
+            {
+                if (e.File != myFile)
+                    return;
+                myCompleted = completed;
+                myDone.Set();
+            }
+
+            /// <summary>True when the transfer completed, false when it failed.</summary>
+            public bool Wait()
+            {
+                Assert.True(myDone.Wait(10000), "no end of the transfer of " + myFile.FileName);
+                return myCompleted;
+            }
+        }
+
         /// <summary>Uploads through FileManager; true when UploadFileCompleted came for the file, false for UploadFileFailed.</summary>
         static bool Upload(FenteTixFile file)
         {
-            return Await(file, FileManager.GetInstance().UploadFile,
-                h => FileManager.GetInstance().UploadFileCompleted += new FileManager.UploadFileCompletedEventHandler(h),
-                h => FileManager.GetInstance().UploadFileFailed += new FileManager.UploadFileFailedEventHandler(h));
+            var manager = FileManager.GetInstance();
+            var transfer = new Transfer(file);
+            manager.UploadFileCompleted += transfer.Completed;
+            manager.UploadFileFailed += transfer.Failed;
+            try
+            {
+                manager.UploadFile(file);
+                return transfer.Wait();
+            }
+            finally
+            {
+                manager.UploadFileCompleted -= transfer.Completed;
+                manager.UploadFileFailed -= transfer.Failed;
+            }
         }
 
         /// <summary>Downloads through FileManager; true when DownloadFileCompleted came for the file, false for DownloadFileFailed.</summary>
         static bool Download(FenteTixFile file)
         {
-            return Await(file, FileManager.GetInstance().DownloadFile,
-                h => FileManager.GetInstance().DownloadFileCompleted += new FileManager.DownloadFileCompletedEventHandler(h),
-                h => FileManager.GetInstance().DownloadFileFailed += new FileManager.DownloadFileFailedEventHandler(h));
-        }
-
-        static bool Await(FenteTixFile file, Action<FenteTixFile> start, Action<Action<object, FileProfileEventArgs>> onCompleted, Action<Action<object, FileProfileEventArgs>> onFailed)
-        {
-            bool? completed = null;
-            var done = new ManualResetEventSlim();
-            onCompleted((s, e) => { if (e.File == file) { completed = true; done.Set(); } });
-            onFailed((s, e) => { if (e.File == file) { completed = false; done.Set(); } });
-            start(file);
-            Assert.True(done.Wait(10000), "no end of the transfer of " + file.FileName);
-            return completed.Value;
+            var manager = FileManager.GetInstance();
+            var transfer = new Transfer(file);
+            manager.DownloadFileCompleted += transfer.Completed;
+            manager.DownloadFileFailed += transfer.Failed;
+            try
+            {
+                manager.DownloadFile(file);
+                return transfer.Wait();
+            }
+            finally
+            {
+                manager.DownloadFileCompleted -= transfer.Completed;
+                manager.DownloadFileFailed -= transfer.Failed;
+            }
         }
 
         /// <summary>Runs WIRemoveFileFromIncident as the incident screen queues it; its result, or the FileException it failed with.</summary>
@@ -184,6 +224,49 @@ namespace FenteTix.Tests.Part003
             finally
             {
                 UiThread.Run(() => { progress?.Close(); if (!dialog.IsDisposed) dialog.Close(); });
+            }
+        }
+
+        [Fact]
+        public void AnImageOpensInOnePictureViewerAndPrintsToAPageShownThereWithoutAPrinter()
+        {
+            var file = new FenteTixFile { FileId = Guid.NewGuid().ToString(), FileName = "scene.png" };
+            string temp = Path.GetFullPath(Utils.GetTempDir());    // GDI+ opens files without Mono's path mapping
+            using (var image = new Bitmap(40, 30))
+                image.Save(Path.Combine(temp, file.FileId + ".png"));
+            try
+            {
+                frmPictureViewer viewer = UiThread.Run(() =>
+                {
+                    FileManager.OpenFile(ref file);
+                    return (frmPictureViewer)WorkPaneManager.GetInstance().ActiveWorkPane;
+                });
+                Assert.Equal(file.FileId, viewer.FileId);
+                Assert.True(viewer.HasValidFile);
+                int panes = WorkPaneManager.GetInstance().WorkPanes.Count;
+                UiThread.Run(() => FileManager.OpenFile(ref file));
+                Assert.Equal(panes, WorkPaneManager.GetInstance().WorkPanes.Count);
+
+                if (PrinterSettings.InstalledPrinters.Count > 0)
+                    return;     // a printer asks with its print dialog; the test machine has none
+                file.FilePath = Path.Combine(temp, file.FileId + ".png");
+                var page = UiThread.Run(() =>
+                {
+                    FileManager.PrintFile(file);
+                    return (frmPictureViewer)WorkPaneManager.GetInstance().ActiveWorkPane;
+                });
+                Assert.Equal(file.FileId + "-print", page.FileId);
+                Assert.True(page.HasValidFile);
+                using (var printed = new Bitmap(Path.Combine(temp, page.FileId + ".png")))
+                    Assert.Equal(new Size(850, 1100), printed.Size);
+            }
+            finally
+            {
+                UiThread.Run(() =>
+                {
+                    foreach (var pane in WorkPaneManager.GetInstance().WorkPanes.OfType<frmPictureViewer>().ToList())
+                        pane.Close();
+                });
             }
         }
     }
