@@ -21,10 +21,16 @@ namespace FenteTix.Tests.Part003
     [Collection("CMCF")]
     public class FileTests
     {
+        static bool mySignedIn;
+
+        /// <summary>jsmith signed in as the start does it (once for these tests).</summary>
         public FileTests()
         {
+            if (mySignedIn)
+                return;
             Program.InitializeClient();
             Assert.Null(LoginManager.SignIn("jsmith", "jsmith1"));
+            mySignedIn = true;
         }
 
         /// <summary>A new local file of random bytes with this extension.</summary>
