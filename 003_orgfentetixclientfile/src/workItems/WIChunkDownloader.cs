@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Web.Services.Protocols;
 
 namespace org.fentetix.client.file.workItems
 {
@@ -82,7 +83,7 @@ namespace org.fentetix.client.file.workItems
             catch (Exception ex)
             {
                 myLog.Error(ex.Message, ex);
-                System.Web.Services.Protocols.SoapException soapEx = ex as System.Web.Services.Protocols.SoapException;
+                SoapException soapEx = ex as SoapException;
                 FileException fe = new FileException(myFile, soapEx != null ? soapEx.Detail.InnerText : ex.Message);
                 RetryWorkItem(fe, fe.ErrorMessage);
                 return null;
