@@ -20,6 +20,7 @@ namespace org.fentetix.client.gui
         private Rectangle myFloatingBounds;
         private FormBorderStyle myFloatingBorderStyle;
         private bool myFloatingShowInTaskbar;
+        private Rectangle myDockedBounds;
         #endregion
 
         #region Constructors
@@ -105,7 +106,12 @@ namespace org.fentetix.client.gui
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
-            Bounds = bounds;
+            // A pane not yet shown takes this place once loaded (scaled, panels anchored): its anchored controls then follow it.
+            myDockedBounds = bounds;
+            if (Created)
+            {
+                Bounds = bounds;
+            }
         }
 
         /// <summary>Gives an undocked pane back the border, taskbar entry and bounds it had before it was docked.</summary>
@@ -127,6 +133,10 @@ namespace org.fentetix.client.gui
         {
             base.OnLoad(e);
             AnchorPanels();
+            if (myIsPlacedDocked)
+            {
+                Bounds = myDockedBounds;
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -115,6 +115,9 @@ namespace FenteTix.Tests.Part016
                 ButtonInfo Button(ButtonTypes type) => center.ButtonGroup.ButtonList.Cast<ButtonInfo>().Single(b => b.ID == type);
                 Part012.UiThread.Run(() => Button(ButtonTypes.Directory).Button.PerformClick());
                 frmWorkPane pane = Part012.UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane);
+                // a control anchored on a docked page: placed as the pane was docked, and again there when it is docked back
+                var searchPanel = Part012.UiThread.Run(() => pane.Controls.Find("pnlSearchCriteria", true).Single());
+                Rectangle docked = Part012.UiThread.Run(() => searchPanel.Bounds);
                 // the key as the pane's KeyDown sees it (the X server here has no window manager to focus a window for SendKeys)
                 var onKeyDown = typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 foreach (var key in new[] { System.Windows.Forms.Keys.Escape, System.Windows.Forms.Keys.F11 | System.Windows.Forms.Keys.Shift })
@@ -126,6 +129,7 @@ namespace FenteTix.Tests.Part016
                     Assert.True(Part012.UiThread.Run(() => center.Visible), key.ToString());
                     Assert.True(Part012.UiThread.Run(() => pane.Visible && pane.IsDocked && pane.Left == center.Right), key.ToString());
                     Assert.Equal(WindowMode.undocked, Session.GetInstance()[Session.WINDOW_MODE]);
+                    Assert.Equal(docked, Part012.UiThread.Run(() => searchPanel.Bounds));
                 }
             }
             finally
