@@ -22,6 +22,18 @@ namespace org.fentetix.client.incidents
     /// end date after now.
     /// </summary>
     Current,
-    Never
+    Never,
+    /// <summary>
+    /// Incidents of any of the given type or sub-type ids.
+    /// </summary>
+    Type,
+    /// <summary>
+    /// Incidents of any of the given statuses, e.g. "open".
+    /// </summary>
+    Status,
+    /// <summary>
+    /// With "true", the incidents the user originated or joined.
+    /// </summary>
+    Mine
   }
 }

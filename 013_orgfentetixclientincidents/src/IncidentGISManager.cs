@@ -1,14 +1,6 @@
 using System;
 using System.IO;
 
-using org.fentetix.cmcf.cmm.data;
-using org.fentetix.cmcf.datamanagement.db;
-using org.fentetix.cmcf.gis.@base;
-using org.fentetix.cmcf.gis.data;
-using org.fentetix.cmcf.gis.map;
-using org.fentetix.cmcf.gis.util;
-using org.fentetix.cmcf.infohighway.data;
-using org.fentetix.cmcf.util;
 using org.fentetix.cmcf.gis.engine;
 using System.Drawing;
 using org.fentetix.client.gui;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using org.fentetix.cmcf.gis.engine;
 using org.fentetix.client.gui;
 using org.fentetix.client.ws;
+using IncidentAPI = org.fentetix.client.ws.IncidentAPI;
 using org.fentetix.client.common;
 using log4net;
 

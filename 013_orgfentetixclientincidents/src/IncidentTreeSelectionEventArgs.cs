@@ -1,6 +1,7 @@
 using System;
 
 using org.fentetix.client.ws;
+using SearchAPI = org.fentetix.client.ws.SearchAPI;
 
 namespace org.fentetix.client.incidents
 {

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 
 using org.fentetix.client.ws;
+using IncidentAPI = org.fentetix.client.ws.IncidentAPI;
 
 namespace org.fentetix.client.incidents
 {

@@ -7,42 +7,17 @@ using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using log4net;
-using MapTools;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
-using org.fentetix.client.incidents.events;
 using org.fentetix.client.ws.IncidentAPI;
-using org.fentetix.cmcf.CMMCommandAPI;
-using org.fentetix.cmcf.incidents;
-using SharpMap.Geometries;
 
-using TrafficWorks;
 using org.fentetix.client.incidents.workItems;
 using org.fentetix.cmcf.cmm;
-using org.fentetix.client.gui.Events;
-using Keyoti.RapidSpell.Common.Filter;
 using C1.Win.C1Command;
 using org.fentetix.cmcf;
 using System.Drawing.Drawing2D;
-using org.fentetix.client.lanesconfig;
-using org.fentetix.cmcf.Language.Tokenizer;
-using Keyoti.RapidSpell.Common;
-using org.fentetix.cmcf.Language.Analyzer;
-using org.fentetix.cmcf.Language.lexicon;
-using org.fentetix.cmcf.Language.lexicon.Entities.Lanes;
-using NetTopologySuite.Utilities;
-using NetTopologySuite.Geometries;
-using Polygon = SharpMap.Geometries.Polygon;
-using LinearRing = SharpMap.Geometries.LinearRing;
-using Entities = org.fentetix.cmcf.Language.lexicon.Entities;
-using GMap.NET.WindowsForms.ToolTips;
-using static NetTopologySuite.Operation.Buffer.BufferBuilder;
-using org.fentetix.client.ws.LanesAPI;
-using org.fentetix.client.messaging;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.messaginghelper;
-using org.fentetix.client.file;
-using Keyoti.RapidSpell;
 
 namespace org.fentetix.client.incidents
 {
@@ -61,7 +36,10 @@ namespace org.fentetix.client.incidents
     {
         ReadOnly,
         Edit,
-        Saving
+        Saving,
+        Read,
+        Summary,
+        View
     }
 
     //This is merely a value type for holding some temporary rendering information
@@ -95,7 +73,9 @@ namespace org.fentetix.client.incidents
         NotJoined,
         Join,
         Joined,
-        Leave
+        Leave,
+        None,
+        Connectionlost
     }
     /// <summary>
     /// Enumeration providing hints as to what the current state of the mini map

@@ -48,6 +48,25 @@ namespace org.fentetix.client.messaginghelper
                 handlers(userId);
             }
         }
+
+        /// <summary>Asks for the chat pane of an incident's room.</summary>
+        public static void RequestActivation(IncidentRoomExtendedProfile incidentRoomProfile)
+        {
+            IncidentRoomActivationRequestedDelegate handlers = IncidentRoomActivationRequested;
+            if (handlers == null)
+            {
+                return;
+            }
+            Form form = myForm;
+            if (form != null && !form.IsDisposed && form.IsHandleCreated && form.InvokeRequired)
+            {
+                form.BeginInvoke(handlers, incidentRoomProfile);
+            }
+            else
+            {
+                handlers(incidentRoomProfile);
+            }
+        }
         #endregion
     }
 }

@@ -356,6 +356,9 @@ namespace org.fentetix.cmcf.cmm
 				case StanzaKind.IQ:
 					ControlEventInvoker.Fire(OnJabberIQ, this, new JabberIQEventArgs(stanza.Query));
 					break;
+				case StanzaKind.PubSub:
+					ControlEventInvoker.Fire(OnJabberPubSubMessage, this, new JabberPubSubMessageEventArgs(stanza.Body));
+					break;
 				case StanzaKind.Location:
 				{
 					org.fentetix.cmcf.gis.gps.Location location = new org.fentetix.cmcf.gis.gps.Location(stanza.Longitude, stanza.Latitude, 0);

@@ -1,8 +1,6 @@
 using org.fentetix.client.ws.IncidentAPI;
-using org.fentetix.client.ws.LanesAPI;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
-using org.fentetix.cmcf.incidents;
 
 namespace org.fentetix.client.incidents.workItems
 {

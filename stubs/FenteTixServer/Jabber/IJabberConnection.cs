@@ -6,7 +6,7 @@ using System.Xml;
 namespace FenteTixServer.Jabber
 {
     /// <summary>What a stanza carries.</summary>
-    public enum StanzaKind { Chat, GroupChat, Presence, IQ, Location }
+    public enum StanzaKind { Chat, GroupChat, Presence, IQ, Location, PubSub }
 
     /// <summary>One stanza delivered to a session.</summary>
     public class Stanza : EventArgs

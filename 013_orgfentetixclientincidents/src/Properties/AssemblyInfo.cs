@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests reach the incidents' filter and work items, which are internal.
+[assembly: InternalsVisibleTo("FenteTix.Tests")]
