@@ -284,8 +284,8 @@ namespace org.fentetix.client.ws.IncidentAPI
         }
 
         /// <summary>
-        /// The types among these ids, each with those of its sub-types that are among the ids too, or
-        /// all its sub-types with all set; with activeOnly, inactive ones are left out. Call inside the lock.
+        /// The types among these ids, each with those of its sub-types that are among the ids too;
+        /// with all, the active types, each with all its active sub-types. Call inside the lock.
         /// </summary>
         private static IncidentType[] TypesOf(List<string> ids, bool all)
         {
