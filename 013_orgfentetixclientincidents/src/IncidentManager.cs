@@ -112,19 +112,13 @@ namespace org.fentetix.client.incidents
 			myCmm.OnJabberPubSubMessage += new CMMController.JabberPubSubMessageEventHandler(myCmm_OnJabberPubSubMessage);
 
 			myWiGetActiveIncidents = new WIGetActiveIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			myWiGetActiveIncidents.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetActiveIncidents_OnWorkItemComplete);
-			myWiGetActiveIncidents.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(myWiGetActiveIncidents);
+			Queue(myWiGetActiveIncidents, null, wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 
 			myWiGetJoinedIncidents = new WIGetJoinedIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			myWiGetJoinedIncidents.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetJoinedIncidents_OnWorkItemComplete);
-			myWiGetJoinedIncidents.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(myWiGetJoinedIncidents);
+			Queue(myWiGetJoinedIncidents, null, wiGetJoinedIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			WIGetAllIncidentTypes wiTypes = new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5);
-			wiTypes.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetAllIncidentTypes_OnWorkItemComplete);
-			wiTypes.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(wiTypes);
+			Queue(new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5), null,
+				wiGetAllIncidentTypes_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>The manager of the signed-in user's incidents; the first call loads them.</summary>
@@ -181,24 +175,18 @@ namespace org.fentetix.client.incidents
 		{
 			IncidentProfileEventArgs args = new IncidentProfileEventArgs(ProfileOf(incidentId));
 
-			WIGetSingleIncident wiIncident = new WIGetSingleIncident(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiIncident.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetSingleIncident_OnWorkItemComplete);
-			wiIncident.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
 			Fire(GetIncidentSubmitted, this, args);
-			Queue(wiIncident);
+			Queue(new WIGetSingleIncident(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetSingleIncident_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			WIGetIncidentParticipants wiParticipants = new WIGetIncidentParticipants(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiParticipants.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetIncidentParticipants_OnWorkItemComplete);
-			wiParticipants.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
 			Fire(GetParticipantsSubmitted, this, args);
-			Queue(wiParticipants);
+			Queue(new WIGetIncidentParticipants(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetIncidentParticipants_OnWorkItemComplete, wi_OnWorkItemFailed);
 
 			RefreshIncidentRooms(incidentId);
 
-			WIIncidentLogReader wiLog = new WIIncidentLogReader(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiLog.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentLogReader_OnWorkItemComplete);
-			wiLog.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(wiLog);
+			Queue(new WIIncidentLogReader(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiIncidentLogReader_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>Keeps a changed incident among the active ones, or drops a closed one; IncidentsRefreshed follows.</summary>
@@ -290,21 +278,15 @@ namespace org.fentetix.client.incidents
 		/// <summary>Modifies an incident (types: ids of its types and sub-types); ModifyIncidentCompleted or ModifyIncidentFailed follows.</summary>
 		public void ModifyIncident(string incidentId, IncidentForm incidentForm, string[] incidentTypes)
 		{
-			WIModifyIncident wi = new WIModifyIncident(incidentId, incidentForm, incidentTypes, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiModifyIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiModifyIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIModifyIncident(incidentId, incidentForm, incidentTypes, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiModifyIncident_OnWorkItemComplete, wiModifyIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>Removes an incident; IncidentsRefreshed, or RemoveIncidentFailed with the server's reason, follows.</summary>
 		public void RemoveIncident(string incidentId)
 		{
-			WIRemoveIncident wi = new WIRemoveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiRemoveIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiRemoveIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIRemoveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiRemoveIncident_OnWorkItemComplete, wiRemoveIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>The incident types with their sub-types, as the server gave them; null until they are in.</summary>
@@ -375,21 +357,15 @@ namespace org.fentetix.client.incidents
 			{
 				myProfiles[incidentProfile.incident.incidentId] = incidentProfile;
 			}
-			WIJoinIncident wi = new WIJoinIncident(incidentProfile.incident.incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentProfile.incident.incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiJoinIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiJoinIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIJoinIncident(incidentProfile.incident.incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentProfile.incident.incidentId,
+				wiJoinIncident_OnWorkItemComplete, wiJoinIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>Leaves an incident; LeaveIncidentCompleted or LeaveIncidentFailed follows.</summary>
 		public void LeaveIncident(string incidentId)
 		{
-			WILeaveIncident wi = new WILeaveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiLeaveIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiLeaveIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WILeaveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiLeaveIncident_OnWorkItemComplete, wiLeaveIncident_OnWorkItemFailed);
 		}
 
 		#endregion Joined incidents
@@ -408,11 +384,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Adds a room to the incident; IncidentRoomsRefreshed follows.</summary>
 		public void CreateIncidentRoom(string incidentId, string roomName)
 		{
-			WICreateIncidentRoom wi = new WICreateIncidentRoom(incidentId, roomName, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			Queue(wi);
+			Queue(new WICreateIncidentRoom(incidentId, roomName, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiIncidentRoomChange_OnWorkItemDone, wiIncidentRoomChange_OnWorkItemDone);
 		}
 
 		/// <summary>Adds a room to the incident; the server keeps no private incident rooms, so it is the same as CreateIncidentRoom.</summary>
@@ -424,11 +397,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Removes an incident's room; IncidentRoomsRefreshed, or RemoveIncidentRoomFailed with the server's reason, follows.</summary>
 		public void RemoveIncidentRoom(string incidentId, string incidentRoomId, string incidentRoomName, string roomType)
 		{
-			WIRemoveIncidentRoom wi = new WIRemoveIncidentRoom(incidentId, incidentRoomId, incidentRoomName, roomType, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiRemoveIncidentRoom_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIRemoveIncidentRoom(incidentId, incidentRoomId, incidentRoomName, roomType, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiIncidentRoomChange_OnWorkItemDone, wiRemoveIncidentRoom_OnWorkItemFailed);
 		}
 
 		/// <summary>Asks the messaging part for the chat pane of an incident's room.</summary>
@@ -439,11 +409,9 @@ namespace org.fentetix.client.incidents
 
 		private void RefreshIncidentRooms(string incidentId)
 		{
-			WIGetIncidentRooms wi = new WIGetIncidentRooms(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetIncidentRooms_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
 			Fire(GetRoomsSubmitted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
-			Queue(wi);
+			Queue(new WIGetIncidentRooms(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetIncidentRooms_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		#endregion Incident rooms
@@ -677,8 +645,15 @@ namespace org.fentetix.client.incidents
 
 		#region Helpers
 
-		private void Queue(WorkItem workItem)
+		/// <summary>Queues a work item with its handlers; a key names the incident the handlers read it from.</summary>
+		private static void Queue(WorkItem workItem, string key, WorkItem.WorkItemCompleteEventHandler complete, WorkItem.WorkItemFailedEventHandler failed)
 		{
+			if (key != null)
+			{
+				workItem.Key = key;
+			}
+			workItem.OnWorkItemComplete += complete;
+			workItem.OnWorkItemFailed += failed;
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
 		}
 
