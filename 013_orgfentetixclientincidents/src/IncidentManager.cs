@@ -119,6 +119,10 @@ namespace org.fentetix.client.incidents
 
 			Queue(new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5), null,
 				wiGetAllIncidentTypes_OnWorkItemComplete, wi_OnWorkItemFailed);
+
+			// The joined incidents and the active one are refreshed every minute as well, in case a pub-sub message was missed.
+			Queue(new WIRefreshJoinedIncidentsInfo(null, myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null, null, wi_OnWorkItemFailed);
+			Queue(new WIRefreshActiveIncidentInfo(null, myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null, null, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>The manager of the signed-in user's incidents; the first call loads them.</summary>
