@@ -99,8 +99,6 @@ namespace org.fentetix.client.incidents
 		/// <summary>Incident id → IncidentRoomsProfile, the last rooms of every incident asked for.</summary>
 		private Hashtable myRooms = new Hashtable();
 		private IncidentType[] myIncidentTypes;
-		private WIGetActiveIncidents myWiGetActiveIncidents;
-		private WIGetJoinedIncidents myWiGetJoinedIncidents;
 
 		#endregion Fields
 
@@ -111,11 +109,10 @@ namespace org.fentetix.client.incidents
 			myCmm = CMCFManager.GetInstance().CMM;
 			myCmm.OnJabberPubSubMessage += new CMMController.JabberPubSubMessageEventHandler(myCmm_OnJabberPubSubMessage);
 
-			myWiGetActiveIncidents = new WIGetActiveIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			Queue(myWiGetActiveIncidents, null, wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
-
-			myWiGetJoinedIncidents = new WIGetJoinedIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			Queue(myWiGetJoinedIncidents, null, wiGetJoinedIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
+			Queue(new WIGetActiveIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null,
+				wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
+			Queue(new WIGetJoinedIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null,
+				wiGetJoinedIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 
 			Queue(new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5), null,
 				wiGetAllIncidentTypes_OnWorkItemComplete, wi_OnWorkItemFailed);
@@ -168,7 +165,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Reloads the active incidents now; IncidentsRefreshed follows.</summary>
 		public void RefreshIncidents()
 		{
-			myWiGetActiveIncidents.RetryInterval = 0;
+			Queue(new WIGetActiveIncidents(myCmm, PRIORITY_ACTION, false, 0), null,
+				wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>
@@ -424,7 +422,6 @@ namespace org.fentetix.client.incidents
 
 		private void wiGetActiveIncidents_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			myWiGetActiveIncidents.RetryInterval = REFRESH_INTERVAL;
 			IncidentWS.incident[] incidents = e.Result as IncidentWS.incident[];
 			if (incidents == null)
 			{
