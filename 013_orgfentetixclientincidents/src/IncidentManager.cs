@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Drawing;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -177,11 +176,11 @@ namespace org.fentetix.client.incidents
 		{
 			IncidentProfileEventArgs args = new IncidentProfileEventArgs(ProfileOf(incidentId));
 
-			Fire(GetIncidentSubmitted, this, args);
+			ControlEventInvoker.Fire(GetIncidentSubmitted, this, args);
 			Queue(new WIGetSingleIncident(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
 				wiGetSingleIncident_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			Fire(GetParticipantsSubmitted, this, args);
+			ControlEventInvoker.Fire(GetParticipantsSubmitted, this, args);
 			Queue(new WIGetIncidentParticipants(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
 				wiGetIncidentParticipants_OnWorkItemComplete, wi_OnWorkItemFailed);
 
@@ -206,7 +205,7 @@ namespace org.fentetix.client.incidents
 					myIncidents[incident.incidentId] = incident;
 				}
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		/// <summary>Moves an active incident to a new place until it is saved; IncidentsRefreshed follows.</summary>
@@ -222,7 +221,7 @@ namespace org.fentetix.client.incidents
 				incident.latitude = latitude;
 				incident.longitude = longitude;
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		/// <summary>The active incident nearest to the point, if one lies within limit degrees; else null.</summary>
@@ -411,7 +410,7 @@ namespace org.fentetix.client.incidents
 
 		private void RefreshIncidentRooms(string incidentId)
 		{
-			Fire(GetRoomsSubmitted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			ControlEventInvoker.Fire(GetRoomsSubmitted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
 			Queue(new WIGetIncidentRooms(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
 				wiGetIncidentRooms_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
@@ -449,7 +448,7 @@ namespace org.fentetix.client.incidents
 			{
 				myIncidents = refreshed;
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		private void wiGetJoinedIncidents_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -489,7 +488,7 @@ namespace org.fentetix.client.incidents
 			{
 				myProfiles[profile.incident.incidentId] = profile;
 			}
-			Fire(SingleIncidentRefreshed, this, new IncidentProfileEventArgs(profile));
+			ControlEventInvoker.Fire(SingleIncidentRefreshed, this, new IncidentProfileEventArgs(profile));
 			SetIncident(profile.incident);
 		}
 
@@ -498,7 +497,7 @@ namespace org.fentetix.client.incidents
 			IncidentParticipantsProfile profile = e.Result as IncidentParticipantsProfile;
 			if (profile != null)
 			{
-				Fire(IncidentParticipantsRefreshed, this, new IncidentParticipantsEventArgs(profile));
+				ControlEventInvoker.Fire(IncidentParticipantsRefreshed, this, new IncidentParticipantsEventArgs(profile));
 			}
 		}
 
@@ -513,12 +512,12 @@ namespace org.fentetix.client.incidents
 			{
 				myRooms[profile.RequesterIncidentId] = profile;
 			}
-			Fire(IncidentRoomsRefreshed, this, new IncidentRoomsEventArgs(profile));
+			ControlEventInvoker.Fire(IncidentRoomsRefreshed, this, new IncidentRoomsEventArgs(profile));
 		}
 
 		private void wiIncidentLogReader_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			Fire(IncidentLogRefreshed, this, e);
+			ControlEventInvoker.Fire(IncidentLogRefreshed, this, e);
 		}
 
 		private void wiJoinIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -533,14 +532,14 @@ namespace org.fentetix.client.incidents
 				}
 			}
 			JoinMainRoom(profile.incident.defaultRoomId);
-			Fire(JoinIncidentCompleted, this, new IncidentProfileEventArgs(profile));
+			ControlEventInvoker.Fire(JoinIncidentCompleted, this, new IncidentProfileEventArgs(profile));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiJoinIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Joining an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(JoinIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(JoinIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiLeaveIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -550,27 +549,27 @@ namespace org.fentetix.client.incidents
 			{
 				myJoinedIncidentIds.Remove(incidentId);
 			}
-			Fire(LeaveIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			ControlEventInvoker.Fire(LeaveIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiLeaveIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Leaving an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(LeaveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(LeaveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiModifyIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
 			string incidentId = (string)e.Result;
-			Fire(ModifyIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			ControlEventInvoker.Fire(ModifyIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiModifyIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Modifying an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(ModifyIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(ModifyIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiRemoveIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -581,13 +580,13 @@ namespace org.fentetix.client.incidents
 				myIncidents.Remove(incidentId);
 				myJoinedIncidentIds.Remove(incidentId);
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		private void wiRemoveIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Removing an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(RemoveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)), e.Exception as IncidentException);
+			ControlEventInvoker.Fire(RemoveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)), e.Exception as IncidentException);
 		}
 
 		private void wiIncidentRoomChange_OnWorkItemDone(object sender, WorkItemEventArgs e)
@@ -606,7 +605,7 @@ namespace org.fentetix.client.incidents
 			IncidentRoomsProfile rooms = GetSingleJoinedIncidentRoomsProfile(incidentId);
 			IncidentRoomsProfile profile = new IncidentRoomsProfile(incidentId, rooms != null ? rooms.IncidentRoomsArray : null,
 				iex != null ? iex.ErrorMessage : e.ErrorDescr);
-			Fire(RemoveIncidentRoomFailed, this, new IncidentRoomsEventArgs(profile));
+			ControlEventInvoker.Fire(RemoveIncidentRoomFailed, this, new IncidentRoomsEventArgs(profile));
 		}
 
 		private void wi_OnWorkItemFailed(object sender, WorkItemEventArgs e)
@@ -625,7 +624,7 @@ namespace org.fentetix.client.incidents
 				PubSubMessageTypes messageType = PubSubMsgParser.GetMessageType(e.MessageXml);
 				foreach (string incidentId in PubSubMsgParser.GetAffectedIncidentIDs(e.MessageXml, messageType))
 				{
-					Fire(OnPubSubIncidentMgrMessage, this, incidentId, messageType);
+					ControlEventInvoker.Fire(OnPubSubIncidentMgrMessage, this, incidentId, messageType);
 					if (messageType == PubSubMessageTypes.UpdateMod)
 					{
 						RefreshSingleIncidentInfo(incidentId);
@@ -686,34 +685,6 @@ namespace org.fentetix.client.incidents
 			catch (Exception ex)
 			{
 				myLog.Warn("Could not enter the incident's main room " + roomId, ex);
-			}
-		}
-
-		/// <summary>Calls every handler; one whose target is a Control runs on its UI thread. A handler that throws is logged.</summary>
-		private void Fire(Delegate handlers, params object[] args)
-		{
-			if (handlers == null)
-			{
-				return;
-			}
-			foreach (Delegate handler in handlers.GetInvocationList())
-			{
-				try
-				{
-					Control target = handler.Target as Control;
-					if (target != null && !target.IsDisposed && target.InvokeRequired)
-					{
-						target.Invoke(handler, args);
-					}
-					else
-					{
-						handler.DynamicInvoke(args);
-					}
-				}
-				catch (Exception ex)
-				{
-					myLog.Warn("An incident event handler failed: " + handler.Method.Name, ex);
-				}
 			}
 		}
 

@@ -9,15 +9,14 @@ namespace org.fentetix.cmcf.dwm
 	/// Raises an event the way CMCFManager.FireCmcfErrorEvent does: a handler whose target is a
 	/// Control runs on that control's UI thread, any other handler on the calling thread.
 	/// </summary>
-	internal static class ControlEventInvoker
+	public static class ControlEventInvoker
 	{
 		private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
 		/// <summary>Calls every handler of the event; a handler that throws is logged and the rest still run.</summary>
 		/// <param name="handlers">The event's delegate; may be null.</param>
-		/// <param name="sender">The event's sender.</param>
-		/// <param name="e">The event's data.</param>
-		internal static void Fire(Delegate handlers, object sender, EventArgs e)
+		/// <param name="args">The handlers' arguments: the event's sender and data (and any more its delegate takes).</param>
+		public static void Fire(Delegate handlers, params object[] args)
 		{
 			if (handlers == null)
 			{
@@ -30,11 +29,11 @@ namespace org.fentetix.cmcf.dwm
 					Control target = handler.Target as Control;
 					if (target != null && !target.IsDisposed && target.InvokeRequired)
 					{
-						target.Invoke(handler, new object[] { sender, e });
+						target.Invoke(handler, args);
 					}
 					else
 					{
-						handler.DynamicInvoke(sender, e);
+						handler.DynamicInvoke(args);
 					}
 				}
 				catch (Exception ex)
