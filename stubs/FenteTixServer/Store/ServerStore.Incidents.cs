@@ -131,8 +131,8 @@ namespace FenteTixServer.Store
         }
 
         /// <summary>
-        /// Adds a room to an open incident; its Jabber name is "incident" + the incident's and the
-        /// room's names. Fault "InvalidRoomNameException" for an empty name or one the incident has.
+        /// Adds a room to an open incident; its Jabber name is "incident" + the incident's id and a
+        /// new suffix, so a removed room's archive is not a new room's. Fault "InvalidRoomNameException" for an empty name or one the incident has.
         /// Returns the room's name. The update is published.
         /// </summary>
         public static string AddIncidentRoom(string incidentId, string roomName, UserRecord user)
@@ -143,7 +143,7 @@ namespace FenteTixServer.Store
             {
                 if (name.Length == 0 || incident.Rooms.Exists(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase)))
                     throw Faults.Fault("InvalidRoomNameException", "createIncidentRoom - invalid room name '" + name + "'");
-                roomId = INCIDENT_ROOM_PREFIX + incident.IncidentId.ToLowerInvariant() + "-" + Uri.EscapeDataString(name.ToLowerInvariant()).Replace("%", "");
+                roomId = INCIDENT_ROOM_PREFIX + incident.IncidentId.ToLowerInvariant() + "-" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 incident.Rooms.Add(new IncidentRoomRecord { RoomId = roomId, Name = name, OwnerId = user.UserId, RoomType = "Incident" });
             });
             return roomId;
