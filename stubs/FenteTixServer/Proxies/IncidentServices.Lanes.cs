@@ -6,8 +6,7 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentWebServiceAPI
 {
-    // The class's one binding: Mono refuses a proxy with two, so no other part of it repeats this.
-    [WebServiceBinding(Name = "IncidentServicesSoapBinding")]
+    // Mono takes one WebServiceBinding per proxy class: this class's stands in IncidentServices.cs.
     public partial class IncidentServices : SoapHttpClientProtocol
     {
         /// <summary>The lane closure XML saved for the incident; "" when it has none.</summary>
