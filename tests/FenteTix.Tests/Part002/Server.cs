@@ -55,7 +55,8 @@ namespace FenteTix.Tests.Part002
 
         static void WaitConnected(CMMController cmm)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            // a session closed by another test's sign-in comes back at the monitor's next check (jabberCheckInterval, 15 s)
+            DateTime end = DateTime.Now.AddSeconds(20);
             while (cmm.JabberConnectionStatus != ConnectionStatus.Connected && DateTime.Now < end)
                 Thread.Sleep(50);
             Assert.Equal(ConnectionStatus.Connected, cmm.JabberConnectionStatus);
