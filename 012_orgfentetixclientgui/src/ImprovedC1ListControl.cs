@@ -101,6 +101,20 @@ namespace org.fentetix.client.gui
             }
         }
 
+        /// <summary>The keys of the selected rows, in the rows' order.</summary>
+        public string[] SelectedItemsKeys
+        {
+            get
+            {
+                List<string> keys = new List<string>();
+                foreach (int index in SelectedIndices)
+                {
+                    keys.Add(GetItemText(index, KEY_COLUMN));
+                }
+                return keys.ToArray();
+            }
+        }
+
         /// <summary>Removes every row and its data.</summary>
         public void Clear()
         {

@@ -38,7 +38,7 @@ namespace org.fentetix.client.gui
         /// no row lines, column captions if showCaptions, and the selection mode. The vertical scroll
         /// bar shows when the rows need it, whatever the scroll bar style.
         /// </summary>
-        public static void SetC1ListLook(C1List list, bool showCaptions, SelectionModeEnum selectionMode, ScrollBarStyleEnum scrollBarStyle)
+        public static void SetC1ListLook(C1List list, bool showCaptions, SelectionModeEnum selectionMode, ScrollBarStyleEnum scrollBarStyle = ScrollBarStyleEnum.Automatic)
         {
             list.SelectionMode = selectionMode;
             list.BackgroundColor = SystemColors.Window;

@@ -12,6 +12,8 @@ using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.ws;
 using org.fentetix.client.messaginghelper;
+using ChatRoomAPI = org.fentetix.client.ws.ChatRoomAPI;
+using IncidentAPI = org.fentetix.client.ws.IncidentAPI;
 
 using org.fentetix.client.directory.workItems;
 using org.fentetix.client.messaging.workItems;

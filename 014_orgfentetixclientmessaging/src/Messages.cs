@@ -8,7 +8,7 @@ namespace org.fentetix.client.messaging
 
 	public enum MessagingTypes { NotSet = -1, OneToOne = 0, GroupPublic = 1, GroupPrivate = 2, IncidentPublic = 3, IncidentPrivate = 4 };
 
-	public enum ChatRoomType { Public = 0, Private = 1, DeletingPublic = 2, DeletingPrivate = 2, Incident = 3, DeletingIncident = 4, PrivateIncident = 5 };
+	public enum ChatRoomType { Public = 0, Private = 1, DeletingPublic = 2, DeletingPrivate = 2, Incident = 3, DeletingIncident = 4, PrivateIncident = 5, PublicClose = 2, IncidentClose = 4, Joint = 6, AdhocRoom = 7, INCIDENT = 8 };
 
 	public enum MessagePaneDockState { Docked, Undocked };
 

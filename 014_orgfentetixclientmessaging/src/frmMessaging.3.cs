@@ -5,26 +5,22 @@ using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1List;
 
-using GlassButton;
-using GlassButton.Design;
 
 using System.Security.Policy;
 
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
-using org.fentetix.client.query;
 using org.fentetix.client.ws.LoginAPI;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
-using org.fentetix.client.ws.MessagingAPI;
 using org.fentetix.client.ws.ChatRoomAPI;
 using org.fentetix.client.ws.IncidentAPI;
-using org.fentetix.client.ws.UserGroupAPI;
 using org.fentetix.client.ws.SearchAPI;
-using org.fentetix.client.messaging.strings;
 using org.fentetix.client.messaginghelper;
 using org.fentetix.client.messaging.workItems;
+using Role = org.fentetix.client.ws.LoginAPI.Role;
+using User = org.fentetix.client.ws.ChatRoomAPI.User;
 
 namespace org.fentetix.client.messaging
 {

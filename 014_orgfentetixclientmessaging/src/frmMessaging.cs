@@ -7,14 +7,10 @@ using System.Windows.Forms;
 using C1.Win.C1Command;
 using System.Threading;
 using org.fentetix.client.gui;
-using org.fentetix.client.util;
 using org.fentetix.client.common;
 using org.fentetix.client.ws;
-using CMConstants = org.fentetix.client.messaging.MSConstants;
-using GUIConstants = org.fentetix.client.gui.GUIConstants;
-using myCMConstants = org.fentetix.client.messaging.CMConstants;
-using org.fentetix.client.messagingmessages;
-using org.fentetix.client.messaging.util;
+using ChatRoomAPI = org.fentetix.client.ws.ChatRoomAPI;
+using SearchAPI = org.fentetix.client.ws.SearchAPI;
 
 #endregion
 

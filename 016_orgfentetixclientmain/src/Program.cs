@@ -6,7 +6,9 @@ using log4net;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
+using org.fentetix.client.messaging;
 using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
 
 namespace org.fentetix.client.main
 {
@@ -42,7 +44,9 @@ namespace org.fentetix.client.main
 
             StartServices();
 
-            Application.Run(new frmControlCenter());
+            frmControlCenter controlCenter = new frmControlCenter();
+            MessageManager.GetInstance().SetMainForm(controlCenter);
+            Application.Run(controlCenter);
         }
         #endregion
 
@@ -79,6 +83,8 @@ namespace org.fentetix.client.main
             cmcf.MonitorNetworkStatus();
             cmcf.MonitorWebServicesStatus();
             cmcf.MonitorFentetixSystemTimeOffset();
+            // Messaging follows the Jabber session before it opens, so the messages kept for the user reach it.
+            MessageManager messages = MessageManager.GetInstance();
             cmcf.MonitorLoginJabber();
 
             CommonTasksManager.Initialize();
@@ -93,6 +99,35 @@ namespace org.fentetix.client.main
             ContactList.getInstance().RemoveContactTrigger += delegate { tasks.GetContacts(true); };
 
             RapidSpellManager.InitializeInstance();
+
+            // The alerts of new messages the user asked for.
+            messages.OneToOneMessageReceived += delegate(JabberMessageEventArgs e) { AlertOnMessage(e, SoundManager.PlayOneToOneMessageReceivedSound); };
+            messages.GroupChatMessageReceived += delegate(JabberMessageEventArgs e) { AlertOnMessage(e, SoundManager.PlayGroupChatMessageReceivedSound); };
+            messages.IncidenChatMessageReceived += delegate(JabberMessageEventArgs e) { AlertOnMessage(e, SoundManager.PlayIncidenChatMessageReceivedSound); };
+        }
+
+        /// <summary>
+        /// A new message of a chat whose alert is on: its sound, then the undocked chat flashes, or,
+        /// for a docked one, the control center's Messaging button shows the alert.
+        /// </summary>
+        private static void AlertOnMessage(JabberMessageEventArgs e, Action playSound)
+        {
+            MessageManager messages = MessageManager.GetInstance();
+            if (!messages.AlertOnNewMessage(e.FromEntity))
+            {
+                return;
+            }
+            playSound();
+            if (!messages.IsPaneDocked(e.FromEntity))
+            {
+                messages.FlashUndockedMessagePane(e.FromEntity);
+                return;
+            }
+            frmControlCenter controlCenter = WorkPaneManager.GetInstance().ControlCenterForm as frmControlCenter;
+            if (controlCenter != null && controlCenter.IsHandleCreated)
+            {
+                controlCenter.BeginInvoke((MethodInvoker)delegate { controlCenter.ButtonGroup.TurnOnAlert(ButtonTypes.Messaging, ButtonAlertLevel.Major); });
+            }
         }
         #endregion
     }

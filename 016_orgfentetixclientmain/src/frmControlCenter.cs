@@ -10,6 +10,7 @@ using log4net;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
+using org.fentetix.client.messaging;
 using org.fentetix.cmcf;
 
 namespace org.fentetix.client.main
@@ -40,6 +41,7 @@ namespace org.fentetix.client.main
         private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
         {
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
+            { ButtonTypes.Messaging, () => new frmMessaging(false, false, true, false) },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();

@@ -134,6 +134,12 @@ namespace C1.Win.C1Command
             }
         }
 
+        internal void ForgetPages()
+        {
+            foreach (C1DockingTabPage page in myPages.ToArray())
+                ForgetPage(page);
+        }
+
         internal void ForgetPage(C1DockingTabPage page)
         {
             myPages.Remove(page);
@@ -289,6 +295,13 @@ namespace C1.Win.C1Command
         public void Add(C1DockingTabPage page)
         {
             Shown.Add(page);
+        }
+
+        // Every page goes, the hidden ones too.
+        public void Clear()
+        {
+            Shown.Clear();
+            myOwner.ForgetPages();
         }
 
         public void Remove(C1DockingTabPage page)

@@ -82,6 +82,12 @@ namespace org.fentetix.cmcf.cmm
 			get { return myIsGroupChat; }
 		}
 
+		/// <summary>Gets whether this is an incident's room: its name starts with "incident" (the server's incident rooms are named so).</summary>
+		public bool IsIncidentChat
+		{
+			get { return myIsGroupChat && myUsername != null && myUsername.StartsWith("incident", StringComparison.OrdinalIgnoreCase); }
+		}
+
 		/// <summary>Gets whether this is the entity of the server's error messages.</summary>
 		public bool IsErrorMessage
 		{

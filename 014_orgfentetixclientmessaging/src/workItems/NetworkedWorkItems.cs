@@ -7,13 +7,9 @@ using log4net;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
-using org.fentetix.cmcf.dwm.workItems;
-using org.fentetix.cmcf.cmm.workItems;
 
 using org.fentetix.client.messaging;
 using org.fentetix.client.messaging.workItems;
-using org.fentetix.client.messaging.workItems.parameters;
-using org.fentetix.client.messaging.workItems.results;
 using org.fentetix.client.messaging.exceptions;
 
 namespace org.fentetix.client.messaging.workItems

@@ -162,7 +162,7 @@ namespace FenteTixServer.Store
     }
 
     /// <summary>A chat room.</summary>
-    internal class RoomRecord
+    internal partial class RoomRecord
     {
         public string RoomId;
         public string RoomName;
