@@ -49,13 +49,24 @@ namespace org.fentetix.client.gui
             }
         }
 
-        /// <summary>Adds a row: the key, then the columns' texts; the data goes with the row.</summary>
+        /// <summary>Adds a row: the key, then the columns' texts; the data goes with the row. A row of the same key changes in place.</summary>
         public void AddItem(string key, string[] columns, object data)
         {
             string[] fields = new string[columns.Length + 1];
             fields[KEY_COLUMN] = key;
             columns.CopyTo(fields, 1);
-            AddItem(string.Join(AddItemSeparator.ToString(), fields));
+            int index = IndexOfKey(key);
+            if (index >= 0)
+            {
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    SetAddItemData(index, i, fields[i]);
+                }
+            }
+            else
+            {
+                AddItem(string.Join(AddItemSeparator.ToString(), fields));
+            }
             myItemsData[key] = data;
         }
 

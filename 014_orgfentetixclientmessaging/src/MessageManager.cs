@@ -535,7 +535,7 @@ namespace org.fentetix.client.messaging
 		{
 			try
 			{
-                chatControl.AddMessage(fromEntity.Username,
+                chatControl.AddMessage(fromEntity.IsGroupChat ? fromEntity.Resource : fromEntity.Username,
                     timeStamp,
                     message);
 

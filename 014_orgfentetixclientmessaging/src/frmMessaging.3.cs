@@ -750,11 +750,21 @@ namespace org.fentetix.client.messaging
 
             myUsers = new UserSearchProfile[profiles.Length];
             profiles.CopyTo(myUsers, 0);
+            QueueRoomWorkItems();
+        }
+
+        private void QueueRoomWorkItems()
+        {
+            foreach (WorkItem roomsItem in myRoomWorkItems)
+            {
+                CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(roomsItem);
+            }
         }
 
         private void wiMyAgencyUsers_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
             MessageBox.Show("Failed to aquire my agency users. Please try again later.");
+            QueueRoomWorkItems();
         }
 
         private void UpdateMyAgencyUsers()

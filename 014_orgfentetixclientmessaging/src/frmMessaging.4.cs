@@ -26,8 +26,6 @@ namespace org.fentetix.client.messaging
 			{
 				if (myGetPrivateRoomsReturned && myGetPublicRoomsReturned)
 				{
-                    UpdateMyAgencyUsers();
-
                     this.InvokeUpdateRoomsMessage("Refreshing...", false);
 
 					myLog.Debug("Saving keys for all rooms currently visible before refresh.");
@@ -49,14 +47,15 @@ namespace org.fentetix.client.messaging
 						0);
 					indexPrivateRoomsItem.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(this.WIGetPrivateRooms_OnWorkItemComplete);
 					indexPrivateRoomsItem.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(this.WIGetPrivateRooms_OnWorkItemFailed);
-					CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(indexPrivateRoomsItem);
 					myGetPublicRoomsReturned = false;
 					mybtnRefreshRooms.Enabled = false;
 					WIGetPublicRooms indexPublicRoomsItem = new WIGetPublicRooms(
 						CMCFManager.GetInstance().CMM, 5, false, 0);
 					indexPublicRoomsItem.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(this.WIGetPublicRooms_OnWorkItemComplete);
 					indexPublicRoomsItem.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(this.WIGetPublicRooms_OnWorkItemFailed);
-					CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(indexPublicRoomsItem);
+					// The rooms are split by their owners' agency: they are asked for once my agency's users are known.
+					myRoomWorkItems = new WorkItem[] { indexPrivateRoomsItem, indexPublicRoomsItem };
+					UpdateMyAgencyUsers();
 				}
 			}
 			catch (Exception ex)

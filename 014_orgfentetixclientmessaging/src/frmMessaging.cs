@@ -107,6 +107,7 @@ namespace org.fentetix.client.messaging {
         System.Collections.Hashtable myOriginalInvitedAgGroups = new System.Collections.Hashtable();
         System.Collections.Hashtable myOriginalInvitedGlGroups = new System.Collections.Hashtable();
         private SearchAPI.UserSearchProfile[] myUsers = null;
+        private org.fentetix.cmcf.dwm.WorkItem[] myRoomWorkItems = new org.fentetix.cmcf.dwm.WorkItem[0];
         private bool myGetPrivateRoomsReturned = true;
         private bool myGetPublicRoomsReturned = true;
         

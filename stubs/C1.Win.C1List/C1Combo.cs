@@ -103,6 +103,18 @@ namespace C1.Win.C1List
             }
         }
 
+        // ComponentOne's combo fills from its data source on a page not shown yet too.
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                if (value != null && BindingContext == null)
+                    BindingContext = new BindingContext();
+                base.DataSource = value;
+            }
+        }
+
         public void ClearItems()
         {
             if (DataSource != null)

@@ -1,0 +1,276 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Web.Services.Protocols;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using org.fentetix.client.gui;
+using org.fentetix.client.messaging;
+using org.fentetix.client.messaging.exceptions;
+using org.fentetix.client.messaging.workItems;
+using org.fentetix.client.messaginghelper;
+using org.fentetix.client.ws.ChatRoomAPI;
+using org.fentetix.cmcf;
+using org.fentetix.cmcf.cmm;
+using org.fentetix.cmcf.dwm;
+using Xunit;
+using UiThread = FenteTix.Tests.Part012.UiThread;
+
+namespace FenteTix.Tests.Part014
+{
+    /// <summary>The messaging pane as jsmith works it from the control center, with other seeded users in sessions of their own.</summary>
+    [Collection("CMCF")]
+    public class MessagingTests
+    {
+        static int myRooms;
+
+        /// <summary>A room name no other test uses.</summary>
+        static string NewName(string what)
+        {
+            return what + " " + (char)('a' + Interlocked.Increment(ref myRooms) % 26) + Environment.TickCount % 100000;
+        }
+
+        /// <summary>A room the user creates on the server.</summary>
+        static ChatRoom CreateRoom(CMMController cmm, string name, string type)
+        {
+            return new ChatRoomAPIService().createRoom(name, type, cmm.SecurityToken);
+        }
+
+        /// <summary>The room's id, the local part of its JID.</summary>
+        static string Id(ChatRoom room)
+        {
+            return room.roomJid.Substring(0, room.roomJid.IndexOf('@'));
+        }
+
+        /// <summary>Runs the work item on CMCF's queue; returns its result, or throws the failure's exception.</summary>
+        static object Run(WorkItem item)
+        {
+            object result = null;
+            Exception failure = null;
+            var done = new ManualResetEventSlim();
+            item.OnWorkItemComplete += (s, e) => { result = e.Result; done.Set(); };
+            item.OnWorkItemFailed += (s, e) => { failure = e.Exception ?? new Exception(e.ErrorDescr); done.Set(); };
+            CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(item);
+            Assert.True(done.Wait(10000), "work item did not end");
+            if (failure != null) throw failure;
+            return result;
+        }
+
+        [Fact]
+        public void TheMessagingButtonOpensTheDockedPaneWithMyAgencysRoomsAndAllAgenciesRooms()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                Assert.True(pane.Get(() => pane.Form.Visible && pane.Form.IsDocked));
+                string name = NewName("Patrol");
+                CreateRoom(mjones.Cmm, name, "PUBLIC");
+                pane.ShowRooms("myrlcGeneralList", name + " (0)");
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                Assert.DoesNotContain(name + " (0)", pane.Rooms("myrlcOtherAgenGeneralList"));
+            }
+        }
+
+        [Fact]
+        public void CreatingARoomListsItAndJoinsIt()
+        {
+            using (var pane = new MessagingPane())
+            {
+                string name = NewName("Shift");
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                pane.Do(() => pane.Control<TextBox>("mytxtNewRoomName").Text = name);
+                pane.Click("mybtnCreateRoom");
+                pane.WaitFor(() => pane.Rooms("myrlcGeneralList").Contains(name + " (0)"), "room not listed");
+                ChatRoom room = new ChatRoomAPIService().getPublicRooms(CMCFManager.GetInstance().CMM.SecurityToken).Single(r => r.roomName == name);
+                Assert.Equal("jsmith", room.roomOwnerId);
+                ChatRoomControl chat = pane.Chat(Id(room));
+                Assert.True(pane.Get(() => chat.Visible && chat.ToEntity.IsGroupChat));
+            }
+        }
+
+        [Fact]
+        public void AnEmptyOrBadRoomNameIsRefusedWithItsMessageAndAPrivateRoomNeedsTheRole()
+        {
+            using (var pane = new MessagingPane())
+            {
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                pane.Do(() => pane.Control<TextBox>("mytxtNewRoomName").Text = "");
+                pane.Click("mybtnCreateRoom");
+                Assert.Equal("Please enter the room name.", pane.Get(() => pane.Control<ToolTip>("myEmptyNameToolTip").GetToolTip(pane.Control<TextBox>("mytxtNewRoomName"))));
+                pane.Do(() => pane.Control<TextBox>("mytxtNewRoomName").Text = "Bad#Name");
+                pane.Click("mybtnCreateRoom");
+                pane.WaitFor(() => pane.Control<Label>("lblRoomsMsg").Text == "Room Name contains invalid characters.", "bad name not refused");
+                Assert.True(pane.Get(() => pane.Control<RadioButton>("myrdoPrivate").Enabled));
+            }
+            using (var mjones = new OtherUser("mjones"))
+            {
+                var refused = Assert.Throws<SoapException>(() => Run(new WICreateRoom("Mary's Room", ChatRoomType.Private, mjones.Cmm, 5, false, 0)));
+                Assert.Equal("PermissionDeniedException", refused.Code.Name);
+                string name = NewName("Taken");
+                Run(new WICreateRoom(name, ChatRoomType.Public, mjones.Cmm, 5, false, 0));
+                Assert.Equal("InvalidRoomNameException", Assert.Throws<SoapException>(() => Run(new WICreateRoom(name, ChatRoomType.Public, mjones.Cmm, 5, false, 0))).Code.Name);
+            }
+        }
+
+        [Fact]
+        public void OpeningARoomJoinsItAndClosingItsChatLeavesIt()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                string name = NewName("Desk");
+                ChatRoom room = CreateRoom(mjones.Cmm, name, "PUBLIC");
+                mjones.Cmm.JabberJoinRoom(room.roomJid);
+                pane.ShowRooms("myrlcGeneralList", name + " (1)");
+                pane.Select("myrlcGeneralList", name + " (1)");
+                pane.Click("mybtnJoinRoom");
+                ChatRoomControl chat = pane.Chat(Id(room));
+                mjones.SeesInRoom("jsmith", ContactOnlineStatus.Online);
+                pane.Click(chat, "mybtnLeave");
+                mjones.SeesInRoom("jsmith", ContactOnlineStatus.Offline);
+            }
+        }
+    
+        /// <summary>jsmith's chat pane of a room another user created and is in, opened from My Agency's rooms.</summary>
+        static ChatRoomControl OpenRoomWith(MessagingPane pane, OtherUser other, out ChatRoom room)
+        {
+            string name = NewName("Briefing");
+            room = CreateRoom(other.Cmm, name, "PUBLIC");
+            other.Cmm.JabberJoinRoom(room.roomJid);
+            pane.ShowRooms("myrlcGeneralList", name + " (1)");
+            pane.Select("myrlcGeneralList", name + " (1)");
+            pane.Click("mybtnJoinRoom");
+            ChatRoomControl chat = pane.Chat(Id(room));
+            other.SeesInRoom("jsmith", ContactOnlineStatus.Online);
+            return chat;
+        }
+
+        [Fact]
+        public void ARoomMessageReachesEveryOccupantAndComesBackThroughTheRoom()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                ChatRoom room;
+                ChatRoomControl chat = OpenRoomWith(pane, mjones, out room);
+                pane.Send(chat, "Roll call at nine");
+                Assert.Equal("jsmith", mjones.Received("Roll call at nine").FromUser);
+                pane.WaitFor(() => pane.Text(chat).Contains("You") && pane.Text(chat).Contains("Roll call at nine"), "own message not back through the room");
+                mjones.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID(room.roomJid, true), "Present");
+                pane.WaitFor(() => pane.Text(chat).Contains("mjones") && pane.Text(chat).Contains("Present"), "mjones's message not shown");
+            }
+        }
+
+        [Fact]
+        public void AnImFromTheDirectoryOpensAOneToOneChatBothWays()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                UiThread.Run(() => MessageActivationRequester.RequestActivation("mjones"));
+                ChatRoomControl chat = pane.Chat("mjones");
+                Assert.True(pane.Get(() => chat.ParentForm.Visible));
+                pane.Send(chat, "Are you on shift?");
+                Assert.Equal("jsmith", mjones.Received("Are you on shift?").FromUser);
+                mjones.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + mjones.Cmm.JabberServerName, false), "Yes, until six");
+                pane.WaitFor(() => pane.Text(chat).Contains("Yes, until six"), "reply not shown");
+            }
+        }
+
+        [Fact]
+        public void AnIncomingMessageOpensADockedChatThatUndocksAndDocksAgain()
+        {
+            using (var agarcia = new OtherUser("agarcia"))
+            using (var pane = new MessagingPane())
+            {
+                agarcia.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + agarcia.Cmm.JabberServerName, false), "Engine 1 available");
+                ChatRoomControl chat = pane.Chat("agarcia");
+                pane.WaitFor(() => pane.Text(chat).Contains("Engine 1 available") && chat.IsDocked && chat.ParentForm == pane.Form, "message not in a docked chat");
+                pane.Click(chat, "mybtnDock");
+                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && chat.ParentForm.Visible, "chat not undocked");
+                pane.Click(chat, "mybtnDock");
+                pane.WaitFor(() => chat.IsDocked && chat.ParentForm == pane.Form, "chat not docked again");
+            }
+        }
+
+        [Fact]
+        public void AMessageForAUserWhoIsOfflineArrivesAtSignIn()
+        {
+            using (var pane = new MessagingPane())
+            {
+                UiThread.Run(() => MessageActivationRequester.RequestActivation("blee"));
+                ChatRoomControl chat = pane.Chat("blee");
+                pane.Send(chat, "Call me when you are in");
+                using (var blee = new OtherUser("blee"))
+                    Assert.Equal("jsmith", blee.Received("Call me when you are in").FromUser);
+            }
+        }
+
+        [Fact]
+        public void InvitingUsersAnAgencyGroupAndAGlobalGroupToAPrivateRoom()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var agarcia = new OtherUser("agarcia"))
+            using (var pane = new MessagingPane())
+            {
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                string name = NewName("Task Force");
+                pane.Do(() =>
+                {
+                    pane.Control<TextBox>("mytxtNewRoomName").Text = name;
+                    pane.Control<RadioButton>("myrdoPrivate").Checked = true;
+                });
+                pane.Click("mybtnCreateRoom");
+                // The room's chat opens in a window of its own, and with it the room's invitation window.
+                frmMessaging docked = pane.Form;
+                pane.WaitFor(() => (pane.Form = Application.OpenForms.OfType<frmMessaging>().FirstOrDefault(f => f.Text == "Manage Room Users" && f.Visible)) != null, "no invitation window");
+                pane.WaitFor(() => pane.Control<C1DockingTab>("c1DockingTabRooms").SelectedTab == pane.Control<C1DockingTabPage>("c1dtpPInviteTab")
+                    && pane.Control<Label>("lblInviteRoom").Text == name, "invite tab not shown");
+                var service = new ChatRoomAPIService();
+                string token = CMCFManager.GetInstance().CMM.SecurityToken;
+                string jid = service.getPrivateRooms(token).Single(r => r.roomName == name).roomJid;
+
+                pane.Pick("lstUsersList", "Jones Mary  mjones", "cmdUsersAdd");
+                pane.Click("cmdInviteSelectedUsers");
+                Assert.StartsWith("You have been invited to private chat room \"" + name + "\"", mjones.Received(name).Message);
+                Assert.Equal(new[] { "jsmith", "mjones" }, service.getPrivateRoomMembers(jid, false, token).Select(u => u.userId));
+
+                pane.Do(() => pane.Control<C1.Win.C1List.C1Combo>("c1cboFilterInvites").SelectedValue = "FCPD");
+                pane.Show("c1DockingTabInvitees", "c1dtpInviteAgencyGroups");
+                pane.Pick("lstGroupsList", "Hit Notifications Group", "cmdGroupsAdd");
+                pane.Click("cmdInviteSelectedAgencyGroups");
+                mjones.Received(name);
+                Assert.Equal(new[] { "G1" }, service.getPrivateRoomGroups(jid, token).Select(g => g.groupId));
+
+                pane.Show("c1DockingTabInvitees", "c1dtpInviteGlobalGroups");
+                pane.Pick("lstGlobalGroupsList", "Regional Coordinators", "cmdGlobalGroupsAdd");
+                pane.Click("cmdInviteSelectedGlobalGroups");
+                agarcia.Received(name);
+                Assert.Contains(service.getPrivateRooms(agarcia.Cmm.SecurityToken), r => r.roomJid == jid);
+                pane.Do(() => pane.Form.Close());
+                pane.Form = docked;
+            }
+        }
+
+        [Fact]
+        public void DeletingMyRoomRemovesItAndAnotherUsersRoomIsRefused()
+        {
+            using (var pane = new MessagingPane())
+            {
+                string name = NewName("Old");
+                CreateRoom(CMCFManager.GetInstance().CMM, name, "PUBLIC");
+                pane.ShowRooms("myrlcGeneralList", name + " (0)");
+                pane.Select("myrlcGeneralList", name + " (0)");
+                pane.ClickAndAnswer("mybtnDeleteRoom", "Delete Room?", "Yes");
+                pane.WaitFor(() => !pane.Rooms("myrlcGeneralList").Contains(name + " (0)"), "room still listed");
+                Assert.DoesNotContain(new ChatRoomAPIService().getPublicRooms(CMCFManager.GetInstance().CMM.SecurityToken), r => r.roomName == name);
+            }
+            using (var mjones = new OtherUser("mjones"))
+            {
+                ChatRoom community = new ChatRoomAPIService().getPublicRooms(mjones.Cmm.SecurityToken).Single(r => r.roomName == "FenteTix Community");
+                var refused = Assert.Throws<DeleteRoomWIException>(() => Run(new WIDeleteRoom(community, mjones.Cmm, 5, false, 0)));
+                Assert.Equal("PermissionDeniedException", ((SoapException)refused.InnerException).Code.Name);
+            }
+        }
+}
+}
