@@ -1466,9 +1466,9 @@ namespace org.fentetix.client.messaging
                     frmArchivePane newArchivePane = new frmArchivePane();
                     newArchivePane.ChatRoom = chatRoom;
                     myArchivePanes.Add(chatRoom.roomJid, newArchivePane);
-                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, chatRoom.roomJid);
                     frmFenteTix.InitForm(newArchivePane);
                     newArchivePane.Show();
+                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, chatRoom.roomJid);
                     return newArchivePane;
                 }
                 catch (Exception exc)
@@ -1501,9 +1501,9 @@ namespace org.fentetix.client.messaging
                     frmArchivePane newArchivePane = new frmArchivePane();
                     newArchivePane.IncidentRoom = incidentRoom;
                     myArchivePanes.Add(incidentRoom.incidentRoomId, newArchivePane);
-                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, incidentRoom.incidentRoomId);
                     frmFenteTix.InitForm(newArchivePane);
                     newArchivePane.Show();
+                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, incidentRoom.incidentRoomId);
                     return newArchivePane;
                 }
                 catch (Exception exc)

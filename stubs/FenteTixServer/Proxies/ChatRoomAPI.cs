@@ -230,7 +230,7 @@ namespace org.fentetix.client.ws.ChatRoomAPI
             {
                 roomJid = room.Jid, roomName = room.RoomName, roomType = room.RoomType, roomOwnerId = room.OwnerId,
                 numberOfUser = JabberRouter.OccupantCount(room.Jid), roomActivationTime = room.Created,
-                expiration = room.KeepAlive ? 1 : 0
+                expiration = room.KeepAlive ? 0 : 1
             };
         }
     }
@@ -246,7 +246,7 @@ namespace org.fentetix.client.ws.ChatRoomAPI
         public string roomOwnerId;
         public int numberOfUser;
         public DateTime? roomActivationTime;
-        /// <summary>1 if the room is kept alive when empty, else 0.</summary>
+        /// <summary>0 if the room is kept alive when empty, else 1 (it expires).</summary>
         public int expiration;
     }
 

@@ -99,7 +99,16 @@ namespace FenteTix.Tests.Part014
         public void ShowRooms(string list, string row)
         {
             Show("c1DockingTabMessaging", "c1dtpRooms");
-            WaitFor(() => Rooms(list).Contains(row) && Control<Button>("mybtnRefreshRooms").Enabled, row + " not listed in " + list + ": " + string.Join(", ", Rooms(list)));
+            // A room made since the last refresh comes with the next, as the user clicks Refresh.
+            WaitFor(() =>
+            {
+                Button refresh = Control<Button>("mybtnRefreshRooms");
+                if (Rooms(list).Contains(row))
+                    return refresh.Enabled;
+                if (refresh.Enabled)
+                    refresh.PerformClick();
+                return false;
+            }, row + " not listed in " + list + ": " + string.Join(", ", Rooms(list)));
         }
 
         /// <summary>Clicks the room's row in the list, as a user does.</summary>

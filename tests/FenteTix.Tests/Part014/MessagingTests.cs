@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
@@ -230,13 +232,15 @@ namespace FenteTix.Tests.Part014
                 string token = CMCFManager.GetInstance().CMM.SecurityToken;
                 string jid = service.getPrivateRooms(token).Single(r => r.roomName == name).roomJid;
 
+                pane.WaitFor(() => pane.Control<ListBox>("lstGlobalGroupsList").Items.Count > 0 && pane.Control<Button>("cmdGlobalGroupsAdd").Enabled, "invitation window not loaded");
                 pane.Pick("lstUsersList", "Jones Mary  mjones", "cmdUsersAdd");
                 pane.Click("cmdInviteSelectedUsers");
                 Assert.StartsWith("You have been invited to private chat room \"" + name + "\"", mjones.Received(name).Message);
                 Assert.Equal(new[] { "jsmith", "mjones" }, service.getPrivateRoomMembers(jid, false, token).Select(u => u.userId));
 
-                pane.Do(() => pane.Control<C1.Win.C1List.C1Combo>("c1cboFilterInvites").SelectedValue = "FCPD");
+                // The Agency Groups tab, then the agency in the filter.
                 pane.Show("c1DockingTabInvitees", "c1dtpInviteAgencyGroups");
+                pane.Do(() => pane.Control<C1.Win.C1List.C1Combo>("c1cboFilterInvites").SelectedValue = "FCPD");
                 pane.Pick("lstGroupsList", "Hit Notifications Group", "cmdGroupsAdd");
                 pane.Click("cmdInviteSelectedAgencyGroups");
                 mjones.Received(name);
@@ -270,6 +274,76 @@ namespace FenteTix.Tests.Part014
                 ChatRoom community = new ChatRoomAPIService().getPublicRooms(mjones.Cmm.SecurityToken).Single(r => r.roomName == "FenteTix Community");
                 var refused = Assert.Throws<DeleteRoomWIException>(() => Run(new WIDeleteRoom(community, mjones.Cmm, 5, false, 0)));
                 Assert.Equal("PermissionDeniedException", ((SoapException)refused.InnerException).Code.Name);
+            }
+        }
+
+        [Fact]
+        public void TheArchiveWindowShowsTheRoomsPastMessages()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                ChatRoom room;
+                ChatRoomControl chat = OpenRoomWith(pane, mjones, out room);
+                mjones.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID(room.roomJid, true), "Road closed at Main St");
+                pane.WaitFor(() => pane.Text(chat).Contains("Road closed at Main St"), "message not shown");
+                pane.Click(chat, "mybtnViewArchive");
+                frmArchivePane archive = null;
+                pane.WaitFor(() => (archive = Application.OpenForms.OfType<frmArchivePane>().FirstOrDefault(f => f.Visible)) != null, "no archive window");
+                pane.WaitFor(() => MessagingPane.Field<frmArchivePane, ScrollingRichTextBox>(archive, "myrtbTextArea").Text.Contains("> mjones: Road closed at Main St"), "archive not shown");
+                pane.Do(() => archive.Close());
+            }
+        }
+
+        [Fact]
+        public void RoomPropertiesKeepMyRoomAlive()
+        {
+            using (var pane = new MessagingPane())
+            {
+                string name = NewName("Standing");
+                ChatRoom room = CreateRoom(CMCFManager.GetInstance().CMM, name, "PUBLIC");
+                Assert.Equal(1, room.expiration);
+                pane.ShowRooms("myrlcGeneralList", name + " (0)");
+                pane.Select("myrlcGeneralList", name + " (0)");
+                pane.Click("mybtnJoinRoom");
+                ChatRoomControl chat = pane.Chat(Id(room));
+                pane.Click(chat, "myPropertiesButton");
+                RoomPropertiesPane properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+                pane.Do(() =>
+                {
+                    Assert.Equal(name, MessagingPane.Field<RoomPropertiesPane, Label>(properties, "myRoomNameText").Text);
+                    CheckBox keepAlive = MessagingPane.Field<RoomPropertiesPane, CheckBox>(properties, "myKeepAliveCheckBox");
+                    Assert.True(keepAlive.Visible && !keepAlive.Checked);
+                    keepAlive.Checked = true;
+                    MessagingPane.Field<RoomPropertiesPane, Button>(properties, "myOKButton").PerformClick();
+                });
+                Assert.True(SpinWait.SpinUntil(() => new ChatRoomAPIService().getRoomProfile(room.roomJid, CMCFManager.GetInstance().CMM.SecurityToken).chatRoom.expiration == 0, 10000), "room not kept alive");
+            }
+        }
+
+        [Fact]
+        public void TheMessageBoxUnderlinesMisspeltWords()
+        {
+            using (var agarcia = new OtherUser("agarcia"))
+            using (var pane = new MessagingPane())
+            {
+                agarcia.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + agarcia.Cmm.JabberServerName, false), "Status?");
+                ChatRoomControl chat = pane.Chat("agarcia");
+                pane.WaitFor(() => chat.IsDocked && chat.Visible, "chat not shown");
+                string[] items = pane.Get(() =>
+                {
+                    TextBox entry = MessagingPane.Field<ChatRoomControl, TextBox>(chat, "myayttbEntry");
+                    typeof(Control).GetMethod("OnEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, new object[] { EventArgs.Empty });
+                    entry.Text = "Engine resonded";
+                    Point onWord = entry.GetPositionFromCharIndex(entry.Text.IndexOf("resonded") + 2);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(entry, new object[] { new MouseEventArgs(MouseButtons.Right, 1, onWord.X + 2, onWord.Y + 4, 0) });
+                    entry.ContextMenuStrip.Show(entry, onWord);
+                    string[] texts = entry.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                    entry.ContextMenuStrip.Close();
+                    return texts;
+                });
+                Assert.Contains("responded", items);
             }
         }
 }
