@@ -346,5 +346,19 @@ namespace FenteTix.Tests.Part014
                 Assert.Contains("responded", items);
             }
         }
+
+        [Fact]
+        public void InvitingAnUnknownUserOrChangingAnotherUsersRoomIsRefusedAndChangesNothing()
+        {
+            CMMController jsmith = FenteTix.Tests.Part002.Server.SignedIn();
+            using (var mjones = new OtherUser("mjones"))
+            {
+                ChatRoom room = CreateRoom(jsmith, NewName("Closed"), "PRIVATE");
+                Assert.Equal("InvalidUserException", Assert.Throws<SoapException>(() => Run(new WISetRoomMembers(room.roomJid, new[] { "jsmith", "nobody" }, jsmith, 5, false, 0))).Code.Name);
+                Assert.Equal("PermissionDeniedException", Assert.Throws<SoapException>(() => Run(new WISetRoomMembers(room.roomJid, new[] { "mjones" }, mjones.Cmm, 5, false, 0))).Code.Name);
+                Assert.Equal(new[] { "jsmith" }, new ChatRoomAPIService().getPrivateRoomMembers(room.roomJid, false, jsmith.SecurityToken).Select(u => u.userId));
+                Assert.DoesNotContain(new ChatRoomAPIService().getPrivateRooms(mjones.Cmm.SecurityToken), r => r.roomJid == room.roomJid);
+            }
+        }
 }
 }
