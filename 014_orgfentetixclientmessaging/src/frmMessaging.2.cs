@@ -153,7 +153,7 @@ namespace org.fentetix.client.messaging
 			// 
 			// c1DockingTabMessaging
 			// 
-			this.c1DockingTabMessaging.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.c1DockingTabMessaging.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
 			this.c1DockingTabMessaging.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.c1DockingTabMessaging.Controls.Add(this.c1dtpMessaging);
 			this.c1DockingTabMessaging.Controls.Add(this.c1dtpRooms);
