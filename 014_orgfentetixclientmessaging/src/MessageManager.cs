@@ -12,6 +12,8 @@ using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.ws;
 using org.fentetix.client.messaginghelper;
+using ChatRoomAPI = org.fentetix.client.ws.ChatRoomAPI;
+using IncidentAPI = org.fentetix.client.ws.IncidentAPI;
 
 using org.fentetix.client.directory.workItems;
 using org.fentetix.client.messaging.workItems;
@@ -533,7 +535,7 @@ namespace org.fentetix.client.messaging
 		{
 			try
 			{
-                chatControl.AddMessage(fromEntity.Username,
+                chatControl.AddMessage(fromEntity.IsGroupChat ? fromEntity.Resource : fromEntity.Username,
                     timeStamp,
                     message);
 
@@ -1464,9 +1466,9 @@ namespace org.fentetix.client.messaging
                     frmArchivePane newArchivePane = new frmArchivePane();
                     newArchivePane.ChatRoom = chatRoom;
                     myArchivePanes.Add(chatRoom.roomJid, newArchivePane);
-                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, chatRoom.roomJid);
                     frmFenteTix.InitForm(newArchivePane);
                     newArchivePane.Show();
+                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, chatRoom.roomJid);
                     return newArchivePane;
                 }
                 catch (Exception exc)
@@ -1499,9 +1501,9 @@ namespace org.fentetix.client.messaging
                     frmArchivePane newArchivePane = new frmArchivePane();
                     newArchivePane.IncidentRoom = incidentRoom;
                     myArchivePanes.Add(incidentRoom.incidentRoomId, newArchivePane);
-                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, incidentRoom.incidentRoomId);
                     frmFenteTix.InitForm(newArchivePane);
                     newArchivePane.Show();
+                    CMCFManager.GetInstance().CMM.JabberGetArchiveMessages(1, incidentRoom.incidentRoomId);
                     return newArchivePane;
                 }
                 catch (Exception exc)

@@ -153,7 +153,7 @@ namespace org.fentetix.client.messaging
 			// 
 			// c1DockingTabMessaging
 			// 
-			this.c1DockingTabMessaging.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.c1DockingTabMessaging.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
 			this.c1DockingTabMessaging.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.c1DockingTabMessaging.Controls.Add(this.c1dtpMessaging);
 			this.c1DockingTabMessaging.Controls.Add(this.c1dtpRooms);
@@ -1159,81 +1159,5 @@ namespace org.fentetix.client.messaging
 		
 		#endregion
 
-        #region Fields
-
-        private C1.Win.C1Command.C1DockingTab c1DockingTabMessaging;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpMessaging;
-        private C1.Win.C1Command.C1DockingTab c1DockingTabMessagePanes;
-        private C1.Win.C1Command.C1DockingTab c1DockingTabRooms;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpRooms;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpRoomList;
-        private System.Windows.Forms.Label lblRoomsMsg;
-        private GraphicalButton mybtnRefreshRooms;
-        private System.Windows.Forms.Panel pnlRoomList;
-        private RoomListingControl myrlcGeneralList;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Panel pnlCreateNewRoom;
-        private GraphicalButton mybtnCreateRoom;
-        private System.Windows.Forms.RadioButton myrdoPrivate;
-        private System.Windows.Forms.RadioButton myrdoPublic;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox mytxtNewRoomName;
-        private GraphicalButton mybtnJoinRoom;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private GraphicalButton mybtnInvite;
-        private GraphicalButton mybtnDeleteRoom;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpPInviteTab;
-        private System.Windows.Forms.Panel pnlRoomInvite;
-        private System.Windows.Forms.Label lblInviteRoom;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ComboBox cboFilterInvites;
-        private C1.Win.C1List.C1Combo c1cboFilterInvites;
-        private C1.Win.C1Command.C1DockingTab c1DockingTabInvitees;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpInviteUsers;
-        private GraphicalButton cmdGoToDockedChat;
-        private System.Windows.Forms.ListBox lstUsersList;
-        private GraphicalButton mybtnUsersRemove;
-        private System.Windows.Forms.ListBox lstAddUsersList;
-        private System.Windows.Forms.Label label5;
-        private GraphicalButton cmdUsersAdd;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label lblInviteUsersMsg;
-        private GraphicalButton cmdInviteSelectedUsers;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpInviteAgencyGroups;
-        private GraphicalButton graphicalButton1;
-        private System.Windows.Forms.Label lblInviteAgGroupsMsg;
-        private GraphicalButton cmdInviteSelectedAgencyGroups;
-        private System.Windows.Forms.ListBox lstAddGroupsList;
-        private System.Windows.Forms.ListBox lstGroupsList;
-        private System.Windows.Forms.Label label6;
-        private GraphicalButton mybtnGroupsRemove;
-        private GraphicalButton cmdGroupsAdd;
-        private System.Windows.Forms.Label label7;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpInviteGlobalGroups;
-        private GraphicalButton graphicalButton2;
-        private System.Windows.Forms.Label lblInviteGlGroupsMsg;
-        private GraphicalButton cmdInviteSelectedGlobalGroups;
-        private System.Windows.Forms.ListBox lstAddGlobalGroupsList;
-        private System.Windows.Forms.ListBox lstGlobalGroupsList;
-        private System.Windows.Forms.Label label8;
-        private GraphicalButton cmdGlobalGroupsRemove;
-        private GraphicalButton cmdGlobalGroupsAdd;
-        private System.Windows.Forms.Label label9;
-        private C1.Win.C1Command.C1DockingTabPage c1dtpOtherAgenRoomList;
-        private System.Windows.Forms.Label lblOtherAgenRoomsMsg;
-        private System.Windows.Forms.Label label10;
-        private GraphicalButton mybtnRefreshOtherAgenRooms;
-        private GraphicalButton mybtnJoinOtherAgenRoom;
-        private System.Windows.Forms.Panel otherAgenPnlRoomList;
-        private RoomListingControl myrlcOtherAgenGeneralList;
-        private C1.Win.C1Command.C1DockingTabPage c1DockingTabPage6;
-        private CustomToolTip myMsgToolTip;
-        private Label lblNoSesssions;
-        private System.Windows.Forms.Timer myRoomRefreshTimer;
-        private ImageList myRoomImages;
-        private System.ComponentModel.IContainer components;
-
-        #endregion
     }
 }
