@@ -5,6 +5,8 @@ namespace org.fentetix.client.common
   /// </summary>
   public enum SecurityLevel
   {
+    /// Below every user (administration's lowest gate)
+    None = -1,
     /// User (an individual's personal computer)
     User,
     /// The local supervisor of a participating agency
@@ -12,6 +14,15 @@ namespace org.fentetix.client.common
     /// The agency role
     Agency,
     /// The entire system
-    System
+    System,
+    // The names administration (005) gives these levels.
+    FieldAgent = User,
+    SLErp = AgencySupervisor,
+    Admin = Agency,
+    SLEagency = Agency,
+    SystemAdmin = System,
+    SuperAdmin = System,
+    RegionalAdmin = System,
+    StateAdmin = System
   }
 }

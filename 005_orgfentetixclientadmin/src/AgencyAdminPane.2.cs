@@ -21,9 +21,6 @@ namespace org.fentetix.client.admin
 {
 	public partial class AgencyAdminPane : AdminPane
 	{
-		#region Data Members
-		private static readonly ILog myLog = LogManager.GetLogger(typeof(AgencyAdminPane));
-		#endregion
 
 		#region Class Specific Methods
 

@@ -13,6 +13,7 @@ using org.fentetix.cmcf.dwm;
 using org.fentetix.client.admin.workItems;
 using org.fentetix.client.gui;
 using org.fentetix.client.ws;
+using AgencyAdminAPI = org.fentetix.client.ws.AgencyAdminAPI;
 using org.fentetix.client.directory;
 using org.fentetix.client.common;
 
@@ -22,7 +23,6 @@ namespace org.fentetix.client.admin
 {
     public partial class AgencyAdminPane : AdminPane
     {
-        private static readonly ILog myLog = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         #region ORI
 

@@ -6,7 +6,6 @@ using C1.Win.C1Command;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 
-using GlassButton;
 
 using log4net;
 
@@ -21,6 +20,8 @@ using org.fentetix.client.ws.SearchAPI;
 using org.fentetix.client.ws.UserServices;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
+using Role = org.fentetix.client.ws.AgencyAdminAPI.Role;
+using Skill = org.fentetix.client.ws.AgencyAdminAPI.Skill;
 
 namespace org.fentetix.client.admin
 {

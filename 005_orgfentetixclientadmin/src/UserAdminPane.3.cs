@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using org.fentetix.cmcf;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
-using org.fentetix.client.AgencyDirectory;
 using org.fentetix.client.admin.workItems;
 
 using C1.Win.C1Input;
@@ -19,9 +18,6 @@ namespace org.fentetix.client.admin
 {
 	public partial class UserAdminPane : AdminPane
 	{
-		#region Data members
-		public bool myTabReadOnlyFlag;
-		#endregion
 		
 		#region Control modifiers
 		private void EnableUserProfileTabInput()

@@ -17,6 +17,7 @@ using org.fentetix.cmcf.dwm;
 using org.fentetix.client.directory.workItems;
 using org.fentetix.client.common.workItems;
 using org.fentetix.client.admin.workItems;
+using Role = org.fentetix.client.ws.SearchAPI.Role;
 
 namespace org.fentetix.client.admin
 {

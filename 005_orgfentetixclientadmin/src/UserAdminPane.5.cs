@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 using C1.Win.C1FlexGrid;
-using GlassButton;
 using log4net;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
@@ -16,13 +15,8 @@ using org.fentetix.client.common;
 using org.fentetix.client.directory;
 using org.fentetix.client.directory.workItems;
 using org.fentetix.client.gui;
-using org.fentetix.client.gui.ScreenLoaderPaneServices;
 using org.fentetix.client.ws.UserAdminServices;
 using org.fentetix.client.ws.UserAdminAPI;
-using org.fentetix.client.ws.CountyLibraryAPI;
-using org.fentetix.client.ws.AgencyAdminServices;
-using org.fentetix.client.ws.CarrierServices;
-using tss=org.fentetix.client.ws.TransactionSchemaServices;  
 namespace org.fentetix.client.admin
 {
 	/// <summary>

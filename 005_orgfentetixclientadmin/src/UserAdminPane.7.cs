@@ -11,14 +11,12 @@ using org.fentetix.client.directory;
 using org.fentetix.client.ws;
 using org.fentetix.client.common;
 using System.Security.Cryptography;
-using org.fentetix.client.admin.util;
-using org.fentetix.util;
 
 namespace org.fentetix.client.admin
 {
     public partial class UserAdminPane : AdminPane
 	{
-        public override void OnSelect()
+        public void OnSelect()
         {
         }
 

@@ -10,8 +10,8 @@ using org.fentetix.client.ws.UserAdminAPI;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.client.common.workItems;
 using org.fentetix.client.ws.UserServices;
-using org.fentetix.client.ws.LocationsAPI;
 using org.fentetix.client.ws.SearchAPI;
+using Agency = org.fentetix.client.ws.SearchAPI.Agency;
 using log4net;
 
 namespace org.fentetix.client.admin

@@ -8,6 +8,7 @@ using System.Xml;
 using log4net;
 
 using org.fentetix.client.common;
+using org.fentetix.client.admin;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.cmcf;
@@ -40,6 +41,7 @@ namespace org.fentetix.client.main
         private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
         {
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
+            { ButtonTypes.Admin, () => new frmAdmin(false, false, true, false) },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();
@@ -257,6 +259,11 @@ namespace org.fentetix.client.main
                     if (!Enum.IsDefined(typeof(ButtonTypes), type))
                     {
                         myLog.Warn("Unknown button type '" + type + "' skipped.");
+                        continue;
+                    }
+                    // Administration is offered to users whose roles allow it.
+                    if (type == ButtonTypes.Admin.ToString() && CommonTasksManager.UserSecurityLevel <= SecurityLevel.User)
+                    {
                         continue;
                     }
                     string caption = element.GetAttribute("caption");

@@ -285,6 +285,12 @@ namespace C1.Win.C1Command
             return myOwner.HasPage(page);
         }
 
+        // The shown pages, as Count and the indexer.
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return Shown.GetEnumerator();
+        }
+
         // A page hidden with TabVisible stays hidden in its new docking tab.
         public void Add(C1DockingTabPage page)
         {

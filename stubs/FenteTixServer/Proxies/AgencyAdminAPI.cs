@@ -9,7 +9,7 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
 {
     /// <summary>An agency's profile and units. Url is ignored.</summary>
     [WebServiceBinding(Name = "AgencyAdminAPIServiceSoapBinding")]
-    public class AgencyAdminAPIService : SoapHttpClientProtocol
+    public partial class AgencyAdminAPIService : SoapHttpClientProtocol
     {
         /// <summary>Creates the proxy.</summary>
         public AgencyAdminAPIService()
@@ -65,7 +65,7 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
     }
 
     /// <summary>An agency's record.</summary>
-    public class Agency
+    public partial class Agency
     {
         public string agencyId;
         public string agencyName;

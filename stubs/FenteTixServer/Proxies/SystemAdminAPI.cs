@@ -7,7 +7,7 @@ namespace org.fentetix.client.ws.SystemAdminAPI
 {
     /// <summary>The system's skills. Url is ignored.</summary>
     [WebServiceBinding(Name = "SystemAdminAPIServiceSoapBinding")]
-    public class SystemAdminAPIService : SoapHttpClientProtocol
+    public partial class SystemAdminAPIService : SoapHttpClientProtocol
     {
         /// <summary>Creates the proxy.</summary>
         public SystemAdminAPIService()

@@ -9,7 +9,7 @@ namespace org.fentetix.client.ws.UserAdminAPI
 {
     /// <summary>A user's agencies and skills as administration sees them. Url is ignored.</summary>
     [WebServiceBinding(Name = "UserAdminAPIServiceSoapBinding")]
-    public class UserAdminAPIService : SoapHttpClientProtocol
+    public partial class UserAdminAPIService : SoapHttpClientProtocol
     {
         /// <summary>Creates the proxy.</summary>
         public UserAdminAPIService()
@@ -69,7 +69,7 @@ namespace org.fentetix.client.ws.UserAdminAPI
     }
 
     /// <summary>A user's record as administration sees it.</summary>
-    public class UserAdminProfile
+    public partial class UserAdminProfile
     {
     }
 }

@@ -70,7 +70,7 @@ namespace FenteTix.Tests.Part016
             string saved = File.ReadAllText(file);
             try
             {
-                // two by two places: Home, Incident, Query and More; Directory and Messaging behind More
+                // two by two places: Home, Incident, Query and More; Directory, Messaging and Admin behind More
                 Config.WriteConfigInfo("buttonConfig", "maxButtonsAcross", "2", file);
                 Config.WriteConfigInfo("buttonConfig", "maxButtonsDown", "2", file);
                 ClientConfig.GetInstance().GetClientConfig();
@@ -81,7 +81,7 @@ namespace FenteTix.Tests.Part016
                     controlCenter.Show();
                     Assert.Same(controlCenter, WorkPaneManager.GetInstance().ControlCenterForm);
                     var buttons = controlCenter.ButtonGroup.ButtonList.Cast<ButtonInfo>().ToList();
-                    Assert.Equal(new[] { "Home", "Incident", "Query", "More", "Directory", "Messaging", "Night", "Links", "Full Screen", "Minimize" },
+                    Assert.Equal(new[] { "Home", "Incident", "Query", "More", "Directory", "Messaging", "Admin", "Night", "Links", "Full Screen", "Minimize" },
                         buttons.Select(b => b.Caption));
                     Assert.Equal(new[] { "Home", "Incident", "Query", "More" },
                         buttons.Where(controlCenter.IsOnMainButtonPanel).Select(b => b.Caption));

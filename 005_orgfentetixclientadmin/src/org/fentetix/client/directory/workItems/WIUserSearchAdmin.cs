@@ -1,7 +1,6 @@
 using System;
 using org.fentetix.cmcf;
 using org.fentetix.client.ws.SearchAPI;
-using org.fentetix.client.ws.AccountManagementServices;
 
 
 namespace org.fentetix.client.directory.workItems
