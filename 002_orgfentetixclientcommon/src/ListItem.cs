@@ -30,6 +30,18 @@ namespace org.fentetix.client.common
             get { return myValue; }
         }
 
+        /// <summary>Items of the same text and value are equal, so that list boxes find and remove an item by a new one.</summary>
+        public override bool Equals(object obj)
+        {
+            ListItem other = obj as ListItem;
+            return other != null && other.myText == myText && other.myValue == myValue;
+        }
+
+        public override int GetHashCode()
+        {
+            return (myText + "\n" + myValue).GetHashCode();
+        }
+
         /// <summary>The text, so that list boxes show it.</summary>
         public override string ToString()
         {

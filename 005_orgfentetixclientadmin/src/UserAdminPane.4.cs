@@ -647,8 +647,9 @@ namespace org.fentetix.client.admin
 		{
 			try
 			{
-				myCurrentAdminSubTask = AdminSubTasks.DeactivateUser;
 				ShowConfirmUserScreen();
+				// after ShowConfirmUserScreen, whose change of page resets the sub-task
+				myCurrentAdminSubTask = AdminSubTasks.DeactivateUser;
 				this.lblConfirmUserStatus.ForeColor = Color.Red;
 				this.lblConfirmUserStatus.Text="Confirm inactive";
 			}

@@ -906,6 +906,8 @@ namespace org.fentetix.client.admin
 		{
             
             c1DockTabAdmin.SelectedIndex = 0;
+            // the Tasks page is selected from the start, so no page change enables its buttons
+            enableButtons();
         }
 
         private void c1DockTabAdmin_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -1267,6 +1269,7 @@ namespace org.fentetix.client.admin
                 if (activate)
                 {
                     tempPage.Show();
+                    c1DockTabAdmin.SelectedTab = tempPage;
                 } // end if
                 c1DockTabAdmin.ScrollToSelectedTab();
                 this.AcceptButton = ((AdminPane)tempPage.Tag).DefaultButton;
