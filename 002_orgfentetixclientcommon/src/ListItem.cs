@@ -30,16 +30,16 @@ namespace org.fentetix.client.common
             get { return myValue; }
         }
 
-        /// <summary>Items of the same text and value are equal, so that list boxes find and remove an item by a new one.</summary>
+        /// <summary>Items of the same value are equal, so that list boxes find and remove an item by a new one of its value.</summary>
         public override bool Equals(object obj)
         {
             ListItem other = obj as ListItem;
-            return other != null && other.myText == myText && other.myValue == myValue;
+            return other != null && other.myValue == myValue;
         }
 
         public override int GetHashCode()
         {
-            return (myText + "\n" + myValue).GetHashCode();
+            return myValue == null ? 0 : myValue.GetHashCode();
         }
 
         /// <summary>The text, so that list boxes show it.</summary>

@@ -109,18 +109,15 @@ namespace org.fentetix.client.ws.SystemAdminAPI
                 KnownType(typeId).Status = "active";
         }
 
-        /// <summary>Adds an active sub-type to the incident type and returns its id (unique among all sub-types).</summary>
+        /// <summary>Adds an active sub-type to the incident type and returns its id (a new one among all sub-types).</summary>
         public string createIncidentSubType(string parentTypeId, string name, string descr, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                IncidentTypeRecord parent = KnownType(parentTypeId);
                 List<string> ids = new List<string>();
                 ServerStore.IncidentTypes.ForEach(t => t.SubTypes.ForEach(s => ids.Add(s.Id)));
-                string id = ServerStore.NextId(ids);
-                Create(parent.SubTypes, new CodeRecord(), name, descr, "InvalidIncidentTypeException").Id = id;
-                return id;
+                return Create(KnownType(parentTypeId).SubTypes, new CodeRecord(), name, descr, "InvalidIncidentTypeException", ids).Id;
             }
         }
 
@@ -152,11 +149,15 @@ namespace org.fentetix.client.ws.SystemAdminAPI
             return (IncidentTypeRecord)Known(ServerStore.IncidentTypes.ConvertAll(t => (CodeRecord)t), typeId, "InvalidIncidentTypeException");
         }
 
-        /// <summary>Checks the name (given, and no other entry's), fills the record as a new active entry and adds it to the list.</summary>
-        private static CodeRecord Create(List<CodeRecord> codes, CodeRecord record, string name, string descr, string exceptionName)
+        /// <summary>
+        /// Checks the name (given, and no other entry's), fills the record as a new active entry with a new id
+        /// (above the list's ids, or the given ones) and adds it to the list.
+        /// </summary>
+        private static CodeRecord Create(List<CodeRecord> codes, CodeRecord record, string name, string descr, string exceptionName,
+            IEnumerable<string> ids = null)
         {
             CheckName(codes, null, name, exceptionName);
-            record.Id = ServerStore.NextId(codes.ConvertAll(c => c.Id));
+            record.Id = ServerStore.NextId(ids ?? codes.ConvertAll(c => c.Id));
             record.Name = name;
             record.Description = descr;
             record.Status = "active";

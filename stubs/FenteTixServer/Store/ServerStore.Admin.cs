@@ -92,16 +92,22 @@ namespace FenteTixServer.Store
             return details;
         }
 
-        /// <summary>One more than the largest numeric id among these (1 for none).</summary>
+        /// <summary>The last id NextId gave.</summary>
+        private static int myLastId;
+
+        /// <summary>
+        /// A new numeric id: above the numeric ids among these and above every id given before, so that an id of
+        /// a removed entry is not given again. Call inside the lock.
+        /// </summary>
         public static string NextId(IEnumerable<string> ids)
         {
-            int max = 0, n;
+            int n;
             foreach (string id in ids)
             {
-                if (int.TryParse(id, out n) && n > max)
-                    max = n;
+                if (int.TryParse(id, out n) && n > myLastId)
+                    myLastId = n;
             }
-            return (max + 1).ToString();
+            return (++myLastId).ToString();
         }
 
         /// <summary>The agency with this id; throws the fault "InvalidAgencyException" for an unknown one. Call inside the lock.</summary>

@@ -59,7 +59,7 @@ namespace FenteTix.Tests.Part005
             admin.Click(users, button);
             admin.WaitFor(() => AdminScreen.Control<Label>(users, "lblMyUserID").Text == userId
                 && AdminScreen.Control<Button>(users, "cmdSaveModifyUser").Enabled
-                && AdminScreen.Control<ListBox>(users, "lstSelRolesList").Items.Count > 0, "profile of " + userId);
+                && AdminScreen.Control<ListBox>(users, "lstSelRolesList").Items.Count > 1, "profile of " + userId); // the user's roles beside System User
         }
 
         static string Info(AdminScreen admin, UserAdminPane users)
@@ -171,7 +171,8 @@ namespace FenteTix.Tests.Part005
             string userId = create.createUser(new org.fentetix.client.ws.UserAdminServices.user
             {
                 firstName = "Owen", lastName = "Quill", agencyId = "FCPD", defaultLocationId = "VA-FAIRFAX",
-                birthDate = new DateTime(1980, 1, 2), birthDateSpecified = true
+                birthDate = new DateTime(1980, 1, 2), birthDateSpecified = true,
+                roles = new[] { new org.fentetix.client.ws.UserAdminServices.role { roleId = "1" } }
             }, org.fentetix.cmcf.CMCFManager.GetInstance().CMM.SecurityToken).userId;
             using (var admin = new AdminScreen("jsmith"))
             {
