@@ -534,6 +534,7 @@ namespace org.fentetix.client.admin
 				string agencyId = (string)e.Result;
 				myAgencyProfile.agency.agencyId = agencyId;
 				myAgencyProfile.agency.status = "active";
+				lblProfileStatus.Text = myAgencyProfile.agency.status; // a save from now on updates it
 				DisplayStatus = AdminDisplayStatus.ReadOnly;
 				this.c1dtpAgencyProfile.Enabled = true;
 				lblProfileInfo.ForeColor = System.Drawing.Color.DarkBlue;

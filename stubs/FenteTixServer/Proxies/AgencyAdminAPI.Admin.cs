@@ -306,15 +306,23 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
 
         private static Agency ToAgency(AgencyRecord a)
         {
-            AgencyAdminRecord details = ServerStore.AdminDetails(a);
-            return new Agency
+            return WithAdminDetails(a, new Agency
             {
                 agencyId = a.AgencyId, agencyName = a.AgencyName, agencyShortName = a.ShortName, agencyPhone = a.Phone,
                 addressStreet = a.Street, addressCity = a.City, addressZip = a.Zip, jurisdictionState = a.JurisdictionState,
-                jurisdiction = a.Jurisdiction, disciplineId = a.DisciplineId, status = a.Status, domainName = a.DomainName,
-                agencyDiscription = details.Description, agencyAlternatePhone = details.AlternatePhone,
-                faxNumber = details.Fax, addressState = details.AddressState
-            };
+                jurisdiction = a.Jurisdiction, disciplineId = a.DisciplineId, status = a.Status, domainName = a.DomainName
+            });
+        }
+
+        /// <summary>The agency's record with the details only administration keeps.</summary>
+        private static Agency WithAdminDetails(AgencyRecord record, Agency agency)
+        {
+            AgencyAdminRecord details = ServerStore.AdminDetails(record);
+            agency.agencyDiscription = details.Description;
+            agency.agencyAlternatePhone = details.AlternatePhone;
+            agency.faxNumber = details.Fax;
+            agency.addressState = details.AddressState;
+            return agency;
         }
 
         private static void Update(AgencyRecord agency, string name, string shortName, string description, string phone, string altPhone,

@@ -36,14 +36,14 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
                 }
                 return new AgencyProfile
                 {
-                    agency = new Agency
+                    agency = WithAdminDetails(agency, new Agency
                     {
                         agencyId = agency.AgencyId, agencyName = agency.AgencyName, agencyShortName = agency.ShortName,
                         agencyPhone = agency.Phone, addressStreet = agency.Street, addressCity = agency.City,
                         addressZip = agency.Zip, jurisdictionState = agency.JurisdictionState,
                         jurisdiction = agency.Jurisdiction, disciplineId = agency.DisciplineId,
                         status = agency.Status, domainName = agency.DomainName
-                    },
+                    }),
                     roles = ServerStore.CodesOf(ServerStore.Roles, agency.RoleIds, c => new Role { roleId = c.Id, roleName = c.Name }),
                     skills = ServerStore.CodesOf(ServerStore.Skills, agency.SkillIds, c => new Skill { skillId = c.Id, skillName = c.Name }),
                     ORI = oris.ToArray()

@@ -39,7 +39,8 @@ namespace FenteTix.Tests.Part011
                 Assert.Equal("Contacts (3)", pane.Get(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text));
                 Assert.Equal(5, pane.Get(() => pane.Control<C1List>("c1LstSkills").ListCount));
                 Assert.Equal("Police", pane.Get(() => pane.Control<C1List>("c1LstDisciplines").GetItemText(3, 0)));
-                Assert.Equal(5, pane.Get(() => pane.Control<C1Combo>("cboAgency").ListCount));
+                Assert.Equal(((org.fentetix.client.ws.SearchAPI.Agency[])Session.GetInstance()[Session.ALL_AGENCIES_LIST]).Length + 1, // agencies administration adds too
+                    pane.Get(() => pane.Control<C1Combo>("cboAgency").ListCount));
                 Assert.Equal(4, pane.Get(() => pane.Control<C1Combo>("cboState").ListCount));
             }
         }
