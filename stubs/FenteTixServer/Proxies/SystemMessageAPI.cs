@@ -23,13 +23,14 @@ namespace org.fentetix.client.ws.SystemMessageAPI
             return ServerStore.Select(ServerStore.Messages, m => true, m => new Message { id = m.Id, messageRawText = m.Text });
         }
 
-        /// <summary>The agency's messages; fault "InvalidAgencyException" for an unknown agency.</summary>
+        /// <summary>The agency's messages, null when it has none (the editor then says so); fault "InvalidAgencyException" for an unknown agency.</summary>
         public Message[] getAgencyLevelMessages(string agencyId, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
                 ServerStore.KnownAgency(agencyId);
-            return ServerStore.Select(ServerStore.AgencyMessages, m => m.AgencyId == agencyId, m => new Message { id = m.Id, messageRawText = m.Text });
+            Message[] messages = ServerStore.Select(ServerStore.AgencyMessages, m => m.AgencyId == agencyId, m => new Message { id = m.Id, messageRawText = m.Text });
+            return messages.Length > 0 ? messages : null;
         }
 
         /// <summary>Sets the system message of this id (added if new).</summary>

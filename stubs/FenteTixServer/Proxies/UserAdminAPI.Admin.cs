@@ -146,7 +146,7 @@ namespace org.fentetix.client.ws.UserAdminAPI
             {
                 user = new UserAdminUser
                 {
-                    userId = user.UserId, firstName = user.FirstName, middleName = user.MiddleName, lastName = user.LastName,
+                    userId = user.UserId, firstName = user.FirstName, middleName = user.MiddleName ?? "", lastName = user.LastName,
                     suffixName = details.Suffix, dateOfBirth = details.BirthDate, status = user.Status,
                     phoneNumber = phone != null ? phone.Number : null
                 },

@@ -85,14 +85,21 @@ namespace FenteTix.Tests.Part005
             Assert.True(SpinWait.SpinUntil(() => Get(condition), 20000), what);
         }
 
-        /// <summary>Clicks the button, waits for the message box with this text and answers it.</summary>
-        public void ClickAndAnswer(object owner, string button, string text, string answer)
+        /// <summary>Clicks the button; the message boxes it shows are answered with Answer.</summary>
+        public void ClickLater(object owner, string button)
         {
             Form.BeginInvoke(new Action(() => Control<Button>(owner, button).PerformClick()));
+        }
+
+        /// <summary>Waits for the message box with this caption, answers it and returns its text.</summary>
+        public string Answer(string caption, string answer)
+        {
             Form box = null;
             Assert.True(SpinWait.SpinUntil(() => (box = Get(() => Application.OpenForms.Cast<Form>()
-                .FirstOrDefault(f => f.Controls.Cast<Control>().Any(c => c.Text == text)))) != null, 10000), "no message box " + text);
+                .FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption))) != null, 10000), "no message box " + caption);
+            string text = Get(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
             Do(() => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick());
+            return text;
         }
 
         public void Dispose()
