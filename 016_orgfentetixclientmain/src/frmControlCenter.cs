@@ -40,8 +40,8 @@ namespace org.fentetix.client.main
         /// <summary>The work pane each button opens, created on its first click; each part's issue adds its own.</summary>
         private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
         {
-            { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
             { ButtonTypes.Admin, () => new frmAdmin(false, false, true, false) },
+            { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();

@@ -8,25 +8,27 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
 {
     public partial class AgencyAdminAPIService
     {
-        /// <summary>The agency's active groups, and the inactive ones too if includeInactive; fault for an unknown agency.</summary>
+        /// <summary>The agency's active groups, and the inactive ones too if includeInactive; empty for an unknown agency.</summary>
         public Group[] getAgencyGroups(string agencyId, bool includeInactive, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
             AgencyRecord agency;
             lock (ServerStore.SyncRoot)
-                agency = ServerStore.KnownAgency(agencyId);
-            return ServerStore.Select(agency.Groups, g => includeInactive || g.Status == "active", g => ToGroup(g));
+                agency = ServerStore.FindAgency(agencyId);
+            return ServerStore.Select(agency != null ? agency.Groups : new List<GroupRecord>(),
+                g => includeInactive || g.Status == "active", g => ToGroup(g));
         }
 
-        /// <summary>A group of the agency with its members; fault "InvalidGroupException" when the agency has no such group.</summary>
+        /// <summary>The agency group with its members; fault "InvalidGroupException" for an unknown group.</summary>
         public GroupProfile getAgencyGroup(string groupId, string agencyId, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                GroupRecord group = ServerStore.KnownAgency(agencyId).Groups.Find(g => g.GroupId == groupId);
+                AgencyRecord agency = ServerStore.FindAgency(agencyId);
+                GroupRecord group = agency != null ? agency.Groups.Find(g => g.GroupId == groupId) : null;
                 if (group == null)
-                    throw Faults.Fault("InvalidGroupException", "Agency '" + agencyId + "' has no group '" + groupId + "'.");
+                    throw Faults.Fault("InvalidGroupException", "Unknown group '" + groupId + "'.");
                 return new GroupProfile { group = ToGroup(group), description = group.Description, members = MembersOf(group) };
             }
         }

@@ -1,13 +1,22 @@
-// Part of the stand-in for the FenteTix server: the LEQueryAPI call of administration's late hits,
-// run in-process against the store's query records.
+// Part of the stand-in for the FenteTix server: the LEQueryAPI web service's late hits that
+// administration searches, run in-process against the store's query records.
 using System.Collections.Generic;
+using System.Web.Services;
+using System.Web.Services.Protocols;
 using FenteTixServer;
 using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.LEQueryAPI
 {
-    public partial class LEQueryAPIService : System.Web.Services.Protocols.SoapHttpClientProtocol
+    /// <summary>Late hits. Url is ignored.</summary>
+    [WebServiceBinding(Name = "LEQueryAPIServiceSoapBinding")]
+    public class LEQueryAPIService : SoapHttpClientProtocol
     {
+        /// <summary>Creates the proxy.</summary>
+        public LEQueryAPIService()
+        {
+        }
+
         /// <summary>
         /// The query records with a field holding the search text (case-insensitive; every record for an empty
         /// one); the store keeps no times, so every record lies in the window. Fault "InvalidTimeException" for
