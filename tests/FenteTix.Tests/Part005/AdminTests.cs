@@ -26,8 +26,17 @@ namespace FenteTix.Tests.Part005
             {
                 Assert.All(AgencyTasks, b => Assert.True(admin.Get(() => admin.Control<Button>(b).Enabled), b));
                 Assert.All(SystemTasks, b => Assert.False(admin.Get(() => admin.Control<Button>(b).Enabled), b));
-                UnitAdminPane units = admin.OpenTask<UnitAdminPane>("cmdUnitAdministrationTask");
-                Assert.Equal("Unit Administration", admin.Get(() => admin.Control<C1DockingTab>("c1DockTabAdmin").SelectedTab.Text));
+                C1DockingTab tabs = admin.Control<C1DockingTab>("c1DockTabAdmin");
+                Func<string[]> pages = () => admin.Get(() => Enumerable.Range(0, tabs.TabPages.Count).Select(i => tabs.TabPages[i].Text).ToArray());
+                foreach (var task in new[] { Tuple.Create("cmdUnitAdministrationTask", "Unit Administration", typeof(UnitAdminPane)),
+                    Tuple.Create("cmdGroupAdministrationTask", "Group Administration", typeof(GroupAdminPane)),
+                    Tuple.Create("cmdLateHitButton", "Late Hits", typeof(LateHitAdminPane)) })
+                {
+                    Assert.IsType(task.Item3, admin.OpenTask<AdminPane>(task.Item1));
+                    Assert.Equal(new[] { "Tasks", task.Item2 }, pages());
+                    admin.Do(() => tabs.SelectedIndex = 0); // back on Tasks, the task's page closes
+                    Assert.Equal(new[] { "Tasks" }, pages());
+                }
             }
             using (var admin = new AdminScreen("sysadmin"))
             {

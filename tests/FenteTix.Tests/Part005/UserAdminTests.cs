@@ -161,6 +161,10 @@ namespace FenteTix.Tests.Part005
                 Assert.False(string.IsNullOrEmpty(new org.fentetix.client.ws.LoginAPI.LoginAPIService().login("twalker", password)));
                 Assert.True(admin.Get(() => AdminScreen.Control<Button>(users, "cmdConfirmAffSimilarUser").Visible), "Create Similar");
                 Assert.Equal("Done", admin.Get(() => AdminScreen.Control<Button>(users, "cmdConfirmAffCancel").Text));
+
+                admin.Click(users, "cmdConfirmAffSimilarUser");
+                Assert.Equal("", admin.Get(() => AdminScreen.Control<TextBox>(users, "txtMyFirstName").Text));
+                Assert.Equal("Create User", admin.Get(() => AdminScreen.Control<C1.Win.C1Command.C1DockingTab>(users, "c1DockTabUserAdmin").SelectedTab.Text));
             }
         }
 
