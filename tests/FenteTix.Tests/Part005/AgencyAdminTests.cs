@@ -130,6 +130,7 @@ namespace FenteTix.Tests.Part005
             using (var admin = new AdminScreen("sysadmin"))
             {
                 var agencies = admin.OpenTask<AgencyAdminPane>("cmdAgencyAdministrationTask");
+                admin.WaitFor(() => AdminScreen.Control<object>(agencies, "myAllRoles") != null, "the roles loaded on opening");
                 admin.Click(agencies, "cmdNewAgency");
                 Assert.Equal("NEW", admin.Get(() => AdminScreen.Control<Label>(agencies, "lblProfileStatus").Text));
                 Assert.Contains("System User", admin.Get(() => AdminScreen.Control<ListBox>(agencies, "lstSelRolesList").Items.Cast<object>().Select(i => i.ToString()).ToArray()));
