@@ -28,6 +28,10 @@ namespace org.fentetix.cmcf.dwm
 				try
 				{
 					Control target = handler.Target as Control;
+					if (target != null && target.IsDisposed)
+					{
+						continue; // a closed control has nothing to show, and no UI thread to show it on
+					}
 					if (target != null && !target.IsDisposed && target.InvokeRequired)
 					{
 						target.Invoke(handler, new object[] { sender, e });
