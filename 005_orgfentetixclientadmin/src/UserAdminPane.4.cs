@@ -17,6 +17,7 @@ using org.fentetix.cmcf.dwm;
 using org.fentetix.client.directory.workItems;
 using org.fentetix.client.common.workItems;
 using org.fentetix.client.admin.workItems;
+using Role = org.fentetix.client.ws.SearchAPI.Role;
 
 namespace org.fentetix.client.admin
 {
@@ -646,8 +647,9 @@ namespace org.fentetix.client.admin
 		{
 			try
 			{
-				myCurrentAdminSubTask = AdminSubTasks.DeactivateUser;
 				ShowConfirmUserScreen();
+				// after ShowConfirmUserScreen, whose change of page resets the sub-task
+				myCurrentAdminSubTask = AdminSubTasks.DeactivateUser;
 				this.lblConfirmUserStatus.ForeColor = Color.Red;
 				this.lblConfirmUserStatus.Text="Confirm inactive";
 			}

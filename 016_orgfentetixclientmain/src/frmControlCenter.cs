@@ -8,6 +8,7 @@ using System.Xml;
 using log4net;
 
 using org.fentetix.client.common;
+using org.fentetix.client.admin;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.client.messaging;
@@ -40,6 +41,7 @@ namespace org.fentetix.client.main
         /// <summary>The work pane each button opens, created on its first click; each part's issue adds its own.</summary>
         private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
         {
+            { ButtonTypes.Admin, () => new frmAdmin(false, false, true, false) },
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
             { ButtonTypes.Messaging, () => new frmMessaging(false, false, true, false) },
         };
@@ -259,6 +261,11 @@ namespace org.fentetix.client.main
                     if (!Enum.IsDefined(typeof(ButtonTypes), type))
                     {
                         myLog.Warn("Unknown button type '" + type + "' skipped.");
+                        continue;
+                    }
+                    // Administration is offered to users whose roles allow it.
+                    if (type == ButtonTypes.Admin.ToString() && CommonTasksManager.UserSecurityLevel <= SecurityLevel.User)
+                    {
                         continue;
                     }
                     string caption = element.GetAttribute("caption");

@@ -1,5 +1,5 @@
-// Part of the stand-in for the FenteTix server: the AgencyAdminAPI's agency and global groups, as
-// messaging invites them to rooms.
+// Part of the stand-in for the FenteTix server: the AgencyAdminAPI reads of agency and global groups,
+// run in-process against the store.
 using System.Collections.Generic;
 using FenteTixServer;
 using FenteTixServer.Store;
@@ -16,8 +16,7 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
             lock (ServerStore.SyncRoot)
                 agency = ServerStore.FindAgency(agencyId);
             return ServerStore.Select(agency != null ? agency.Groups : new List<GroupRecord>(),
-                g => includeInactive || g.Status == "active",
-                g => new Group { groupId = g.GroupId, groupName = g.GroupName, groupAgencyId = g.AgencyId });
+                g => includeInactive || g.Status == "active", g => ToGroup(g));
         }
 
         /// <summary>The agency group with its members; fault "InvalidGroupException" for an unknown group.</summary>
@@ -26,7 +25,11 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                return new GroupProfile { members = Members(KnownGroup(groupId, agencyId)) };
+                AgencyRecord agency = ServerStore.FindAgency(agencyId);
+                GroupRecord group = agency != null ? agency.Groups.Find(g => g.GroupId == groupId) : null;
+                if (group == null)
+                    throw Faults.Fault("InvalidGroupException", "Unknown group '" + groupId + "'.");
+                return new GroupProfile { group = ToGroup(group), description = group.Description, members = MembersOf(group) };
             }
         }
 
@@ -35,28 +38,33 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
         {
             ServerStore.CheckToken(securityToken);
             return ServerStore.Select(ServerStore.GlobalGroups, g => includeInactive || g.Status == "active",
-                g => new GlobalGroup { globalGroupId = g.GroupId, globalGroupName = g.GroupName });
+                g => new GlobalGroup { globalGroupId = g.GroupId, globalGroupName = g.GroupName, status = g.Status });
         }
 
-        /// <summary>The global group with its members; fault "InvalidGroupException" for an unknown group.</summary>
+        /// <summary>A global group with its members; fault "InvalidGroupException" for an unknown group.</summary>
         public GlobalGroupProfile getGlobalGroup(string groupId, string securityToken)
         {
             ServerStore.CheckToken(securityToken);
             lock (ServerStore.SyncRoot)
             {
-                return new GlobalGroupProfile { members = Members(KnownGroup(groupId, null)) };
+                GroupRecord group = ServerStore.GlobalGroups.Find(g => g.GroupId == groupId);
+                if (group == null)
+                    throw Faults.Fault("InvalidGroupException", "Unknown global group '" + groupId + "'.");
+                return new GlobalGroupProfile
+                {
+                    globalGroup = new GlobalGroup { globalGroupId = group.GroupId, globalGroupName = group.GroupName, status = group.Status },
+                    description = group.Description, members = MembersOf(group)
+                };
             }
         }
 
-        private static GroupRecord KnownGroup(string groupId, string agencyId)
+        private static Group ToGroup(GroupRecord g)
         {
-            GroupRecord group = ServerStore.FindGroup(groupId, agencyId);
-            if (group == null)
-                throw Faults.Fault("InvalidGroupException", "Unknown group '" + groupId + "'.");
-            return group;
+            return new Group { groupId = g.GroupId, groupName = g.GroupName, groupAgencyId = g.AgencyId, status = g.Status };
         }
 
-        private static User[] Members(GroupRecord group)
+        /// <summary>The group's members that are known users. Call inside the lock.</summary>
+        private static User[] MembersOf(GroupRecord group)
         {
             List<User> result = new List<User>();
             foreach (string id in group.MemberIds)
@@ -69,17 +77,21 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
         }
     }
 
-    /// <summary>An agency group.</summary>
+    /// <summary>A group of an agency.</summary>
     public class Group
     {
         public string groupId;
         public string groupName;
         public string groupAgencyId;
+        /// <summary>"active" or "inactive".</summary>
+        public string status;
     }
 
-    /// <summary>An agency group with its members.</summary>
+    /// <summary>A group of an agency with its members.</summary>
     public class GroupProfile
     {
+        public Group group;
+        public string description;
         public User[] members;
     }
 
@@ -88,15 +100,19 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
     {
         public string globalGroupId;
         public string globalGroupName;
+        /// <summary>"active" or "inactive".</summary>
+        public string status;
     }
 
     /// <summary>A global group with its members.</summary>
     public class GlobalGroupProfile
     {
+        public GlobalGroup globalGroup;
+        public string description;
         public User[] members;
     }
 
-    /// <summary>A group member.</summary>
+    /// <summary>A member of a group.</summary>
     public class User
     {
         public string userId;
