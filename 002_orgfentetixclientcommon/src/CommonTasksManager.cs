@@ -176,7 +176,7 @@ namespace org.fentetix.client.common
             return iSuccess; 
         }
 
-        public static string TrimALL(string sTargetString, string[] sStringToRemove) 
+        public static string TrimALL(string sTargetString, params string[] sStringToRemove) 
         { 
             foreach (string s in sStringToRemove) 
             { 

@@ -8,6 +8,8 @@ namespace org.fentetix.client.common
     Removing,
     UploadFailed,
     DownloadFailed,
-    RemoveFailed
+    RemoveFailed,
+    Pending,
+    DONE
   }
 }

@@ -11,6 +11,7 @@ namespace org.fentetix.client.admin
     {
         Agency,
         Global,
+        PrivateGroup,
     };
 
     public enum AdminDisplayStatus

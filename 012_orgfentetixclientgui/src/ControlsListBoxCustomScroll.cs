@@ -19,6 +19,9 @@ namespace org.fentetix.client.gui
         private ArrayList myControls;
         #endregion
 
+        /// <summary>How the list changed (the query pane's details list reports it).</summary>
+        public enum enControlListUpdateAction { Add, Remove, Clear }
+
         #region Constructors
         public ControlsListBoxCustomScroll()
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using org.fentetix.client.common;
 using org.fentetix.client.ws;
-using org.fentetix.cmcf.cmm.messaging;
 using org.fentetix.cmcf;
 
 using System.Xml;

@@ -7,7 +7,6 @@ using org.fentetix.client.common;
 using org.fentetix.client.file;
 using org.fentetix.client.ws;
 using org.fentetix.cmcf;
-using org.fentetix.cmcf.cmm.messaging;
 
 using org.fentetix.client.gui;
 using System.Windows.Forms;

@@ -11,7 +11,6 @@ using org.fentetix.client.file;
 using org.fentetix.client.ws;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
-using org.fentetix.client.gui.dynamics;
 using org.fentetix.client.admin;
 
 namespace org.fentetix.client.query

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.query.filter;
-using org.fentetix.client.query.filter.dynamictreeview;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;

@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using org.fentetix.client.file;
-using org.fentetix.client.query.prop;
 using org.fentetix.client.query.filter;
 using org.fentetix.client.directory;
 using gov.compass.broker.client;
-using org.fentetix.client.query.linxva.ws.client;
-using org.fentetix.client.query.linxncr;
 
 
 namespace org.fentetix.client.query

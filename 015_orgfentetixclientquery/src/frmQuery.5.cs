@@ -4,17 +4,13 @@ using System.Windows.Forms;
 using org.fentetix.client.query;
 using org.fentetix.client.common;
 using org.fentetix.cmcf;
-using org.fentetix.cmcf.mobile;
 using org.fentetix.client.admin;
-using org.fentetix.client.query.util;
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.gui;
-using org.fentetix.client.query.entity;
 using log4net;
 using org.fentetix.client.file;
 using System.Security.Cryptography;
-using xml2html_rtf;
 using C1.Win.C1FlexGrid;
 
 namespace org.fentetix.client.query

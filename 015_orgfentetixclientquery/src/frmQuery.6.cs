@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.query.workItems;
-using org.fentetix.client.ws.CJISPropTableAdmin;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
 

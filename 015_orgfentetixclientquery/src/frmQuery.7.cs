@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 
-using GlassButton;
 
 using log4net;
 
@@ -15,6 +14,8 @@ using org.fentetix.client.common;
 using org.fentetix.client.common.workItems;
 using org.fentetix.client.gui;
 using org.fentetix.client.ws;                                 // AgencyAdminAPI, UserServices
+using AgencyAdminAPI = org.fentetix.client.ws.AgencyAdminAPI;
+using UserServices = org.fentetix.client.ws.UserServices;
 using org.fentetix.client.query.workItems;
 
 using org.fentetix.cmcf;
@@ -29,7 +30,7 @@ namespace org.fentetix.client.query
 {
     #region Delegates
 
-    public delegate void ExecuteQueryViewControlDelegate(ExecuteQueryView sourceControl);
+    public delegate void ExecuteQueryViewControlDelegate(QueryResult sourceControl);
     public delegate void QueryResultEventHandler(QueryResult sourceControl);
 
     #endregion //Delegates

@@ -16,16 +16,10 @@ namespace org.fentetix.client.query
 
     using org.fentetix.client.gui;
 	using org.fentetix.client.common;
-	using org.fentetix.client.common.config;
-	using org.fentetix.client.common.util;
 	using org.fentetix.cmcf;
-	using org.fentetix.client.query.beans;
 	using org.fentetix.client.query.workItems;
 	using org.fentetix.client.query.filter;
 
-	using gov.jalneria.page.util;
-	using org.compass.client;
-	using org.compass.client.workItem;
 	using log4net;
     using org.fentetix.client.admin;
     using org.fentetix.client.directory;

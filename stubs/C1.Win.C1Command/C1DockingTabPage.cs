@@ -1,5 +1,6 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTabPage: a TabPage whose tab can be
 // hidden and shown again (TabVisible) and painted in its own colours by its C1DockingTab.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -46,14 +47,16 @@ namespace C1.Win.C1Command
                 if (myTabVisible == value)
                     return;
                 myTabVisible = value;
-                if (Owner == null)
-                    return;
-                if (value)
+                if (Owner != null && value)
                     Owner.ShowPage(this);
-                else
+                else if (Owner != null)
                     Owner.HidePage(this);
+                TabVisibleChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>Raised when TabVisible changes.</summary>
+        public event EventHandler TabVisibleChanged;
 
         public Color TabBackColor
         {

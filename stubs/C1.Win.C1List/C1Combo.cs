@@ -147,6 +147,15 @@ namespace C1.Win.C1List
             base.OnDropDown(e);
         }
 
+        /// <summary>Raised when the drop-down closes.</summary>
+        public event EventHandler Close;
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            Close?.Invoke(this, e);
+        }
+
         // A choice made in the drop-down of a read-only combo is undone.
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {

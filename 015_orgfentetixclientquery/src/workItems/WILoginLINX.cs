@@ -2,14 +2,8 @@ using System.Windows.Forms;
 
 using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
-using org.fentetix.cmcf.dwm.cs;
-using org.fentetix.cmcf.trx;
-using org.fentetix.cmcf.ehs;
-using org.fentetix.cmcf.pfm;
-using org.fentetix.cmcf.rds;
 
 using org.fentetix.cmcf;
-using org.fentetix.common;
 using org.fentetix.client.common;
 using org.fentetix.client.ws;
 using org.fentetix.client.query;
@@ -30,7 +24,7 @@ namespace org.fentetix.client.query.workItems {
 
 		private object LoginLINX() {
 			QueryLoginManager QLMngr = new QueryLoginManager();			
-			return QLMngr.LoginLINX( myQueryUserId, myQueryPassword, myCmm.SecurityToken );
+			return QLMngr.LoginLINXNCR( myQueryUserId, myQueryPassword, myCmm.SecurityToken );
 		}
 	}
 }

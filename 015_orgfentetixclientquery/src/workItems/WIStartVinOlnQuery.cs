@@ -16,7 +16,6 @@ using org.fentetix.cmcf.cmm;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.client.file;
 using org.fentetix.client.common;
-using org.fentetix.client.gui.controls;
 using org.fentetix.client.query;
 using org.fentetix.client.ws.LEQueryJAXWSAPI;
 

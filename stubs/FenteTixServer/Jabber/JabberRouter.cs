@@ -9,7 +9,7 @@ using FenteTixServer.Store;
 namespace FenteTixServer.Jabber
 {
     /// <summary>Routes stanzas between sessions. Its state is guarded by ServerStore.SyncRoot.</summary>
-    internal static class JabberRouter
+    internal static partial class JabberRouter
     {
         /// <summary>A room's occupants (session → nick) and its archive.</summary>
         private class Room

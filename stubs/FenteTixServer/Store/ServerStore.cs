@@ -10,7 +10,7 @@ namespace FenteTixServer.Store
     /// The server's data. Every read and write of its lists, and of the Jabber router's state,
     /// happens inside lock (SyncRoot).
     /// </summary>
-    internal static class ServerStore
+    internal static partial class ServerStore
     {
         /// <summary>The one lock of the store and the Jabber router.</summary>
         public static readonly object SyncRoot = new object();
