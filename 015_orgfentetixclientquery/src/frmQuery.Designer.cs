@@ -1676,6 +1676,10 @@ namespace org.fentetix.client.query
             this.splitQueryDetails.SplitterDistance = 180;
             this.grdQuerySystems.ColumnInfo = "3,0,0,0,0,130,Columns:0{Name:\"system\";Caption:\"System\";}\t1{Name:\"status\";Caption:\"Status\";}\t2{Name:\"msg\";Caption:\"Message\";}\t";
             this.txtVPO_OPN.EditMask = "000-000-0000";
+            this.c1txtExpYear.CustomFormat = "yyyy";
+            this.c1txtExpYear.EditMask = "0000";
+            this.c1txtExpYear.ErrorInfo.ShowErrorMessage = false;
+            this.c1dteDob.ErrorInfo.ShowErrorMessage = false;
             this.cmdPersonSubmitClear.Click += new System.EventHandler(this.cmdPersonSubmitClear_Click);
             this.cmdPersonSubmit.Click += new System.EventHandler(this.cmdPersonSubmit_Click);
             this.cmdVihSubmit.Click += new System.EventHandler(this.cmdVihSubmit_Click);

@@ -70,11 +70,16 @@ namespace C1.Win.C1Input
             get { return CultureInfo.CurrentCulture; }
         }
 
+        /// <summary>The format dates are written and read in (e.g. "yyyy" for a year); empty for the culture's short date.</summary>
+        public string CustomFormat { get; set; }
+
         // Dates are written with two-digit days and months, as the date masks want them.
         private string DateFormat
         {
             get
             {
+                if (!string.IsNullOrEmpty(CustomFormat))
+                    return CustomFormat;
                 string pattern = ValueCulture.DateTimeFormat.ShortDatePattern;
                 if (!pattern.Contains("MM"))
                     pattern = pattern.Replace("M", "MM");

@@ -31,6 +31,8 @@ namespace FenteTixServer.Store
     {
         /// <summary>Sign-ins to the query systems by login id.</summary>
         public static readonly Dictionary<string, QueryLoginRecord> QueryLogins = new Dictionary<string, QueryLoginRecord>();
+        /// <summary>How long the query systems take to answer, in milliseconds.</summary>
+        private const int AnswerDelay = 1000;
         /// <summary>Every hit answered, oldest first.</summary>
         public static readonly List<HitRecord> Hits = new List<HitRecord>();
 
@@ -128,7 +130,8 @@ namespace FenteTixServer.Store
                 if (Flag(r, "stolen") || Flag(r, "wanted"))
                     ncic.Append("MKE/" + (Flag(r, "wanted") ? "WANTED PERSON" : "STOLEN " + kind.ToUpperInvariant()) + "\n" + Describe(r));
             }
-            answers.Add(Detail(queryKey, "NCIC", "/CJIS/NCIC", hit, hit ? ncic.ToString() : "NO NCIC WANT OR STOLEN RECORD FOR " + kind.ToUpperInvariant(), kind));
+            string main = myQuerySystems.ContainsKey(LoginSystemOf(systems[0])) ? myQuerySystems[LoginSystemOf(systems[0])][1] : "NCIC";
+            answers.Add(Detail(queryKey, main, "NCIC", hit, hit ? ncic.ToString() : "NO NCIC WANT OR STOLEN RECORD FOR " + kind.ToUpperInvariant(), kind));
             List<string> sources = new List<string>();
             foreach (string id in systems)
             {
@@ -139,7 +142,7 @@ namespace FenteTixServer.Store
                 StringBuilder text = new StringBuilder();
                 foreach (QueryRecord r in found)
                     text.Append(Describe(r)).Append('\n');
-                answers.Add(Detail(queryKey, system[1], "/CJIS/" + system[1], false, found.Count > 0 ? text.ToString() : "NO RECORD " + kind.ToUpperInvariant(), kind, found.Count > 0));
+                answers.Add(Detail(queryKey, system[1], system[1] == "LINX" ? "LINX" : "DMV", false, found.Count > 0 ? text.ToString() : "NO RECORD " + kind.ToUpperInvariant(), kind, found.Count > 0));
             }
             Answer(user, queryKey, answers);
             return queryKey;
@@ -153,7 +156,7 @@ namespace FenteTixServer.Store
                 if (ActiveLogin(user, LoginSystemOf(system)) == null)
                     throw Faults.Fault("QueryStartException", "Not logged in to query system '" + system + "'.");
             }
-            Answer(user, queryKey, new List<XmlElement> { Detail(queryKey, myQuerySystems[LoginSystemOf(system)][1], "/CJIS/" + myQuerySystems[LoginSystemOf(system)][1], false, text, "protectiveOrder", true) });
+            Answer(user, queryKey, new List<XmlElement> { Detail(queryKey, myQuerySystems[LoginSystemOf(system)][1], "DMV", false, text, "protectiveOrder", true) });
             return queryKey;
         }
 
@@ -216,13 +219,15 @@ namespace FenteTixServer.Store
             return text.ToString();
         }
 
-        /// <summary>One &lt;queryDetail&gt; as QueryManager parses it.</summary>
-        private static XmlElement Detail(string queryKey, string source, string treePath, bool hit, string text, string kind, bool found = false)
+        /// <summary>One &lt;queryDetail&gt; as QueryManager parses it: from the system (source), of its NCIC, DMV or local records (sub-type).</summary>
+        private static XmlElement Detail(string queryKey, string source, string subtype, bool hit, string text, string kind, bool found = false)
         {
+            string treePath = subtype == "LINX" ? "/LINX" : "/CJIS/" + subtype;
             XmlElement e = new XmlDocument().CreateElement("queryDetail", "org:fentetix:jabber:querydetail");
             e.SetAttribute("queryKey", queryKey);
             e.SetAttribute("detailKey", Guid.NewGuid().ToString());
             e.SetAttribute("source", source);
+            e.SetAttribute("sourcesubtype", subtype);
             e.SetAttribute("urgency", hit ? "QUERY_URGENCY_HIGH" : "QUERY_URGENCY_NORMAL");
             e.SetAttribute("responseflag", hit ? "HIT" : found ? "RECORDFOUND" : "NORECORD");
             e.SetAttribute("activitytype", !hit ? (kind == "person" ? "DRIVERSLICENSE" : kind == "vehicle" ? "VEHICLEREGISTRATION" : kind == "protectiveOrder" ? "RESTRAININGORDER" : "OTHER")
@@ -232,7 +237,10 @@ namespace FenteTixServer.Store
             return e;
         }
 
-        /// <summary>Sends the answers, each in its IQ, then the completion notice, to the user's sessions, after the call returns.</summary>
+        /// <summary>
+        /// Sends the answers, each in its IQ, then the completion notice, to the user's sessions a moment
+        /// after the call returns, as the query systems answer once the query is queued.
+        /// </summary>
         private static void Answer(UserRecord user, string queryKey, List<XmlElement> details)
         {
             lock (SyncRoot)
@@ -245,6 +253,7 @@ namespace FenteTixServer.Store
             }
             ThreadPool.QueueUserWorkItem(delegate
             {
+                Thread.Sleep(AnswerDelay);
                 foreach (XmlElement d in details)
                 {
                     XmlElement query = d.OwnerDocument.CreateElement("query", "org:fentetix:jabber:querydetail");
