@@ -34,7 +34,6 @@ namespace org.fentetix.client.query
             Controls.Add(myHeader);
             Height = myHeader.Height + (myText.Lines.Length + 1) * myText.Font.Height;
             Tag = response;
-            response.UserViewed = true;
         }
 
         /// <summary>The response shown.</summary>
