@@ -453,10 +453,19 @@ namespace C1.Win.C1FlexGrid
                 RowColChange(this, EventArgs.Empty);
         }
 
+        private bool myDisposing;
+
+        protected override void Dispose(bool disposing)
+        {
+            myDisposing = true;
+            base.Dispose(disposing);
+        }
+
+        // The selection the grid clears while it is disposed is no user's change.
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!myRebuilding && SelChange != null)
+            if (!myRebuilding && !myDisposing && SelChange != null)
                 SelChange(this, EventArgs.Empty);
         }
 

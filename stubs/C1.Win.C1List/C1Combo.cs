@@ -89,6 +89,18 @@ namespace C1.Win.C1List
             set { SelectedIndex = IndexOfValue(value); }
         }
 
+        /// <summary>The edit text; an empty text leaves no item selected.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (string.IsNullOrEmpty(value) && SelectedIndex >= 0)
+                    SelectedIndex = -1;
+                base.Text = value;
+            }
+        }
+
         // The selected item's text, or the edit text when nothing is selected.
         public new string SelectedText
         {
