@@ -6,7 +6,6 @@ using log4net;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
-using org.fentetix.client.query;
 using org.fentetix.cmcf;
 
 namespace org.fentetix.client.main
@@ -94,9 +93,6 @@ namespace org.fentetix.client.main
             ContactList.getInstance().RemoveContactTrigger += delegate { tasks.GetContacts(true); };
 
             RapidSpellManager.InitializeInstance();
-
-            // The query results arrive while the query pane is closed too.
-            QueryManager.GetInstance();
         }
         #endregion
     }
