@@ -13,6 +13,7 @@ namespace org.fentetix.client.admin
     {
         Agency,
         Global,
+        PrivateGroup,
     };
 
     public enum AdminDisplayStatus

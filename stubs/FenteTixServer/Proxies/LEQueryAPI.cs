@@ -1,14 +1,13 @@
-// Part of the stand-in for the FenteTix server: the LEQueryAPI web service's late hits that
-// administration searches, run in-process against the store's query records.
-using System.Collections.Generic;
+// Part of the stand-in for the FenteTix server: the LEQueryAPI web service (log-off from a query
+// system and the late-hit search), run in-process.
+using System;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using FenteTixServer;
 using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.LEQueryAPI
 {
-    /// <summary>Late hits. Url is ignored.</summary>
+    /// <summary>Ends query-system sign-ins and finds late hits. Url is ignored.</summary>
     [WebServiceBinding(Name = "LEQueryAPIServiceSoapBinding")]
     public class LEQueryAPIService : SoapHttpClientProtocol
     {
@@ -17,28 +16,23 @@ namespace org.fentetix.client.ws.LEQueryAPI
         {
         }
 
-        /// <summary>
-        /// The query records with a field holding the search text (case-insensitive; every record for an empty
-        /// one); the store keeps no times, so every record lies in the window. Fault "InvalidTimeException" for
-        /// a negative window.
-        /// </summary>
+        /// <summary>Ends the user's sign-in; false when it is not an active sign-in of the user.</summary>
+        public bool queryLogOff(string queryLoginId, string securityToken)
+        {
+            return ServerStore.QueryLogOff(ServerStore.CheckToken(securityToken), queryLoginId);
+        }
+
+        /// <summary>The hits sent to the user in the last hours and minutes whose text holds the search text.</summary>
         public QueryReturnProfile[] getLateHit(string search, int hours, int minutes, string securityToken)
         {
-            ServerStore.CheckToken(securityToken);
-            if (hours < 0 || minutes < 0)
-                throw Faults.Fault("InvalidTimeException", "The time window can't be negative.");
-            string text = (search ?? "").ToLowerInvariant();
-            return ServerStore.Select(ServerStore.QueryRecords,
-                r => text == "" || new List<string>(r.Fields.Values).Exists(v => v.ToLowerInvariant().Contains(text)),
-                r => new QueryReturnProfile { kind = r.Kind, fields = string.Join("; ", new List<string>(r.Fields.Values)) });
+            return ServerStore.LateHits(ServerStore.CheckToken(securityToken), search, hours, minutes)
+                .ConvertAll(h => new QueryReturnProfile { queryKey = h.QueryKey, source = h.Source, responseText = h.Text, returnTime = h.Time }).ToArray();
         }
     }
 
-    /// <summary>A record a query returned.</summary>
     public class QueryReturnProfile
     {
-        /// <summary>"person", "vehicle", "article", "gun" or "boat".</summary>
-        public string kind;
-        public string fields;
+        public string queryKey, source, responseText;
+        public DateTime returnTime;
     }
 }
