@@ -8,6 +8,7 @@ using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.client.incidents;
 using org.fentetix.client.messaging;
+using org.fentetix.client.query;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 
@@ -131,6 +132,8 @@ namespace org.fentetix.client.main
             {
                 controlCenter.BeginInvoke((MethodInvoker)delegate { controlCenter.ButtonGroup.TurnOnAlert(ButtonTypes.Messaging, ButtonAlertLevel.Major); });
             }
+            // The query results arrive while the query pane is closed too.
+            QueryManager.GetInstance();
         }
         #endregion
     }

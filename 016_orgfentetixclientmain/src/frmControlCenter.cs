@@ -12,6 +12,7 @@ using org.fentetix.client.admin;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
 using org.fentetix.client.messaging;
+using org.fentetix.client.query;
 using org.fentetix.cmcf;
 
 namespace org.fentetix.client.main
@@ -44,6 +45,7 @@ namespace org.fentetix.client.main
             { ButtonTypes.Admin, () => new frmAdmin(false, false, true, false) },
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
             { ButtonTypes.Messaging, () => new frmMessaging(false, false, true, false) },
+            { ButtonTypes.Query, () => new frmQuery(false, false, true, false) },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();
@@ -73,6 +75,7 @@ namespace org.fentetix.client.main
 
             WorkPaneManager.GetInstance().ControlCenterForm = this;
             WorkPaneControlRequester.ActivationRequested += new WorkPaneControlRequester.ActivationRequestedDelegate(WorkPaneControlRequester_ActivationRequested);
+            QueryManager.GetInstance().OnQueryResponse += new QueryManager.QueryResponseEventHandler(QueryManager_OnQueryResponse);
             frmFenteTix.InitForm(this);
         }
 
@@ -84,6 +87,7 @@ namespace org.fentetix.client.main
             if (disposing)
             {
                 WorkPaneControlRequester.ActivationRequested -= new WorkPaneControlRequester.ActivationRequestedDelegate(WorkPaneControlRequester_ActivationRequested);
+                QueryManager.GetInstance().OnQueryResponse -= new QueryManager.QueryResponseEventHandler(QueryManager_OnQueryResponse);
                 if (components != null)
                 {
                     components.Dispose();
@@ -401,6 +405,20 @@ namespace org.fentetix.client.main
         }
 
         /// <summary>Keeps the window's place in the user's settings and ends CMCF (the Jabber session too).</summary>
+        /// <summary>A query result that arrives while the query pane is closed flashes the Query button in the colour of the results' highest urgency.</summary>
+        private void QueryManager_OnQueryResponse(object sender, QueryResponseEventArgs e)
+        {
+            frmWorkPane pane;
+            if (IsDisposed || (myWorkPanes.TryGetValue(ButtonTypes.Query, out pane) && !pane.IsDisposed && pane.Visible))
+                return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new QueryManager.QueryResponseEventHandler(QueryManager_OnQueryResponse), sender, e);
+                return;
+            }
+            myButtonGroup.TurnOnFlashingAlert(ButtonTypes.Query, (Color)QueryManager.GetInstance().AlertBackColorTable[QueryManager.GetInstance().AlertLevel]);
+        }
+
         private void frmControlCenter_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
