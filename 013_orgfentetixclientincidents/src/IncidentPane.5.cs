@@ -407,7 +407,7 @@ namespace org.fentetix.client.incidents {
 					myNewGMapWindow.Dispose();
 					myNewGMapWindow=null;
 				}
-				myNewGMapWindow=new NewGMapWindow (incidentLocation, true, null);
+				myNewGMapWindow=new NewGMapWindow (incidentLocation, null, true);
 				myNewGMapWindow.MarkerSet+=new MethodInvoker(myMapWindow_MarkerSet);
 				myNewGMapWindow.ShowDialog();
 				if (myMarkerSetButNotSavedFlag) {
