@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Web.Services.Protocols;
+using System.Windows.Forms;
 
 namespace org.fentetix.cmcf
 {
@@ -32,5 +33,18 @@ namespace org.fentetix.cmcf
 			svc.CookieContainer = myCookies;
 			svc.Timeout         = (int)Math.Min(int.MaxValue, CMCFManager.GetInstance().WorkItemQueue.Timeout);
 		}
+
+		/// <summary>Shows the user a message of the given kind with its title.</summary>
+		public static void DisplayMessage(string title, string message, WindowsMessageBoxType type)
+		{
+			MessageBox.Show(message, title, MessageBoxButtons.OK,
+				type == WindowsMessageBoxType.InformationMessage ? MessageBoxIcon.Information : MessageBoxIcon.None);
+		}
+	}
+
+	/// <summary>The kinds of message Util.DisplayMessage shows.</summary>
+	public enum WindowsMessageBoxType
+	{
+		InformationMessage
 	}
 }

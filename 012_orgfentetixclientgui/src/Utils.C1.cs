@@ -57,6 +57,14 @@ namespace org.fentetix.client.gui
                 list.ColumnCaptionHeight = list.ItemHeight;
             }
         }
+
+        /// <summary>Gives the grid the program's look: read only, whole rows selected, no focus rectangle.</summary>
+        public static void SetC1GrdLook(C1.Win.C1FlexGrid.C1FlexGrid grid)
+        {
+            grid.AllowEditing = false;
+            grid.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.Row;
+            grid.FocusRect = C1.Win.C1FlexGrid.FocusRectEnum.None;
+        }
         #endregion
 
         #region Filling ComponentOne controls
@@ -109,6 +117,30 @@ namespace org.fentetix.client.gui
             list.ClearSelection();
         }
 
+        /// <summary>
+        /// Lists in the combo an item for each element named node of an XML file: its textName child (or
+        /// attribute) shows, its keyName child (or attribute) is the value. A firstItemText that is not empty
+        /// is a first item with an empty value. A missing file leaves the combo empty.
+        /// </summary>
+        public static void PopulateC1CboWithXml(C1Combo cbo, string xmlPath, string firstItemText, string node, string textName, string keyName)
+        {
+            System.Collections.Generic.List<ListItem> items = new System.Collections.Generic.List<ListItem>();
+            if (!string.IsNullOrEmpty(firstItemText))
+            {
+                items.Add(new ListItem(firstItemText, string.Empty));
+            }
+            if (System.IO.File.Exists(xmlPath))
+            {
+                XmlDocument document = new XmlDocument();
+                document.Load(xmlPath);
+                foreach (XmlElement element in document.GetElementsByTagName(node))
+                {
+                    items.Add(new ListItem(ChildOrAttribute(element, textName), ChildOrAttribute(element, keyName)));
+                }
+            }
+            PopulateC1Cbo(cbo, items.ToArray());
+        }
+
         private static string ChildOrAttribute(XmlElement element, string name)
         {
             XmlElement child = element[name];
@@ -128,6 +160,12 @@ namespace org.fentetix.client.gui
                 value = value.Replace(part, string.Empty);
             }
             textBox.Value = value;
+        }
+
+        /// <summary>Empties the box.</summary>
+        public static void C1TextBox_Clear(C1TextBox textBox)
+        {
+            textBox.Value = null;
         }
         #endregion
 

@@ -241,7 +241,7 @@ namespace org.fentetix.client.incidents
             typeIcon.SizeMode = PictureBoxSizeMode.StretchImage;
             typeIcon.Image = Properties.Resources.Incident_24;
             typeIcon.Tag = typeId;
-            myIncidentPaneToolTip.SetToolTip(typeIcon, IncidentUtils.GetTypeToolTipString(typeId));
+            myIncidentPaneToolTip.SetToolTip(typeIcon, IncidentUtils.GetTypeToolTipString(typeId, myIncidentProfile));
             flowLayoutPanelTypes.Controls.Add(typeIcon);
         }
 
