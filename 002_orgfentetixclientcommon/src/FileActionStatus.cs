@@ -11,6 +11,8 @@ namespace org.fentetix.client.common
     RemoveFailed,
     Download,
     Save,
-    Error
+    Error,
+    Normal,
+    Remove
   }
 }

@@ -13,22 +13,17 @@ using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using Keyoti.RapidSpell;
 
-using org.fentetix.client.cmcfclient;
-using org.fentetix.client.dwmconfig;
-using org.fentetix.client.gisclient;
-using org.fentetix.client.gisconfig;
 using org.fentetix.client.gui;
 using org.fentetix.client.common;
 using org.fentetix.client.file;
 using org.fentetix.client.lanesconfig;
 using org.fentetix.client.messaging;
 using org.fentetix.client.messaginghelper;
-using org.fentetix.client.main;
 using org.fentetix.client.ws.IncidentAPI;
 using org.fentetix.cmcf;
 using org.fentetix.cmcf.cmm;
 using WSAddress = org.fentetix.client.ws.IncidentAPI.Address;
-using GisAddress = org.fentetix.client.gisclient.Address;
+using SelectionModeEnum = C1.Win.C1List.SelectionModeEnum;
 
 namespace org.fentetix.client.incidents
 {

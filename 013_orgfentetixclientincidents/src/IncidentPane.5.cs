@@ -9,15 +9,9 @@ using log4net;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
 using org.fentetix.cmcf;
-using org.fentetix.cmcf.cmf;
 using org.fentetix.cmcf.gis.engine;
-using org.fentetix.cmcf.gis.map;
-using org.fentetix.cmcf.gis.layers;
-using org.fentetix.cmcf.gis.client.external;
-using org.fentetix.cmcf.gis.utility.external;
 using org.fentetix.cmcf.dwm;
 using org.fentetix.cmcf.cmm;
-using org.fentetix.client.cmf;
 using org.fentetix.client.common;
 using org.fentetix.client.file;
 using org.fentetix.client.file.workItems;
@@ -26,13 +20,9 @@ using org.fentetix.client.incidents.workItems;
 using org.fentetix.client.lanesconfig;
 using org.fentetix.client.messaging;
 using org.fentetix.client.messaginghelper;
-using org.fentetix.client.report;
-using org.fentetix.client.resources;
-using org.fentetix.client.servicerequest;
 using org.fentetix.client.ws;
 using org.fentetix.client.ws.IncidentAPI;
 using PopupControl;
-using PopupCalendar;
 
 namespace org.fentetix.client.incidents {
 	public partial class IncidentPane : System.Windows.Forms.UserControl {

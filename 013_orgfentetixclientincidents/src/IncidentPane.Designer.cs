@@ -29,9 +29,13 @@ namespace org.fentetix.client.incidents
         private const string INVALID_ROOM_NAME_MSG = "Please enter a room name.";
         private const int ERROR_MSG_TURN_OFF_INTERVAL = 5000;
 
-        // The legacy message codes the file and mini-map work items are handed as their retry arguments.
-        private enum TCP_CMS_MSG : uint { W_QI_INCIDENT_FILE_REMOVE = 3, W_QI_MINIMAP_REQUEST = 3 }
-        private enum TCP_CMS_RESP : uint { W_PI_INCIDENT_FILE_REMOVE_INFORM = 1000, W_PI_MINIMAP_INFORM = 1000 }
+        // The legacy constants the work items are handed as their priority, retries and retry interval.
+        private enum FENTETIXWorkItemCategory : uint { WI_CAT_GB_NORMAL = 5 }
+        private enum LocalWorkItemServicePriority : uint { wiPriorityLevel2 = 2 }
+        private enum LocalWorkItemFailurePriority : uint { wiPriorityFailureLevel3 = 3 }
+        private enum RemoteServices : uint { IncidentsUpdateService = 5, MapImageryService = 3 }
+        private enum TCP_CMS_MSG : uint { W_QI_INCIDENT_FILE_REMOVE = 2, W_QI_MINIMAP_REQUEST = 1 }
+        private enum TCP_CMS_RESP : uint { W_PI_INCIDENT_FILE_REMOVE_INFORM = 3, W_PI_MINIMAP_INFORM = 2 }
         #endregion
 
         #region State
@@ -207,7 +211,6 @@ namespace org.fentetix.client.incidents
             myMiniMapNotificationAnimator = new NotificationAnimator(pictureBoxMiniMap);
             PopulateAddressCombosFromXml();
             IncidentUtils.PopulateC1cboWithAllFentetixLocations(c1cboLocation);
-            Utils.PopulateC1CboWithXml(c1cboState, System.IO.Path.Combine(Application.StartupPath, "data\\States.xml"), "", "state", "descr", "key");
             DisableInfoTabControls();
             DisableDetailsTabControls();
             DisableLocationTabControls();
@@ -245,12 +248,13 @@ namespace org.fentetix.client.incidents
             flowLayoutPanelTypes.Controls.Add(typeIcon);
         }
 
-        // Another session changed or removed an incident: this one's is read again from the server.
-        private void IncidentPane_OnPubSubIncidentMgrMessage(object sender, PubSubIncidentMgrMessageEventArgs e)
+        // The server removed this incident (its page closes when the active incidents are read again).
+        private void IncidentPane_OnPubSubIncidentMgrMessage(object sender, string incidentId, PubSubMessageTypes messageType)
         {
-            if (myIncidentProfile != null && e.IncidentId == myIncidentProfile.incident.incidentId)
+            if (messageType == PubSubMessageTypes.DeleteMod && myIncidentProfile != null && incidentId == myIncidentProfile.incident.incidentId)
             {
-                IncidentManager.GetInstance().RefreshSingleIncidentInfo(myIncidentProfile.incident.incidentId);
+                lblMsgInfo.ForeColor = Color.Red;
+                lblMsgInfo.Text = "The incident has been removed.";
             }
         }
 
@@ -484,7 +488,7 @@ namespace org.fentetix.client.incidents
             c1grdIncidentLog.Dock = DockStyle.Fill;
             c1grdIncidentLog.AllowEditing = false;
             c1grdIncidentLog.ColumnInfo = "5,1,0,0,0,0,Columns:0{Caption:\"Time\";}\t1{Caption:\"Entered\";}\t2{Caption:\"User\";}\t3{Caption:\"Entry\";}\t4{Caption:\"Summary\";Visible:False;}\t";
-            c1grdIncidentLog.Styles.Add("red").ForeColor = Color.Red;
+            c1grdIncidentLog.Styles["red"].ForeColor = Color.Red;
             c1grdIncidentLog.SelChange += new EventHandler(c1grdIncidentLog_SelChange);
             c1grdIncidentLog.RowColChange += new EventHandler(c1grdIncidentLog_RowColChange);
             c1grdIncidentLog.MouseClick += new MouseEventHandler(c1grdIncidentLog_MouseClick);

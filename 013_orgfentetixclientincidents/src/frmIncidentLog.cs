@@ -3,13 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using org.fentetix.client.gui;
+using org.fentetix.client.incidents.workItems;
+using org.fentetix.cmcf;
 using org.fentetix.cmcf.dwm;
 using incidentLog = org.fentetix.client.ws.IncidentWebServiceAPI.incidentLog;
 
 namespace org.fentetix.client.incidents
 {
     /// <summary>
-    /// The log of an incident, newest entry first, read again from the server when the dialog opens.
+    /// The log of an incident, newest entry first, read from the server when the dialog opens.
     /// Join closes it asking its owner to join the incident (JoinOnClose).
     /// </summary>
     public class frmIncidentLog : frmWorkPane
@@ -26,8 +28,10 @@ namespace org.fentetix.client.incidents
         {
             myIncidentId = incidentId;
             InitializeComponent();
-            IncidentManager.GetInstance().IncidentLogRefreshed += new IncidentManager.IncidentLogRefreshedEventHandler(IncidentManager_IncidentLogRefreshed);
-            IncidentManager.GetInstance().RefreshIncidentLog(incidentId);
+            WIIncidentLogReader wiLog = new WIIncidentLogReader(incidentId, CMCFManager.GetInstance().CMM, 3, 1, 2);
+            wiLog.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentLogReader_OnWorkItemComplete);
+            wiLog.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiIncidentLogReader_OnWorkItemFailed);
+            CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiLog);
         }
 
         /// <summary>True when the user closed the log with Join.</summary>
@@ -36,10 +40,15 @@ namespace org.fentetix.client.incidents
             get { return myJoinOnClose; }
         }
 
-        private void IncidentManager_IncidentLogRefreshed(object sender, WorkItemEventArgs e)
+        private void wiIncidentLogReader_OnWorkItemFailed(object sender, WorkItemEventArgs e)
+        {
+            myLog.Error("The incident log could not be read: " + e.ErrorDescr, e.Exception);
+        }
+
+        private void wiIncidentLogReader_OnWorkItemComplete(object sender, WorkItemEventArgs e)
         {
             IncidentLogProfile logProfile = e.Result as IncidentLogProfile;
-            if (logProfile == null || logProfile.IncidentID != myIncidentId || IsDisposed)
+            if (logProfile == null || IsDisposed)
                 return;
             try
             {
@@ -56,7 +65,7 @@ namespace org.fentetix.client.incidents
             }
             catch (Exception ex)
             {
-                myLog.Error("IncidentManager_IncidentLogRefreshed failed.", ex);
+                myLog.Error("wiIncidentLogReader_OnWorkItemComplete failed.", ex);
             }
         }
 
@@ -64,13 +73,6 @@ namespace org.fentetix.client.incidents
         {
             myJoinOnClose = true;
             Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                IncidentManager.GetInstance().IncidentLogRefreshed -= new IncidentManager.IncidentLogRefreshedEventHandler(IncidentManager_IncidentLogRefreshed);
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

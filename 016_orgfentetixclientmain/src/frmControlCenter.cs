@@ -10,6 +10,7 @@ using log4net;
 using org.fentetix.client.common;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
+using org.fentetix.client.incidents;
 using org.fentetix.client.messaging;
 using org.fentetix.cmcf;
 
@@ -42,6 +43,7 @@ namespace org.fentetix.client.main
         {
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
             { ButtonTypes.Messaging, () => new frmMessaging(false, false, true, false) },
+            { ButtonTypes.Incident, () => new frmIncidents() },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();

@@ -26,12 +26,5 @@ namespace FenteTixServer.Jabber
                 session.Deliver(new Stanza { Kind = StanzaKind.PubSub, From = "pubsub." + JabberServer.ServerName, To = BareJid(session.User), Body = body });
             }
         }
-
-        /// <summary>How many sessions are in the room (a room JID or name). Call inside the lock.</summary>
-        public static int OccupantCount(string roomJid)
-        {
-            Room room;
-            return myRooms.TryGetValue(RoomJid(roomJid), out room) ? room.Occupants.Count : 0;
-        }
     }
 }

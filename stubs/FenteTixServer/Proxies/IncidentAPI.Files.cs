@@ -8,8 +8,6 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentAPI
 {
-    // The class's binding: Mono takes only one WebServiceBinding per proxy class, so it stands in one file of the class.
-    [WebServiceBinding(Name = "IncidentAPIServiceSoapBinding")]
     public partial class IncidentAPIService : SoapHttpClientProtocol
     {
         /// <summary>Attaches the uploaded file to the incident (once); fault "ResourceNotFoundException" for an unknown file.</summary>

@@ -23,8 +23,14 @@ namespace org.fentetix.client.ws.IncidentAPI
         public int numberOfUser;
     }
 
+    /// <summary>The properties an incident profile carries beside its incident.</summary>
+    public class IncidentProperties
+    {
+        public string incidentDescription;
+    }
+
     /// <summary>An incident with everything the incident screen shows of it.</summary>
-    public class IncidentProfile
+    public class IncidentProfile : IncidentProperties
     {
         public Incident incident;
         public string agencyId;
@@ -36,7 +42,6 @@ namespace org.fentetix.client.ws.IncidentAPI
         public Address address;
         public string latitude;
         public string longitude;
-        public string incidentDescription;
         /// <summary>The incident's types, each with the sub-types it has.</summary>
         public IncidentType[] incidentTypes;
         /// <summary>Files of the incident (kept by the files part).</summary>

@@ -6,8 +6,6 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentWebServiceAPI
 {
-    // The class's one binding: Mono refuses a proxy with two, so no other part of it repeats this.
-    [WebServiceBinding(Name = "IncidentServicesSoapBinding")]
     public partial class IncidentServices : SoapHttpClientProtocol
     {
         /// <summary>The lane closure XML saved for the incident; "" when it has none.</summary>
