@@ -29,6 +29,12 @@ namespace org.fentetix.client.incidents
             : base(false, false, true, false, false)
         {
             InitializeComponent();
+        }
+
+        // Once the pane has its window, IncidentManager's events reach it on its thread.
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             IncidentManager.GetInstance().IncidentsRefreshed += new IncidentManager.IncidentsRefreshedEventHandler(IncidentManager_IncidentsRefreshed);
             ShowActiveIncidents();
             IncidentManager.GetInstance().RefreshIncidents();

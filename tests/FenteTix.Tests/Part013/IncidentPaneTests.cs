@@ -1,0 +1,356 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using C1.Win.C1FlexGrid;
+using org.fentetix.client.gui;
+using org.fentetix.client.incidents;
+using org.fentetix.client.main;
+using org.fentetix.client.ws.IncidentAPI;
+using org.fentetix.client.ws.IncidentWebServiceAPI;
+using org.fentetix.cmcf;
+using UiThread = FenteTix.Tests.Part012.UiThread;
+using Xunit;
+
+namespace FenteTix.Tests.Part013
+{
+    /// <summary>The incident screen's jobs, run from the control center's Incident button, signed in as jsmith.</summary>
+    [Collection("CMCF")]
+    public class IncidentPaneTests : IDisposable
+    {
+        static CMCFManager myJabberMonitored;
+        frmControlCenter myCenter;
+
+        /// <summary>jsmith signed in as the start does it.</summary>
+        static void SignIn()
+        {
+            Program.InitializeClient();
+            Assert.Null(LoginManager.SignIn("jsmith", "jsmith1"));
+            CMCFManager cmcf = CMCFManager.GetInstance();
+            if (myJabberMonitored != cmcf)
+            {
+                cmcf.MonitorLoginJabber();
+                myJabberMonitored = cmcf;
+            }
+            // Other tests close their control centers, which ends CMCF; the program's IncidentManager lives with the first CMCF only.
+            FieldInfo incidents = typeof(IncidentManager).GetField("myInstance", BindingFlags.Static | BindingFlags.NonPublic);
+            object manager = incidents.GetValue(null);
+            if (manager != null && Get<object>(manager, "myCmm") != cmcf.CMM)
+                incidents.SetValue(null, null);
+            Part011.DirectoryPane.StartAsAfterSignIn();
+        }
+
+        /// <summary>jsmith signed in, the control center up and its Incident button clicked.</summary>
+        frmIncidents OpenIncidents()
+        {
+            SignIn();
+            return UiThread.Run(() =>
+            {
+                if (myCenter == null)
+                {
+                    myCenter = new frmControlCenter();
+                    myCenter.Show();
+                }
+                myCenter.ButtonGroup.ButtonList.Cast<ButtonInfo>().Single(b => b.ID == ButtonTypes.Incident).Button.PerformClick();
+                return (frmIncidents)WorkPaneManager.GetInstance().ActiveWorkPane;
+            });
+        }
+
+        public void Dispose()
+        {
+            UiThread.Run(() =>
+            {
+                WorkPaneManager.GetInstance().ActiveWorkPane?.Close();
+                // disposed, not closed: closing the control center ends CMCF, as the program's end
+                myCenter?.Dispose();
+                WorkPaneManager.GetInstance().ControlCenterForm = null;
+            });
+        }
+
+        /// <summary>The incident's pane, opened as a pick in the list opens it, once it shows the incident.</summary>
+        IncidentPane OpenPane(string incidentId)
+        {
+            frmIncidents incidents = OpenIncidents();
+            Assert.True(UiThread.WaitFor(() => IncidentManager.GetInstance().Incidents.ContainsKey(incidentId)), incidentId + " not listed");
+            IncidentPane pane = UiThread.Run(() => incidents.OpenIncident(incidentId));
+            Assert.True(UiThread.WaitFor(() => Get<Label>(pane, "lblIncidentName").Text != ""), "incident not shown");
+            return pane;
+        }
+
+        static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static T On<T>(object owner, string field)
+        {
+            return UiThread.Run(() => Get<T>(owner, field));
+        }
+
+        static void Click(Control owner, string button)
+        {
+            UiThread.Run(() => Get<Button>(owner, button).PerformClick());
+        }
+
+        /// <summary>Clicks the button with the click posted, as it opens a modal form, and returns the form once it shows.</summary>
+        static TForm ClickToForm<TForm>(Control owner, string button) where TForm : Form
+        {
+            UiThread.Run(() => owner.BeginInvoke((Action)(() => Get<Button>(owner, button).PerformClick())));
+            Assert.True(UiThread.WaitFor(() => Application.OpenForms.OfType<TForm>().Any()), typeof(TForm).Name + " not shown");
+            return UiThread.Run(() => Application.OpenForms.OfType<TForm>().Last());
+        }
+
+        /// <summary>The text of the message box that shows, answered with the result.</summary>
+        static string Answer(DialogResult result = DialogResult.OK)
+        {
+            Form box = null;
+            Assert.True(UiThread.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null), "no message");
+            string text = UiThread.Run(() =>
+            {
+                string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.DialogResult = result;
+                box.Close();
+                return message;
+            });
+            Assert.True(UiThread.WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box)), "message not closed");
+            return text;
+        }
+
+        static void ShowTab(IncidentPane pane, string page)
+        {
+            UiThread.Run(() => Get<C1DockingTab>(pane, "c1DockingTabIncidentDetails").SelectedTab = Get<C1DockingTabPage>(pane, page));
+        }
+
+        static string Token => CMCFManager.GetInstance().CMM.SecurityToken;
+
+        /// <summary>A new incident of jsmith, who has left it again, listed by IncidentManager.</summary>
+        static string NewIncident(string name)
+        {
+            SignIn();
+            var fragment = new incidentFragment { incidentName = name, agencyId = "FCPD", incidentTypes = new[] { new incidentType { id = "2" } } };
+            string id = new IncidentServices().createIncident(fragment, Token).incidentId;
+            new IncidentAPIService().leaveIncident(id, Token);
+            IncidentManager.GetInstance().RefreshIncidents();
+            return id;
+        }
+
+        /// <summary>Joins with the pane's Join button (the originator's).</summary>
+        static void Join(IncidentPane pane)
+        {
+            Assert.Equal(JoinStatus.NotJoined, UiThread.Run(() => pane.IncidentJoinStatus));
+            Click(pane, "cmbJoinOrLeaveAdminMode");
+            Assert.True(UiThread.WaitFor(() => pane.IncidentJoinStatus == JoinStatus.Joined && Get<Label>(pane, "lblJoinOrLeaveAdminMode").Text == "Leave"), "not joined");
+        }
+
+        static IncidentProfile Server(string incidentId) => new IncidentAPIService().getIncident(incidentId, Token);
+
+        static string[] Log(string incidentId) => new IncidentServices().getIncidentLog(incidentId, Token).Select(l => l.logEntry).ToArray();
+
+        static bool Joined(string incidentId) => new IncidentAPIService().getIncidentMembers2(incidentId, true, false, Token).Any(u => u.user.userId == "jsmith");
+
+        static bool GridHas(C1FlexGrid grid, int col, string text) =>
+            UiThread.Run(() => Enumerable.Range(1, grid.Rows.Count - 1).Any(r => (grid[r, col] ?? "").ToString().Contains(text)));
+
+        [Fact]
+        public void TheIncidentButtonListsTheActiveIncidentsAndAPickOpensTheIncidentOnItsPage()
+        {
+            frmIncidents incidents = OpenIncidents();
+            C1FlexGrid list = Get<C1FlexGrid>(incidents, "c1grdIncidents");
+            Assert.True(UiThread.WaitFor(() => Enumerable.Range(1, list.Rows.Count - 1).Any(r => (string)list.Rows[r].UserData == "INC1002")));
+            int row = UiThread.Run(() => Enumerable.Range(1, list.Rows.Count - 1).Single(r => (string)list.Rows[r].UserData == "INC1001"));
+            Assert.Equal("Route 50 crash", UiThread.Run(() => list[row, 1]));
+
+            UiThread.Run(() =>
+            {
+                list.Select(row, 0);
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            });
+            C1DockingTabPage page = UiThread.Run(() => Get<C1DockingTab>(incidents, "c1DockingTabIncidents").SelectedTab);
+            Assert.Equal("INC1001", page.Name);
+            IncidentPane pane = UiThread.Run(() => (IncidentPane)page.Controls[0]);
+            Assert.True(UiThread.WaitFor(() => Get<Label>(pane, "lblIncidentName").Text == "Route 50 crash"));
+            Assert.Equal("VA1001", UiThread.Run(() => page.Text));
+            Assert.Equal("Falls Church", UiThread.Run(() => Get<TextBox>(pane, "txtCity").Text));
+            // the originator gets the admin panel, with Delete
+            Assert.True(UiThread.Run(() => Get<Panel>(pane, "panelAdminMode").Visible && !Get<Panel>(pane, "panelUserMode").Visible));
+        }
+
+        [Fact]
+        public void JoinAndLeaveFollowTheServerAndSwitchTheButton()
+        {
+            string id = NewIncident("Join test");
+            IncidentPane pane = OpenPane(id);
+            Assert.True(UiThread.WaitFor(() => Get<Label>(pane, "lblJoinOrLeaveAdminMode").Text == "Join"));
+            Assert.False(On<Button>(pane, "cmdModifyInfo").Enabled);
+
+            Join(pane);
+            Assert.True(Joined(id));
+            Assert.True(On<Button>(pane, "cmdModifyInfo").Enabled);
+
+            Click(pane, "cmbJoinOrLeaveAdminMode");
+            Assert.True(UiThread.WaitFor(() => pane.IncidentJoinStatus == JoinStatus.NotJoined && Get<Label>(pane, "lblJoinOrLeaveAdminMode").Text == "Join"));
+            Assert.False(Joined(id));
+            Assert.False(On<Button>(pane, "cmdModifyInfo").Enabled);
+        }
+
+        [Fact]
+        public void ACommentIsAddedToTheLogAnEmptyOneIsNotAndTheLogShowsIt()
+        {
+            string id = NewIncident("Log test");
+            IncidentPane pane = OpenPane(id);
+            int entries = Log(id).Length;
+
+            UiThread.Run(() => Get<TextBox>(pane, "txtNewComment").Text = "   ");
+            Click(pane, "cmbAddComment");
+            Assert.True(On<Button>(pane, "cmbAddComment").Enabled);
+            Assert.Equal(entries, Log(id).Length);
+
+            UiThread.Run(() => Get<TextBox>(pane, "txtNewComment").Text = "Tow truck on scene");
+            Click(pane, "cmbAddComment");
+            Assert.True(UiThread.WaitFor(() => Get<TextBox>(pane, "txtNewComment").Text == "" && Get<Button>(pane, "cmbAddComment").Enabled));
+            Assert.Contains("Tow truck on scene", Log(id));
+            Assert.True(UiThread.WaitFor(() => GridHas(Get<C1FlexGrid>(pane, "c1grdIncidentLog"), 3, "Tow truck on scene")), "not in the pane's log");
+
+            frmIncidentLog log = ClickToForm<frmIncidentLog>(pane, "cmbIncidentLog");
+            Assert.True(UiThread.WaitFor(() => GridHas(Get<C1FlexGrid>(log, "c1grdLog"), 2, "Tow truck on scene")), "not in the log dialog");
+            Click(log, "cmbClose");
+            Assert.True(UiThread.WaitFor(() => log.IsDisposed));
+        }
+
+        [Fact]
+        public void OnSceneIsLoggedAndToggledOff()
+        {
+            string id = NewIncident("On scene test");
+            IncidentPane pane = OpenPane(id);
+            Click(pane, "cmbOnScene");
+            Assert.True(UiThread.WaitFor(() => Log(id).Any(e => e.EndsWith("is ON SCENE of the Incident"))));
+            Assert.Equal(System.Drawing.Color.Red, On<GraphicalButton>(pane, "cmbOnScene").InnerBorderColor);
+
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmbAddComment").Enabled));
+            Click(pane, "cmbOnScene");
+            Assert.True(UiThread.WaitFor(() => Log(id).Any(e => e.EndsWith("is NO LONGER ON SCENE of the Incident"))));
+            Assert.Equal(System.Drawing.Color.Black, On<GraphicalButton>(pane, "cmbOnScene").InnerBorderColor);
+        }
+
+        [Fact]
+        public void ModifyEditsTheInfoAndSaveStoresIt()
+        {
+            string id = NewIncident("Modify test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            ShowTab(pane, "c1DtpInfo");
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdModifyInfo").Enabled));
+            Click(pane, "cmdModifyInfo");
+            Assert.Equal("Save", On<Button>(pane, "cmdModifyInfo").Text);
+            Assert.False(On<TextBox>(pane, "txtName").ReadOnly);
+
+            UiThread.Run(() => Get<TextBox>(pane, "txtName").Text = "Modify test renamed");
+            Click(pane, "cmdModifyInfo");
+            Assert.Equal("Incident '" + Server(id).incident.incidentDisplayId + "' saved.", Answer());
+            Assert.Equal("Modify test renamed", Server(id).incident.incidentName);
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdModifyInfo").Text == "Modify" && Get<Label>(pane, "lblIncidentName").Text == "Modify test renamed"));
+        }
+
+        [Fact]
+        public void TheAddressDialogSavesTheEditedAddress()
+        {
+            string id = NewIncident("Address test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            var dialog = ClickToForm<frmIncidentDetailsLocation>(pane, "cmbLocation");
+            UiThread.Run(() =>
+            {
+                Get<TextBox>(dialog, "txtStreetNumber").Text = "4100";
+                Get<TextBox>(dialog, "txtStreetName").Text = "Chain Bridge";
+                Get<TextBox>(dialog, "txtStreetType").Text = "Rd";
+                Get<TextBox>(dialog, "txtCity").Text = "Fairfax";
+            });
+            Click(dialog, "cmbSave");
+            Assert.Contains("saved.", Answer());
+            IncidentProfile saved = Server(id);
+            Assert.Equal(4100, saved.address.streetNumber);
+            Assert.Equal("Chain Bridge", saved.address.streetName);
+            Assert.Equal("Fairfax", saved.address.city);
+            Assert.True(UiThread.WaitFor(() => Get<TextBox>(pane, "txtCity").Text == "Fairfax"));
+        }
+
+        [Fact]
+        public void TheDescriptionDialogSavesTheNewDescription()
+        {
+            string id = NewIncident("Description test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            var dialog = ClickToForm<frmIncidentDetailsDescription>(pane, "cmbDescription");
+            UiThread.Run(() => Get<Keyoti.RapidSpell.AYTTextBox>(dialog, "txtCurrentDescription").Text = "Debris on the shoulder");
+            Click(dialog, "cmbSave");
+            Assert.Contains("saved.", Answer());
+            Assert.Equal("Debris on the shoulder", Server(id).incidentDescription);
+        }
+
+        [Fact]
+        public void TheLanesEditedFromTheLanesButtonAreSavedAndDrawn()
+        {
+            string id = NewIncident("Lanes test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            var editor = ClickToForm<org.fentetix.client.lanesconfig.frmLaneEditor>(pane, "cmbLaneStatus");
+            Click(editor, "btnTravelLaneRight");
+            Click(editor, "btnTravelLaneRight");
+            UiThread.Run(() =>
+            {
+                Get<ComboBox>(editor, "ddlRoadDirectionLeft").SelectedIndex = 1;
+                Get<ComboBox>(editor, "ddlRoadDirectionRight").SelectedIndex = 1;
+                editor.BeginInvoke((Action)(() => Get<Button>(editor, "btnSaveAndClose").PerformClick()));
+            });
+            Assert.Contains("saved.", Answer());
+            Assert.True(UiThread.Run(() => Get<FlowLayoutPanel>(pane, "flowLayoutPanelLanes").Controls.Count) >= 2, "lanes not drawn");
+            Assert.True(org.fentetix.client.lanesconfig.LanesConfigUtilities.GetLanesConfigDataByLanesInfoXML(Part004.LaneEditor.Read(id)).LanesLayout.Count >= 2, "lanes not saved");
+        }
+
+        [Fact]
+        public void TheParticipantsAndUsersDialogsListTheJoinedUsersAndTheRooms()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmbIncidentParticipants").Text != "0"));
+            var participants = ClickToForm<frmIncidentDetailsParticipants>(pane, "cmbIncidentParticipants");
+            Assert.True(GridHas(Get<C1FlexGrid>(participants, "c1grdParticipants"), 0, "jsmith"));
+            Click(participants, "cmbClose");
+
+            var users = ClickToForm<frmIncidentDetailsUsers>(pane, "cmbIncidentChat");
+            Assert.True(GridHas(Get<C1FlexGrid>(users, "c1grdRooms"), 0, "Route 50 crash Main Room"));
+            Click(users, "cmbClose");
+        }
+
+        [Fact]
+        public void DeleteNeedsTheIncidentJoinedAndNobodyElseThenRemovesItAndItsPage()
+        {
+            string id = NewIncident("Delete test");
+            IncidentPane pane = OpenPane(id);
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmbDeleteIncident").PerformClick())));
+            Assert.Equal("Unable to Delete: You have to join the incident to make any modifications or to delete it.", Answer());
+
+            Join(pane);
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmbIncidentParticipants").Text == "1"));
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmbDeleteIncident").PerformClick())));
+            Assert.StartsWith("Do you really want to delete this incident", Answer(DialogResult.Yes));
+            Assert.True(UiThread.WaitFor(() => pane.IsDisposed), "page not closed");
+            Assert.False(IncidentManager.GetInstance().Incidents.ContainsKey(id));
+        }
+
+        [Fact]
+        public void DeleteIsRefusedWhileAnotherUserIsJoined()
+        {
+            string id = NewIncident("Delete refused test");
+            var agarcia = new org.fentetix.cmcf.cmm.CMMController { ServerIp = "127.0.0.1", WebServicesServerIp = "127.0.0.1" };
+            agarcia.SignIn("agarcia", "agarcia1");
+            new IncidentAPIService().joinIncident(id, agarcia.SecurityToken);
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmbIncidentParticipants").Text == "2"));
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmbDeleteIncident").PerformClick())));
+            Assert.Equal("Unable to Delete: Joined users present.", Answer());
+            Assert.True(IncidentManager.GetInstance().Incidents.ContainsKey(id));
+        }
+    }
+}
