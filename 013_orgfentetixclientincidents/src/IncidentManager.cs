@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Drawing;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -99,8 +98,6 @@ namespace org.fentetix.client.incidents
 		/// <summary>Incident id → IncidentRoomsProfile, the last rooms of every incident asked for.</summary>
 		private Hashtable myRooms = new Hashtable();
 		private IncidentType[] myIncidentTypes;
-		private WIGetActiveIncidents myWiGetActiveIncidents;
-		private WIGetJoinedIncidents myWiGetJoinedIncidents;
 
 		#endregion Fields
 
@@ -111,20 +108,17 @@ namespace org.fentetix.client.incidents
 			myCmm = CMCFManager.GetInstance().CMM;
 			myCmm.OnJabberPubSubMessage += new CMMController.JabberPubSubMessageEventHandler(myCmm_OnJabberPubSubMessage);
 
-			myWiGetActiveIncidents = new WIGetActiveIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			myWiGetActiveIncidents.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetActiveIncidents_OnWorkItemComplete);
-			myWiGetActiveIncidents.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(myWiGetActiveIncidents);
+			Queue(new WIGetActiveIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null,
+				wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
+			Queue(new WIGetJoinedIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null,
+				wiGetJoinedIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			myWiGetJoinedIncidents = new WIGetJoinedIncidents(myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL);
-			myWiGetJoinedIncidents.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetJoinedIncidents_OnWorkItemComplete);
-			myWiGetJoinedIncidents.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(myWiGetJoinedIncidents);
+			Queue(new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5), null,
+				wiGetAllIncidentTypes_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			WIGetAllIncidentTypes wiTypes = new WIGetAllIncidentTypes(string.Empty, myCmm, PRIORITY_REFRESH, 3, 5);
-			wiTypes.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetAllIncidentTypes_OnWorkItemComplete);
-			wiTypes.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(wiTypes);
+			// The joined incidents and the active one are refreshed every minute as well, in case a pub-sub message was missed.
+			Queue(new WIRefreshJoinedIncidentsInfo(null, myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null, null, wi_OnWorkItemFailed);
+			Queue(new WIRefreshActiveIncidentInfo(null, myCmm, PRIORITY_REFRESH, true, REFRESH_INTERVAL), null, null, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>The manager of the signed-in user's incidents; the first call loads them.</summary>
@@ -170,7 +164,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Reloads the active incidents now; IncidentsRefreshed follows.</summary>
 		public void RefreshIncidents()
 		{
-			myWiGetActiveIncidents.RetryInterval = 0;
+			Queue(new WIGetActiveIncidents(myCmm, PRIORITY_ACTION, false, 0), null,
+				wiGetActiveIncidents_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>
@@ -181,24 +176,18 @@ namespace org.fentetix.client.incidents
 		{
 			IncidentProfileEventArgs args = new IncidentProfileEventArgs(ProfileOf(incidentId));
 
-			WIGetSingleIncident wiIncident = new WIGetSingleIncident(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiIncident.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetSingleIncident_OnWorkItemComplete);
-			wiIncident.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Fire(GetIncidentSubmitted, this, args);
-			Queue(wiIncident);
+			ControlEventInvoker.Fire(GetIncidentSubmitted, this, args);
+			Queue(new WIGetSingleIncident(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetSingleIncident_OnWorkItemComplete, wi_OnWorkItemFailed);
 
-			WIGetIncidentParticipants wiParticipants = new WIGetIncidentParticipants(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiParticipants.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetIncidentParticipants_OnWorkItemComplete);
-			wiParticipants.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Fire(GetParticipantsSubmitted, this, args);
-			Queue(wiParticipants);
+			ControlEventInvoker.Fire(GetParticipantsSubmitted, this, args);
+			Queue(new WIGetIncidentParticipants(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetIncidentParticipants_OnWorkItemComplete, wi_OnWorkItemFailed);
 
 			RefreshIncidentRooms(incidentId);
 
-			WIIncidentLogReader wiLog = new WIIncidentLogReader(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wiLog.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentLogReader_OnWorkItemComplete);
-			wiLog.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Queue(wiLog);
+			Queue(new WIIncidentLogReader(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiIncidentLogReader_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		/// <summary>Keeps a changed incident among the active ones, or drops a closed one; IncidentsRefreshed follows.</summary>
@@ -216,7 +205,7 @@ namespace org.fentetix.client.incidents
 					myIncidents[incident.incidentId] = incident;
 				}
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		/// <summary>Moves an active incident to a new place until it is saved; IncidentsRefreshed follows.</summary>
@@ -232,7 +221,7 @@ namespace org.fentetix.client.incidents
 				incident.latitude = latitude;
 				incident.longitude = longitude;
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		/// <summary>The active incident nearest to the point, if one lies within limit degrees; else null.</summary>
@@ -290,21 +279,15 @@ namespace org.fentetix.client.incidents
 		/// <summary>Modifies an incident (types: ids of its types and sub-types); ModifyIncidentCompleted or ModifyIncidentFailed follows.</summary>
 		public void ModifyIncident(string incidentId, IncidentForm incidentForm, string[] incidentTypes)
 		{
-			WIModifyIncident wi = new WIModifyIncident(incidentId, incidentForm, incidentTypes, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiModifyIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiModifyIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIModifyIncident(incidentId, incidentForm, incidentTypes, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiModifyIncident_OnWorkItemComplete, wiModifyIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>Removes an incident; IncidentsRefreshed, or RemoveIncidentFailed with the server's reason, follows.</summary>
 		public void RemoveIncident(string incidentId)
 		{
-			WIRemoveIncident wi = new WIRemoveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiRemoveIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiRemoveIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIRemoveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiRemoveIncident_OnWorkItemComplete, wiRemoveIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>The incident types with their sub-types, as the server gave them; null until they are in.</summary>
@@ -375,21 +358,15 @@ namespace org.fentetix.client.incidents
 			{
 				myProfiles[incidentProfile.incident.incidentId] = incidentProfile;
 			}
-			WIJoinIncident wi = new WIJoinIncident(incidentProfile.incident.incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentProfile.incident.incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiJoinIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiJoinIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIJoinIncident(incidentProfile.incident.incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentProfile.incident.incidentId,
+				wiJoinIncident_OnWorkItemComplete, wiJoinIncident_OnWorkItemFailed);
 		}
 
 		/// <summary>Leaves an incident; LeaveIncidentCompleted or LeaveIncidentFailed follows.</summary>
 		public void LeaveIncident(string incidentId)
 		{
-			WILeaveIncident wi = new WILeaveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiLeaveIncident_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiLeaveIncident_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WILeaveIncident(incidentId, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiLeaveIncident_OnWorkItemComplete, wiLeaveIncident_OnWorkItemFailed);
 		}
 
 		#endregion Joined incidents
@@ -408,11 +385,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Adds a room to the incident; IncidentRoomsRefreshed follows.</summary>
 		public void CreateIncidentRoom(string incidentId, string roomName)
 		{
-			WICreateIncidentRoom wi = new WICreateIncidentRoom(incidentId, roomName, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			Queue(wi);
+			Queue(new WICreateIncidentRoom(incidentId, roomName, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiIncidentRoomChange_OnWorkItemDone, wiIncidentRoomChange_OnWorkItemDone);
 		}
 
 		/// <summary>Adds a room to the incident; the server keeps no private incident rooms, so it is the same as CreateIncidentRoom.</summary>
@@ -424,11 +398,8 @@ namespace org.fentetix.client.incidents
 		/// <summary>Removes an incident's room; IncidentRoomsRefreshed, or RemoveIncidentRoomFailed with the server's reason, follows.</summary>
 		public void RemoveIncidentRoom(string incidentId, string incidentRoomId, string incidentRoomName, string roomType)
 		{
-			WIRemoveIncidentRoom wi = new WIRemoveIncidentRoom(incidentId, incidentRoomId, incidentRoomName, roomType, myCmm, PRIORITY_ACTION, 0, 1);
-			wi.Key = incidentId;
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiIncidentRoomChange_OnWorkItemDone);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiRemoveIncidentRoom_OnWorkItemFailed);
-			Queue(wi);
+			Queue(new WIRemoveIncidentRoom(incidentId, incidentRoomId, incidentRoomName, roomType, myCmm, PRIORITY_ACTION, 0, 1), incidentId,
+				wiIncidentRoomChange_OnWorkItemDone, wiRemoveIncidentRoom_OnWorkItemFailed);
 		}
 
 		/// <summary>Asks the messaging part for the chat pane of an incident's room.</summary>
@@ -439,11 +410,9 @@ namespace org.fentetix.client.incidents
 
 		private void RefreshIncidentRooms(string incidentId)
 		{
-			WIGetIncidentRooms wi = new WIGetIncidentRooms(incidentId, myCmm, PRIORITY_REFRESH, 1, 2);
-			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetIncidentRooms_OnWorkItemComplete);
-			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wi_OnWorkItemFailed);
-			Fire(GetRoomsSubmitted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
-			Queue(wi);
+			ControlEventInvoker.Fire(GetRoomsSubmitted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			Queue(new WIGetIncidentRooms(incidentId, myCmm, PRIORITY_REFRESH, 1, 2), null,
+				wiGetIncidentRooms_OnWorkItemComplete, wi_OnWorkItemFailed);
 		}
 
 		#endregion Incident rooms
@@ -452,7 +421,6 @@ namespace org.fentetix.client.incidents
 
 		private void wiGetActiveIncidents_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			myWiGetActiveIncidents.RetryInterval = REFRESH_INTERVAL;
 			IncidentWS.incident[] incidents = e.Result as IncidentWS.incident[];
 			if (incidents == null)
 			{
@@ -480,7 +448,7 @@ namespace org.fentetix.client.incidents
 			{
 				myIncidents = refreshed;
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		private void wiGetJoinedIncidents_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -520,7 +488,7 @@ namespace org.fentetix.client.incidents
 			{
 				myProfiles[profile.incident.incidentId] = profile;
 			}
-			Fire(SingleIncidentRefreshed, this, new IncidentProfileEventArgs(profile));
+			ControlEventInvoker.Fire(SingleIncidentRefreshed, this, new IncidentProfileEventArgs(profile));
 			SetIncident(profile.incident);
 		}
 
@@ -529,7 +497,7 @@ namespace org.fentetix.client.incidents
 			IncidentParticipantsProfile profile = e.Result as IncidentParticipantsProfile;
 			if (profile != null)
 			{
-				Fire(IncidentParticipantsRefreshed, this, new IncidentParticipantsEventArgs(profile));
+				ControlEventInvoker.Fire(IncidentParticipantsRefreshed, this, new IncidentParticipantsEventArgs(profile));
 			}
 		}
 
@@ -544,12 +512,12 @@ namespace org.fentetix.client.incidents
 			{
 				myRooms[profile.RequesterIncidentId] = profile;
 			}
-			Fire(IncidentRoomsRefreshed, this, new IncidentRoomsEventArgs(profile));
+			ControlEventInvoker.Fire(IncidentRoomsRefreshed, this, new IncidentRoomsEventArgs(profile));
 		}
 
 		private void wiIncidentLogReader_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			Fire(IncidentLogRefreshed, this, e);
+			ControlEventInvoker.Fire(IncidentLogRefreshed, this, e);
 		}
 
 		private void wiJoinIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -564,14 +532,14 @@ namespace org.fentetix.client.incidents
 				}
 			}
 			JoinMainRoom(profile.incident.defaultRoomId);
-			Fire(JoinIncidentCompleted, this, new IncidentProfileEventArgs(profile));
+			ControlEventInvoker.Fire(JoinIncidentCompleted, this, new IncidentProfileEventArgs(profile));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiJoinIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Joining an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(JoinIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(JoinIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiLeaveIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -581,27 +549,27 @@ namespace org.fentetix.client.incidents
 			{
 				myJoinedIncidentIds.Remove(incidentId);
 			}
-			Fire(LeaveIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			ControlEventInvoker.Fire(LeaveIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiLeaveIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Leaving an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(LeaveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(LeaveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiModifyIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
 			string incidentId = (string)e.Result;
-			Fire(ModifyIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
+			ControlEventInvoker.Fire(ModifyIncidentCompleted, this, new IncidentProfileEventArgs(ProfileOf(incidentId)));
 			RefreshSingleIncidentInfo(incidentId);
 		}
 
 		private void wiModifyIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Modifying an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(ModifyIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
+			ControlEventInvoker.Fire(ModifyIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)));
 		}
 
 		private void wiRemoveIncident_OnWorkItemComplete(object sender, WorkItemEventArgs e)
@@ -612,13 +580,13 @@ namespace org.fentetix.client.incidents
 				myIncidents.Remove(incidentId);
 				myJoinedIncidentIds.Remove(incidentId);
 			}
-			Fire(IncidentsRefreshed, this, EventArgs.Empty);
+			ControlEventInvoker.Fire(IncidentsRefreshed, this, EventArgs.Empty);
 		}
 
 		private void wiRemoveIncident_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
 			myLog.Error("Removing an incident failed: " + e.ErrorDescr, e.Exception);
-			Fire(RemoveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)), e.Exception as IncidentException);
+			ControlEventInvoker.Fire(RemoveIncidentFailed, this, new IncidentProfileEventArgs(ProfileOf(((WorkItem)sender).Key)), e.Exception as IncidentException);
 		}
 
 		private void wiIncidentRoomChange_OnWorkItemDone(object sender, WorkItemEventArgs e)
@@ -637,7 +605,7 @@ namespace org.fentetix.client.incidents
 			IncidentRoomsProfile rooms = GetSingleJoinedIncidentRoomsProfile(incidentId);
 			IncidentRoomsProfile profile = new IncidentRoomsProfile(incidentId, rooms != null ? rooms.IncidentRoomsArray : null,
 				iex != null ? iex.ErrorMessage : e.ErrorDescr);
-			Fire(RemoveIncidentRoomFailed, this, new IncidentRoomsEventArgs(profile));
+			ControlEventInvoker.Fire(RemoveIncidentRoomFailed, this, new IncidentRoomsEventArgs(profile));
 		}
 
 		private void wi_OnWorkItemFailed(object sender, WorkItemEventArgs e)
@@ -656,7 +624,7 @@ namespace org.fentetix.client.incidents
 				PubSubMessageTypes messageType = PubSubMsgParser.GetMessageType(e.MessageXml);
 				foreach (string incidentId in PubSubMsgParser.GetAffectedIncidentIDs(e.MessageXml, messageType))
 				{
-					Fire(OnPubSubIncidentMgrMessage, this, incidentId, messageType);
+					ControlEventInvoker.Fire(OnPubSubIncidentMgrMessage, this, incidentId, messageType);
 					if (messageType == PubSubMessageTypes.UpdateMod)
 					{
 						RefreshSingleIncidentInfo(incidentId);
@@ -677,8 +645,15 @@ namespace org.fentetix.client.incidents
 
 		#region Helpers
 
-		private void Queue(WorkItem workItem)
+		/// <summary>Queues a work item with its handlers; a key names the incident the handlers read it from.</summary>
+		private static void Queue(WorkItem workItem, string key, WorkItem.WorkItemCompleteEventHandler complete, WorkItem.WorkItemFailedEventHandler failed)
 		{
+			if (key != null)
+			{
+				workItem.Key = key;
+			}
+			workItem.OnWorkItemComplete += complete;
+			workItem.OnWorkItemFailed += failed;
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(workItem);
 		}
 
@@ -710,34 +685,6 @@ namespace org.fentetix.client.incidents
 			catch (Exception ex)
 			{
 				myLog.Warn("Could not enter the incident's main room " + roomId, ex);
-			}
-		}
-
-		/// <summary>Calls every handler; one whose target is a Control runs on its UI thread. A handler that throws is logged.</summary>
-		private void Fire(Delegate handlers, params object[] args)
-		{
-			if (handlers == null)
-			{
-				return;
-			}
-			foreach (Delegate handler in handlers.GetInvocationList())
-			{
-				try
-				{
-					Control target = handler.Target as Control;
-					if (target != null && !target.IsDisposed && target.InvokeRequired)
-					{
-						target.Invoke(handler, args);
-					}
-					else
-					{
-						handler.DynamicInvoke(args);
-					}
-				}
-				catch (Exception ex)
-				{
-					myLog.Warn("An incident event handler failed: " + handler.Method.Name, ex);
-				}
 			}
 		}
 
