@@ -217,6 +217,7 @@ namespace org.fentetix.client.incidents
             HandleInputControls();
             IncidentJoinStatus = IncidentManager.GetInstance().IsJoinedIncident(incidentProfile.incident.incidentId) ? JoinStatus.Joined : JoinStatus.NotJoined;
             SubscribeEvents();
+            IncidentManager.GetInstance().IncidentRoomsRefreshed += new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
         }
 
         protected override void Dispose(bool disposing)
@@ -224,6 +225,7 @@ namespace org.fentetix.client.incidents
             if (disposing)
             {
                 UnsubscribeEvents();
+                IncidentManager.GetInstance().IncidentRoomsRefreshed -= new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
                 myRoomList.SelectionChanged -= new EventHandler(myRoomList_SelectionChanged);
                 WorkPaneManager.GetInstance().WindowModeChanged -= new WorkPaneManager.WindowModeEventHandler(IncidentPane_WindowModeChanged);
                 if (myMiniMapNotificationAnimator != null)
@@ -255,6 +257,21 @@ namespace org.fentetix.client.incidents
             {
                 lblMsgInfo.ForeColor = Color.Red;
                 lblMsgInfo.Text = "The incident has been removed.";
+            }
+        }
+
+        // The incident's rooms in the room list of the Resources tab, where they are opened and deleted.
+        private void IncidentPane_RoomListRefreshed(object sender, IncidentRoomsEventArgs e)
+        {
+            if (myIncidentProfile == null || e.RoomProfile.RequesterIncidentId != myIncidentProfile.incident.incidentId)
+                return;
+            myRoomList.Clear();
+            if (e.RoomProfile.IncidentRoomsArray == null)
+                return;
+            foreach (IncidentRoom room in e.RoomProfile.IncidentRoomsArray)
+            {
+                myRoomList.AddRoom(room.incidentRoomName, getIncidentRoomType(room), room.numberOfUser.ToString(),
+                    new org.fentetix.client.messaginghelper.IncidentRoomExtendedProfile(room, room.incidentRoomName, myIncidentProfile.incident.incidentName));
             }
         }
 

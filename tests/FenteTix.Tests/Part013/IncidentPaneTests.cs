@@ -309,6 +309,34 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
+        public void ARoomIsCreatedWithANameOnlyAndDeletedFromTheRoomList()
+        {
+            string id = NewIncident("Rooms test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            ShowTab(pane, "c1DtpResources");
+            Click(pane, "cmdCreateRoom");
+            Assert.Equal("Please enter a room name.", On<Label>(pane, "lblMsgRoom").Text);
+
+            UiThread.Run(() => Get<TextBox>(pane, "txtNewRoomName").Text = "Staging");
+            Click(pane, "cmdCreateRoom");
+            var rooms = Get<org.fentetix.client.messaging.RoomListingControl>(pane, "myRoomList");
+            Func<int> staging = () => Enumerable.Range(0, rooms.GetKeys().Length).FirstOrDefault(i =>
+            {
+                rooms.SelectedRoomIndex = i;
+                return ((org.fentetix.client.messaginghelper.IncidentRoomExtendedProfile)rooms.SelectedRoom).IncidentRoom.incidentRoomName == "Staging";
+            }) + 1;
+            Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length == 2 && staging() > 0), "room not listed");
+            Assert.Contains(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
+
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdDeleteRoom").Enabled));
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdDeleteRoom").PerformClick())));
+            Assert.Equal("Are you sure you want to delete room?", Answer(DialogResult.Yes));
+            Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length == 1), "room still listed");
+            Assert.DoesNotContain(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
+        }
+
+        [Fact]
         public void TheParticipantsAndUsersDialogsListTheJoinedUsersAndTheRooms()
         {
             IncidentPane pane = OpenPane("INC1001");
