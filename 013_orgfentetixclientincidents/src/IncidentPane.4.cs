@@ -268,6 +268,7 @@ namespace org.fentetix.client.incidents
 					this.cmdJoinInfo.Enabled = true;
 					EnableModifyButtons();
 					EnableCancelButtons();
+					EnableResourcesTab();
 					this.txtNewRoomName.ReadOnly = false;
 				}
 				else

@@ -7,6 +7,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 using Keyoti.RapidSpell;
 using org.fentetix.client.common;
+using org.fentetix.client.file;
 using org.fentetix.client.gui;
 using org.fentetix.client.lanesconfig;
 using org.fentetix.client.messaging;
@@ -218,6 +219,8 @@ namespace org.fentetix.client.incidents
             IncidentJoinStatus = IncidentManager.GetInstance().IsJoinedIncident(incidentProfile.incident.incidentId) ? JoinStatus.Joined : JoinStatus.NotJoined;
             SubscribeEvents();
             IncidentManager.GetInstance().IncidentRoomsRefreshed += new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
+            IncidentManager.GetInstance().SingleIncidentRefreshed += new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
+            FileManager.GetInstance().UploadFileCompleted += new FileManager.UploadFileCompletedEventHandler(FileManager_UploadFileCompleted);
         }
 
         protected override void Dispose(bool disposing)
@@ -226,6 +229,8 @@ namespace org.fentetix.client.incidents
             {
                 UnsubscribeEvents();
                 IncidentManager.GetInstance().IncidentRoomsRefreshed -= new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
+                IncidentManager.GetInstance().SingleIncidentRefreshed -= new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
+                FileManager.GetInstance().UploadFileCompleted -= new FileManager.UploadFileCompletedEventHandler(FileManager_UploadFileCompleted);
                 myRoomList.SelectionChanged -= new EventHandler(myRoomList_SelectionChanged);
                 WorkPaneManager.GetInstance().WindowModeChanged -= new WorkPaneManager.WindowModeEventHandler(IncidentPane_WindowModeChanged);
                 if (myMiniMapNotificationAnimator != null)
@@ -273,6 +278,29 @@ namespace org.fentetix.client.incidents
                 myRoomList.AddRoom(room.incidentRoomName, getIncidentRoomType(room), room.numberOfUser.ToString(),
                     new org.fentetix.client.messaginghelper.IncidentRoomExtendedProfile(room, room.incidentRoomName, myIncidentProfile.incident.incidentName));
             }
+        }
+
+        // The incident's files in the Resources tab's grid: a row a file, its id the row's UserData.
+        private void IncidentPane_FilesRefreshed(object sender, IncidentProfileEventArgs e)
+        {
+            if (myIncidentProfile == null || e.IncidentProfile.incident.incidentId != myIncidentProfile.incident.incidentId)
+                return;
+            c1grdFiles.Rows.Count = 1;
+            if (e.IncidentProfile.resourceProfiles == null)
+                return;
+            foreach (org.fentetix.client.ws.FileAPI.ResourceProfile file in e.IncidentProfile.resourceProfiles)
+            {
+                Row row = c1grdFiles.AddItem(file.resourceName, file.description, file.ownerId, file.size);
+                row.UserData = file.id;
+                c1grdFiles.GetCellRange(row.Index, 0).UserData = FileActionStatus.Normal;
+            }
+        }
+
+        // A file uploaded to this incident: the incident is read again with its files.
+        private void FileManager_UploadFileCompleted(object sender, FileProfileEventArgs e)
+        {
+            if (myIncidentProfile != null && e.File.OwnerResourceId == myIncidentProfile.incident.incidentId)
+                IncidentManager.GetInstance().RefreshSingleIncidentInfo(myIncidentProfile.incident.incidentId);
         }
 
         // Enter or modify the incident's description; a changed one is saved with the incident.

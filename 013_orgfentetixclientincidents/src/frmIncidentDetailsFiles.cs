@@ -38,9 +38,9 @@ namespace org.fentetix.client.incidents
                 c1grdFiles.Rows.Count = 1;
                 if (value.resourceProfiles != null)
                 {
-                    foreach (object resource in value.resourceProfiles)
+                    foreach (org.fentetix.client.ws.FileAPI.ResourceProfile resource in value.resourceProfiles)
                     {
-                        c1grdFiles.AddItem(resource.ToString());
+                        c1grdFiles.AddItem(resource.resourceName);
                     }
                 }
             }

@@ -116,5 +116,7 @@ namespace org.fentetix.client.ws.FileAPI
         public string resourceName;
         /// <summary>Size in bytes.</summary>
         public int size;
+        /// <summary>The description given at upload, and who uploaded it.</summary>
+        public string description, ownerId;
     }
 }

@@ -146,7 +146,7 @@ namespace org.fentetix.client.ws.IncidentAPI
                     sourceId = record.SourceId, subSource = record.SubSource, expiration = record.Expiration,
                     address = record.Address.Copy(), latitude = record.Latitude, longitude = record.Longitude,
                     incidentDescription = record.Description, incidentTypes = TypesOf(record.TypeIds, false),
-                    resourceProfiles = new object[0]
+                    resourceProfiles = FilesOf(incidentId)
                 };
             }
         }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
+using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.incidents;
 using org.fentetix.client.main;
@@ -26,8 +27,10 @@ namespace FenteTix.Tests.Part013
         static void SignIn()
         {
             Program.InitializeClient();
-            Assert.Null(LoginManager.SignIn("jsmith", "jsmith1"));
             CMCFManager cmcf = CMCFManager.GetInstance();
+            // a new sign-in renews the Jabber session: once is enough while jsmith's lasts
+            if (cmcf.CMM.Username != "jsmith" || cmcf.CMM.SecurityToken == null || Session.GetInstance()[Session.USER_ROLES] == null)
+                Assert.Null(LoginManager.SignIn("jsmith", "jsmith1"));
             if (myJabberMonitored != cmcf)
             {
                 cmcf.MonitorLoginJabber();
@@ -62,6 +65,8 @@ namespace FenteTix.Tests.Part013
             UiThread.Run(() =>
             {
                 WorkPaneManager.GetInstance().ActiveWorkPane?.Close();
+                foreach (Form pane in Application.OpenForms.OfType<frmIncidents>().ToList())
+                    pane.Close();
                 // disposed, not closed: closing the control center ends CMCF, as the program's end
                 myCenter?.Dispose();
                 WorkPaneManager.GetInstance().ControlCenterForm = null;
@@ -329,11 +334,42 @@ namespace FenteTix.Tests.Part013
             Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length == 2 && staging() > 0), "room not listed");
             Assert.Contains(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
 
-            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdDeleteRoom").Enabled));
+            // the room picked in the list (again, should a refresh of the rooms have renewed the list)
+            Assert.True(UiThread.WaitFor(() => staging() > 0 && Get<Button>(pane, "cmdDeleteRoom").Enabled), "room not picked");
             UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdDeleteRoom").PerformClick())));
             Assert.Equal("Are you sure you want to delete room?", Answer(DialogResult.Yes));
             Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length == 1), "room still listed");
             Assert.DoesNotContain(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
+        }
+
+        [Fact]
+        public void AFileIsAddedOpenedAndRemovedFromTheResourcesTab()
+        {
+            string id = NewIncident("Files test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            ShowTab(pane, "c1DtpResources");
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".txt");
+            System.IO.File.WriteAllText(path, "scene notes");
+            Click(pane, "cmdAddFile");
+            Form dialog = UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane);
+            UiThread.Run(() =>
+            {
+                dialog.Controls.Find("txtFile", true).Single().Text = path;
+                ((Button)dialog.Controls.Find("cmdUpload", true).Single()).PerformClick();
+            });
+            C1FlexGrid files = Get<C1FlexGrid>(pane, "c1grdFiles");
+            Assert.True(UiThread.WaitFor(() => GridHas(files, 0, System.IO.Path.GetFileName(path)) && Get<Button>(pane, "cmbIncidentFiles").Text == "1"), "file not listed");
+            UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane.Close());
+
+            string fileId = UiThread.Run(() => { files.Select(1, 0); return (string)files.Rows[1].UserData; });
+            Click(pane, "cmdOpenFile");
+            string local = System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), fileId + ".txt");
+            Assert.True(UiThread.WaitFor(() => System.IO.File.Exists(local) && System.IO.File.ReadAllText(local) == "scene notes"), "file not downloaded");
+
+            Click(pane, "cmdRemoveFile");
+            Assert.True(UiThread.WaitFor(() => files.Rows.Count == 1), "file still listed");
+            Assert.Empty(Server(id).resourceProfiles);
         }
 
         [Fact]

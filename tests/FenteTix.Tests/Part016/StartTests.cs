@@ -133,7 +133,9 @@ namespace FenteTix.Tests.Part016
                 Part012.UiThread.Run(() =>
                 {
                     WorkPaneManager.GetInstance().ActiveWorkPane?.Close();
-                    center.Close();
+                    // disposed, not closed: closing the control center ends CMCF's Jabber session, which the next tests use
+                    center.Dispose();
+                    WorkPaneManager.GetInstance().ControlCenterForm = null;
                 });
             }
         }
