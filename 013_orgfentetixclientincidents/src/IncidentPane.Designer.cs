@@ -7,7 +7,6 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 using Keyoti.RapidSpell;
 using org.fentetix.client.common;
-using org.fentetix.client.file;
 using org.fentetix.client.gui;
 using org.fentetix.client.lanesconfig;
 using org.fentetix.client.messaging;
@@ -220,7 +219,6 @@ namespace org.fentetix.client.incidents
             SubscribeEvents();
             IncidentManager.GetInstance().IncidentRoomsRefreshed += new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
             IncidentManager.GetInstance().SingleIncidentRefreshed += new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
-            FileManager.GetInstance().UploadFileCompleted += new FileManager.UploadFileCompletedEventHandler(FileManager_UploadFileCompleted);
         }
 
         protected override void Dispose(bool disposing)
@@ -230,7 +228,6 @@ namespace org.fentetix.client.incidents
                 UnsubscribeEvents();
                 IncidentManager.GetInstance().IncidentRoomsRefreshed -= new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
                 IncidentManager.GetInstance().SingleIncidentRefreshed -= new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
-                FileManager.GetInstance().UploadFileCompleted -= new FileManager.UploadFileCompletedEventHandler(FileManager_UploadFileCompleted);
                 myRoomList.SelectionChanged -= new EventHandler(myRoomList_SelectionChanged);
                 WorkPaneManager.GetInstance().WindowModeChanged -= new WorkPaneManager.WindowModeEventHandler(IncidentPane_WindowModeChanged);
                 if (myMiniMapNotificationAnimator != null)
@@ -294,13 +291,6 @@ namespace org.fentetix.client.incidents
                 row.UserData = file.id;
                 c1grdFiles.GetCellRange(row.Index, 0).UserData = FileActionStatus.Normal;
             }
-        }
-
-        // A file uploaded to this incident: the incident is read again with its files.
-        private void FileManager_UploadFileCompleted(object sender, FileProfileEventArgs e)
-        {
-            if (myIncidentProfile != null && e.File.OwnerResourceId == myIncidentProfile.incident.incidentId)
-                IncidentManager.GetInstance().RefreshSingleIncidentInfo(myIncidentProfile.incident.incidentId);
         }
 
         // Enter or modify the incident's description; a changed one is saved with the incident.
@@ -545,21 +535,21 @@ namespace org.fentetix.client.incidents
             panelAdminMode = new Panel();
             panelAdminMode.Name = "panelAdminMode";
             panelAdminMode.Location = new Point(8, 530);
-            panelAdminMode.Size = new Size(552, 70);
+            panelAdminMode.Size = new Size(552, 80);
             cmbJoinOrLeaveAdminMode = NewButton("cmbJoinOrLeaveAdminMode", "", Properties.Resources.dooradd_32, new Point(0, 0), new Size(80, 48), new EventHandler(JoinButton_Click));
-            lblJoinOrLeaveAdminMode = NewLabel("lblJoinOrLeaveAdminMode", "Join", new Point(0, 50), new Size(60, 18));
+            lblJoinOrLeaveAdminMode = NewLabel("lblJoinOrLeaveAdminMode", "Join", new Point(0, 50), new Size(80, 26));
             lblJoinOrLeaveAdminMode.TextAlign = ContentAlignment.TopCenter;
             cmbDeleteIncident = NewButton("cmbDeleteIncident", "", Properties.Resources.winclose_32, new Point(90, 0), new Size(80, 48), new EventHandler(DeleteButton_Click));
-            lblDeleteIncident = NewLabel("lblDeleteIncident", "Delete", new Point(90, 50), new Size(60, 18));
+            lblDeleteIncident = NewLabel("lblDeleteIncident", "Delete", new Point(90, 50), new Size(80, 26));
             lblDeleteIncident.TextAlign = ContentAlignment.TopCenter;
             panelAdminMode.Controls.AddRange(new Control[] { cmbJoinOrLeaveAdminMode, lblJoinOrLeaveAdminMode, cmbDeleteIncident, lblDeleteIncident });
             panelUserMode = new Panel();
             panelUserMode.Name = "panelUserMode";
             panelUserMode.Location = new Point(8, 530);
-            panelUserMode.Size = new Size(552, 70);
+            panelUserMode.Size = new Size(552, 80);
             panelUserMode.Visible = false;
             cmbJoinOrLeaveUserMode = NewButton("cmbJoinOrLeaveUserMode", "", Properties.Resources.dooradd_32, new Point(0, 0), new Size(80, 48), new EventHandler(JoinButton_Click));
-            lblJoinOrLeaveUserMode = NewLabel("lblJoinOrLeaveUserMode", "Join", new Point(0, 50), new Size(60, 18));
+            lblJoinOrLeaveUserMode = NewLabel("lblJoinOrLeaveUserMode", "Join", new Point(0, 50), new Size(80, 26));
             lblJoinOrLeaveUserMode.TextAlign = ContentAlignment.TopCenter;
             panelUserMode.Controls.AddRange(new Control[] { cmbJoinOrLeaveUserMode, lblJoinOrLeaveUserMode });
 

@@ -67,6 +67,8 @@ namespace org.fentetix.client.incidents
                 pane.Dock = DockStyle.Fill;
                 page.Controls.Add(pane);
                 c1DockingTabIncidents.TabPages.Add(page);
+                // shown first: the pane reads its lanes when the refreshed rooms find it visible
+                c1DockingTabIncidents.SelectedTab = page;
                 IncidentManager.GetInstance().RefreshSingleIncidentInfo(incidentId);
             }
             c1DockingTabIncidents.SelectedTab = page;

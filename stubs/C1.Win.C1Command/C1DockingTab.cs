@@ -89,6 +89,17 @@ namespace C1.Win.C1Command
             }
         }
 
+        // A height of 0 leaves the tabs their own size (as ComponentOne takes it), not tabs of no height.
+        public new Size ItemSize
+        {
+            get { return base.ItemSize; }
+            set
+            {
+                if (value.Height > 0)
+                    base.ItemSize = value;
+            }
+        }
+
         public void Close(C1DockingTabPage page)
         {
             myPages.Remove(page);

@@ -22,6 +22,7 @@ namespace org.fentetix.client.ws.IncidentAPI
                     ServerStore.IncidentFiles[incidentId] = files = new List<string>();
                 if (!files.Contains(resourceId))
                     files.Add(resourceId);
+                FenteTixServer.Jabber.JabberRouter.PublishIncident(incidentId, "Update");
             }
         }
 
@@ -34,6 +35,7 @@ namespace org.fentetix.client.ws.IncidentAPI
                 List<string> files;
                 if (!ServerStore.IncidentFiles.TryGetValue(incidentId, out files) || !files.Remove(resourceId))
                     throw Faults.Fault("ResourceNotFoundException", "No file '" + resourceId + "' in incident '" + incidentId + "'.");
+                FenteTixServer.Jabber.JabberRouter.PublishIncident(incidentId, "Update");
             }
         }
     }
