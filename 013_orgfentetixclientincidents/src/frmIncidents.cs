@@ -89,22 +89,34 @@ namespace org.fentetix.client.incidents
 
         private void ShowActiveIncidents()
         {
-            c1grdIncidents.Rows.Count = 1;
-            foreach (Incident incident in IncidentManager.GetInstance().Incidents.Values)
+            try
             {
-                Row row = c1grdIncidents.AddItem(incident.incidentStateId + incident.incidentDisplayId, incident.incidentName, incident.ownerId, incident.status);
-                row.UserData = incident.incidentId;
+                c1grdIncidents.Redraw = false;
+                c1grdIncidents.Rows.Count = 1;
+                foreach (Incident incident in IncidentManager.GetInstance().Incidents.Values)
+                {
+                    Row row = c1grdIncidents.AddItem(incident.incidentStateId + incident.incidentDisplayId, incident.incidentName, incident.ownerId, incident.status);
+                    row.UserData = incident.incidentId;
+                }
+                c1grdIncidents.Sort(SortFlags.Ascending, 0, 0);
+                lblActiveIncidents.Text = (c1grdIncidents.Rows.Count - 1) + " active incidents";
             }
-            c1grdIncidents.Sort(SortFlags.Ascending, 0, 0);
-            c1grdIncidents.AutoSizeCols();
-            lblActiveIncidents.Text = (c1grdIncidents.Rows.Count - 1) + " active incidents";
+            catch (Exception ex)
+            {
+                myLog.Error("ShowActiveIncidents failed.", ex);
+            }
+            finally
+            {
+                c1grdIncidents.Redraw = true;
+                c1grdIncidents.AutoSizeCols();
+            }
         }
 
         private void IncidentManager_IncidentsRefreshed(object sender, EventArgs e)
         {
+            ShowActiveIncidents();
             try
             {
-                ShowActiveIncidents();
                 for (int i = c1DockingTabIncidents.TabPages.Count - 1; i > 0; i--)
                 {
                     C1DockingTabPage page = c1DockingTabIncidents.TabPages[i];
