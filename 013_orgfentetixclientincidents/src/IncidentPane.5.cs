@@ -397,7 +397,7 @@ namespace org.fentetix.client.incidents {
 					myNewGMapWindow.Dispose();
 					myNewGMapWindow=null;
 				}
-				myNewGMapWindow=new NewGMapWindow (incidentLocation, null, true);
+				myNewGMapWindow=new NewGMapWindow (incidentLocation, IncidentManager.GetInstance().Incidents, true);
 				myNewGMapWindow.MarkerSet+=new MethodInvoker(myMapWindow_MarkerSet);
 				myNewGMapWindow.ShowDialog();
 				if (myMarkerSetButNotSavedFlag) {

@@ -373,6 +373,33 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
+        public void AMarkerSetOnTheMapIsSavedAsTheIncidentsLocation()
+        {
+            string id = NewIncident("Map test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<PictureBox>(pane, "pictureBoxMiniMap"), new object[] { EventArgs.Empty }))));
+            Assert.True(UiThread.WaitFor(() => Application.OpenForms.OfType<NewGMapWindow>().Any()), "map not shown");
+            NewGMapWindow map = UiThread.Run(() => Application.OpenForms.OfType<NewGMapWindow>().Single());
+            Click(map, "buttonMarker");
+            UiThread.Run(() =>
+            {
+                Control gmap = Get<Control>(map, "gmap");
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(gmap, new object[] { new MouseEventArgs(MouseButtons.Left, 1, gmap.Width / 2 + 40, gmap.Height / 2, 0) });
+                map.BeginInvoke((Action)(() => Get<Button>(map, "buttonConfirm").PerformClick()));
+            });
+            Assert.Equal("Are you sure you want to set the incident location?", Answer(DialogResult.Yes));
+            string latitude = null;
+            Assert.True(UiThread.WaitFor(() => (latitude = Get<TextBox>(pane, "txtLatitude").Text) != ""), "marker not taken");
+            UiThread.Run(() => map.Close());
+            Assert.Contains("saved.", Answer());
+            Assert.Equal(latitude, Server(id).latitude);
+            Assert.False(string.IsNullOrEmpty(Server(id).longitude));
+        }
+
+        [Fact]
         public void TheParticipantsAndUsersDialogsListTheJoinedUsersAndTheRooms()
         {
             IncidentPane pane = OpenPane("INC1001");
