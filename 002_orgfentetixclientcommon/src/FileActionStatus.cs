@@ -13,6 +13,8 @@ namespace org.fentetix.client.common
     Save,
     Error,
     Pending,
-    DONE
+    DONE,
+    Normal,
+    Remove
   }
 }

@@ -151,13 +151,15 @@ namespace org.fentetix.client.gui
 
         /// <summary>
         /// In full screen, Esc or Shift+F11 shows the control center again with this pane docked
-        /// beside it, unless the pane's own KeyDown handler has done so already.
+        /// beside it, unless the pane's own KeyDown handler has left full screen already (or has
+        /// just entered it).
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            bool wasFullScreen = WindowMode.fullscreen.Equals(Session.GetInstance()[Session.WINDOW_MODE]);
             base.OnKeyDown(e);
             if ((e.KeyData == Keys.Escape || e.KeyData == (Keys.F11 | Keys.Shift))
-                && WindowMode.fullscreen.Equals(Session.GetInstance()[Session.WINDOW_MODE])
+                && wasFullScreen && WindowMode.fullscreen.Equals(Session.GetInstance()[Session.WINDOW_MODE])
                 && WorkPaneManager.GetInstance().ActiveWorkPane == this)
             {
                 WorkPaneManager.GetInstance().SetWindowMode(WindowMode.docked, WindowMode.undocked);

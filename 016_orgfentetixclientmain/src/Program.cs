@@ -104,6 +104,9 @@ namespace org.fentetix.client.main
 
             // The incidents: the active and joined ones, the incident types, and the server's incident messages.
             IncidentManager.GetInstance();
+            // The query results arrive while the query pane is closed too.
+            QueryManager.GetInstance();
+
             // The alerts of new messages the user asked for.
             messages.OneToOneMessageReceived += delegate(JabberMessageEventArgs e) { AlertOnMessage(e, SoundManager.PlayOneToOneMessageReceivedSound); };
             messages.GroupChatMessageReceived += delegate(JabberMessageEventArgs e) { AlertOnMessage(e, SoundManager.PlayGroupChatMessageReceivedSound); };
@@ -132,8 +135,6 @@ namespace org.fentetix.client.main
             {
                 controlCenter.BeginInvoke((MethodInvoker)delegate { controlCenter.ButtonGroup.TurnOnAlert(ButtonTypes.Messaging, ButtonAlertLevel.Major); });
             }
-            // The query results arrive while the query pane is closed too.
-            QueryManager.GetInstance();
         }
         #endregion
     }

@@ -11,6 +11,7 @@ using org.fentetix.client.common;
 using org.fentetix.client.admin;
 using org.fentetix.client.directory;
 using org.fentetix.client.gui;
+using org.fentetix.client.incidents;
 using org.fentetix.client.messaging;
 using org.fentetix.client.query;
 using org.fentetix.cmcf;
@@ -46,6 +47,7 @@ namespace org.fentetix.client.main
             { ButtonTypes.Directory, () => new frmDirectory(false, false, true, false) },
             { ButtonTypes.Messaging, () => new frmMessaging(false, false, true, false) },
             { ButtonTypes.Query, () => new frmQuery(false, false, true, false) },
+            { ButtonTypes.Incident, () => new frmIncidents() },
         };
 
         private readonly Dictionary<ButtonTypes, frmWorkPane> myWorkPanes = new Dictionary<ButtonTypes, frmWorkPane>();

@@ -8,7 +8,6 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentAPI
 {
-    // Mono takes one WebServiceBinding per proxy class: this class's stands in IncidentAPI.cs.
     public partial class IncidentAPIService : SoapHttpClientProtocol
     {
         /// <summary>Attaches the uploaded file to the incident (once); fault "ResourceNotFoundException" for an unknown file.</summary>
@@ -23,6 +22,7 @@ namespace org.fentetix.client.ws.IncidentAPI
                     ServerStore.IncidentFiles[incidentId] = files = new List<string>();
                 if (!files.Contains(resourceId))
                     files.Add(resourceId);
+                FenteTixServer.Jabber.JabberRouter.PublishIncident(incidentId, "Update");
             }
         }
 
@@ -35,6 +35,7 @@ namespace org.fentetix.client.ws.IncidentAPI
                 List<string> files;
                 if (!ServerStore.IncidentFiles.TryGetValue(incidentId, out files) || !files.Remove(resourceId))
                     throw Faults.Fault("ResourceNotFoundException", "No file '" + resourceId + "' in incident '" + incidentId + "'.");
+                FenteTixServer.Jabber.JabberRouter.PublishIncident(incidentId, "Update");
             }
         }
     }

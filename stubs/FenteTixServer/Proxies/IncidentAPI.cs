@@ -23,8 +23,14 @@ namespace org.fentetix.client.ws.IncidentAPI
         public int numberOfUser;
     }
 
+    /// <summary>The properties an incident profile carries beside its incident.</summary>
+    public class IncidentProperties
+    {
+        public string incidentDescription;
+    }
+
     /// <summary>An incident with everything the incident screen shows of it.</summary>
-    public class IncidentProfile
+    public class IncidentProfile : IncidentProperties
     {
         public Incident incident;
         public string agencyId;
@@ -36,7 +42,6 @@ namespace org.fentetix.client.ws.IncidentAPI
         public Address address;
         public string latitude;
         public string longitude;
-        public string incidentDescription;
         /// <summary>The incident's types, each with the sub-types it has.</summary>
         public IncidentType[] incidentTypes;
         /// <summary>Files of the incident (kept by the files part).</summary>
@@ -141,18 +146,9 @@ namespace org.fentetix.client.ws.IncidentAPI
                     sourceId = record.SourceId, subSource = record.SubSource, expiration = record.Expiration,
                     address = record.Address.Copy(), latitude = record.Latitude, longitude = record.Longitude,
                     incidentDescription = record.Description, incidentTypes = TypesOf(record.TypeIds, false),
-                    resourceProfiles = AttachedFiles(record.IncidentId)
+                    resourceProfiles = FilesOf(incidentId)
                 };
             }
-        }
-
-        /// <summary>The profiles of the files attached to the incident. Call inside the lock.</summary>
-        private static object[] AttachedFiles(string incidentId)
-        {
-            List<string> fileIds;
-            if (!ServerStore.IncidentFiles.TryGetValue(incidentId, out fileIds))
-                return new object[0];
-            return fileIds.ConvertAll(id => (object)new FileAPI.ResourceProfile { id = id, resourceName = ServerStore.Files[id].Name, size = ServerStore.Files[id].Size }).ToArray();
         }
 
         /// <summary>The active incident types, each with its active sub-types.</summary>

@@ -6,7 +6,6 @@ using FenteTixServer.Store;
 
 namespace org.fentetix.client.ws.IncidentWebServiceAPI
 {
-    // Mono takes one WebServiceBinding per proxy class: this class's stands in IncidentServices.cs.
     public partial class IncidentServices : SoapHttpClientProtocol
     {
         /// <summary>The lane closure XML saved for the incident; "" when it has none.</summary>
