@@ -61,66 +61,79 @@ namespace FenteTix.Tests.Part005
         {
             using (var admin = new AdminScreen("sysadmin"))
             {
-                var agencies = admin.OpenTask<AgencyAdminPane>("cmdAgencyAdministrationTask");
-                var grid = AdminScreen.Control<C1FlexGrid>(agencies, "c1grdAgencies");
-                admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtSearchShortName").Text = "fc");
-                admin.Click(agencies, "cmdAgencySearch");
-                admin.WaitFor(() => grid.Rows.Count > grid.Rows.Fixed, "agencies found");
-                Assert.Equal(new object[] { "Fairfax County Police Department", "FCPD", "VA", "Fairfax County", "active" },
-                    admin.Get(() => Enumerable.Range(0, 5).Select(c => grid[grid.Rows.Fixed, c]).ToArray()));
-                ShowProfile(admin, agencies, grid);
-
-                // ORIs: create, update, remove
-                SubTab(admin, agencies, "c1dtpLESettings");
-                ListBox oris = AdminScreen.Control<ListBox>(agencies, "lstOris");
-                admin.WaitFor(() => oris.Items.Count == 2, "the agency's ORIs");
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                admin.Click(agencies, "cmdAddNewOri");
-                admin.Click(agencies, "cmdSaveOri");
-                Assert.Equal("ORI is required.", admin.Get(() => AdminScreen.Control<ErrorProvider>(agencies, "oriErrorProvider")
-                    .GetError(AdminScreen.Control<TextBox>(agencies, "txtOri"))));
-                admin.Do(() =>
+                AgencyAdmin.AgencyProfile seeded = Profile("FCPD");
+                try
                 {
-                    AdminScreen.Control<TextBox>(agencies, "txtOri").Text = "VA0290200";
-                    AdminScreen.Control<TextBox>(agencies, "txtOriDescr").Text = "FCPD traffic";
-                    AdminScreen.Control<C1Combo>(agencies, "c1cboOriType").SelectedIndex = 1;
-                });
-                admin.Click(agencies, "cmdSaveOri");
-                WaitInfo(admin, agencies, "ORI Created.");
-                AgencyAdmin.ORI created = Profile("FCPD").ORI.Single(o => o.oriValue == "VA0290200");
-                Assert.Equal(new[] { "FCPD traffic", "Desktop" }, new[] { created.oriDescription, created.oriType });
+                    var agencies = admin.OpenTask<AgencyAdminPane>("cmdAgencyAdministrationTask");
+                    var grid = AdminScreen.Control<C1FlexGrid>(agencies, "c1grdAgencies");
+                    admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtSearchShortName").Text = "fc");
+                    admin.Click(agencies, "cmdAgencySearch");
+                    admin.WaitFor(() => grid.Rows.Count > grid.Rows.Fixed, "agencies found");
+                    Assert.Equal(new object[] { "Fairfax County Police Department", "FCPD", "VA", "Fairfax County", "active" },
+                        admin.Get(() => Enumerable.Range(0, 5).Select(c => grid[grid.Rows.Fixed, c]).ToArray()));
+                    ShowProfile(admin, agencies, grid);
 
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                Select(admin, oris, "VA0290200");
-                admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtOriDescr").Text = "FCPD traffic safety");
-                admin.Click(agencies, "cmdSaveOri");
-                WaitInfo(admin, agencies, "ORI Updated.");
-                Assert.Equal("FCPD traffic safety", Profile("FCPD").ORI.Single(o => o.oriId == created.oriId).oriDescription);
+                    // ORIs: create, update, remove
+                    SubTab(admin, agencies, "c1dtpLESettings");
+                    ListBox oris = AdminScreen.Control<ListBox>(agencies, "lstOris");
+                    admin.WaitFor(() => oris.Items.Count == 2, "the agency's ORIs");
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    admin.Click(agencies, "cmdAddNewOri");
+                    admin.Click(agencies, "cmdSaveOri");
+                    Assert.Equal("ORI is required.", admin.Get(() => AdminScreen.Control<ErrorProvider>(agencies, "oriErrorProvider")
+                        .GetError(AdminScreen.Control<TextBox>(agencies, "txtOri"))));
+                    admin.Do(() =>
+                    {
+                        AdminScreen.Control<TextBox>(agencies, "txtOri").Text = "VA0290200";
+                        AdminScreen.Control<TextBox>(agencies, "txtOriDescr").Text = "FCPD traffic";
+                        AdminScreen.Control<C1Combo>(agencies, "c1cboOriType").SelectedIndex = 1;
+                    });
+                    admin.Click(agencies, "cmdSaveOri");
+                    WaitInfo(admin, agencies, "ORI Created.");
+                    AgencyAdmin.ORI created = Profile("FCPD").ORI.Single(o => o.oriValue == "VA0290200");
+                    Assert.Equal(new[] { "FCPD traffic", "Desktop" }, new[] { created.oriDescription, created.oriType });
 
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                Select(admin, oris, "VA0290200");
-                admin.Click(agencies, "cmdRemoveOri");
-                WaitInfo(admin, agencies, "ORI Removed.");
-                Assert.Equal(new[] { "VA0290000", "VA0290100" }, Profile("FCPD").ORI.Select(o => o.oriValue));
-                admin.Click(agencies, "cmdCancelProfile");
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    Select(admin, oris, "VA0290200");
+                    admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtOriDescr").Text = "FCPD traffic safety");
+                    admin.Click(agencies, "cmdSaveOri");
+                    WaitInfo(admin, agencies, "ORI Updated.");
+                    Assert.Equal("FCPD traffic safety", Profile("FCPD").ORI.Single(o => o.oriId == created.oriId).oriDescription);
 
-                // roles: only the open sub-tab is saved
-                ShowProfile(admin, agencies, grid);
-                SubTab(admin, agencies, "c1dtpRoles");
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                ListBox roles = AdminScreen.Control<ListBox>(agencies, "lstSelRolesList");
-                Select(admin, roles, "Create Private Rooms");
-                admin.Click(agencies, "cmdRolesRemove");
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                WaitInfo(admin, agencies, "Roles updated.");
-                Assert.Equal(new[] { "1", "2", "4" }, Profile("FCPD").roles.Select(r => r.roleId));
-                Assert.Equal("Fairfax County", Profile("FCPD").agency.jurisdiction);
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    Select(admin, oris, "VA0290200");
+                    admin.Click(agencies, "cmdRemoveOri");
+                    WaitInfo(admin, agencies, "ORI Removed.");
+                    Assert.Equal(new[] { "VA0290000", "VA0290100" }, Profile("FCPD").ORI.Select(o => o.oriValue));
+                    admin.Click(agencies, "cmdCancelProfile");
 
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                Select(admin, AdminScreen.Control<ListBox>(agencies, "lstRolesList"), "Create Private Rooms");
-                admin.Click(agencies, "cmdRolesAdd");
-                admin.Click(agencies, "cmdSaveModifyProfile");
-                admin.WaitFor(() => Profile("FCPD").roles.Length == 4, "the role given back");
+                    // roles: only the open sub-tab is saved
+                    ShowProfile(admin, agencies, grid);
+                    SubTab(admin, agencies, "c1dtpRoles");
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    ListBox roles = AdminScreen.Control<ListBox>(agencies, "lstSelRolesList");
+                    Select(admin, roles, "Create Private Rooms");
+                    admin.Click(agencies, "cmdRolesRemove");
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    WaitInfo(admin, agencies, "Roles updated.");
+                    Assert.Equal(new[] { "1", "2", "4", "11", "12", "13", "14", "15" }, Profile("FCPD").roles.Select(r => r.roleId));
+                    Assert.Equal("Fairfax County", Profile("FCPD").agency.jurisdiction);
+
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    Select(admin, AdminScreen.Control<ListBox>(agencies, "lstRolesList"), "Create Private Rooms");
+                    admin.Click(agencies, "cmdRolesAdd");
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    admin.WaitFor(() => Profile("FCPD").roles.Length == 9, "the role given back");
+                }
+                finally
+                {
+                    // FCPD's seeded ORIs and roles, which other parts' tests expect
+                    var service = new AgencyAdmin.AgencyAdminAPIService();
+                    string token = CMCFManager.GetInstance().CMM.SecurityToken;
+                    foreach (AgencyAdmin.ORI added in Profile("FCPD").ORI.Where(o => !seeded.ORI.Any(s => s.oriId == o.oriId)))
+                        service.removeORI("FCPD", added.oriId, token);
+                    service.setAgencyRoles("FCPD", seeded.roles.Select(r => r.roleId).ToArray(), token);
+                }
             }
         }
 

@@ -251,6 +251,8 @@ namespace FenteTix.Tests.Part011
                     pane.Click("btnMyProfSubmit");
                     pane.WaitFor(() => Session.GetInstance()[Session.CURRENT_LOCATION_ID] as string == "VA-LOUDOUN", "presence");
                     Assert.True(SpinWait.SpinUntil(() => new SearchAPIService().getUserProfile2("jsmith", token).defaultLocation.locationId == "VA-ARLINGTON", 10000), "login defaults");
+                    // the rank and the contact information are saved by work items of their own, which enable their fields again when done
+                    pane.WaitFor(() => pane.Control<C1Combo>("cboMyProfRank").Enabled && pane.Control<C1TextBox>("txtMyPhoneWork").Enabled, "rank and contact information saved");
                     user after = new UserServices().getUser("jsmith", token);
                     Assert.Equal("Lieutenant", after.rank.rankName);
                     Assert.Equal("(703) 555-0222", after.workPhoneNumber.number);

@@ -285,7 +285,9 @@ namespace FenteTix.Tests.Part015
                     pane.WaitFor(() => pane.LoginStatus(QuerySource.METERS) == QueryLoginStatus.LoggedOut, "MILES sign-out");
                 }
                 // the agency's ORIs fill the ORI list once the pane has loaded the agency's profile
-                pane.WaitFor(() => pane.Control<C1Combo>("c1cboMilesOri").Items.Count == 2, "the agency's ORIs");
+                // (after the last ORI signed in with, listed first when it is none of them: the count depends on earlier sign-ins)
+                var oriList = pane.Control<C1Combo>("c1cboMilesOri");
+                pane.WaitFor(() => new[] { "VA0290000", "VA0290100" }.All(o => oriList.FindStringExact(o) >= 0), "the agency's ORIs");
                 pane.Login(QuerySource.METERS, "txtMilesUserId", "JSMITH", "txtMilesPassword", "jsmith1", "c1cboMilesOri", "VA02900");
                 Assert.Equal("ORI Must be nine characters in length.", pane.Get(() => pane.Control<Label>("lblLoginErrorMsg").Text));
 
