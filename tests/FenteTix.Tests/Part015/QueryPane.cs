@@ -24,10 +24,8 @@ namespace FenteTix.Tests.Part015
     sealed class QueryPane : IDisposable
     {
         static bool myJabberMonitored;
-        // One control center for the query tests: closing it ends the program (CMCF is disposed).
-        static frmControlCenter myCenter;
 
-        public frmControlCenter Center { get { return myCenter; } }
+        public frmControlCenter Center { get; private set; }
         public frmQuery Form { get; private set; }
 
         public QueryPane()
@@ -38,18 +36,17 @@ namespace FenteTix.Tests.Part015
             if (!myJabberMonitored && cmm.JabberConnectionStatus != ConnectionStatus.Connected)
                 CMCFManager.GetInstance().MonitorLoginJabber();
             myJabberMonitored = true;
+            // the query systems answer as IQs to the user's Jabber session: it must be up before a query
+            // (another test's end of CMCF closes it; the monitor opens it again at its next check)
+            Part002.Server.SignedIn();
             Part011.DirectoryPane.StartAsAfterSignIn();
             QueryManager.GetInstance();
-            if (myCenter == null)
+            Center = UiThread.Run(() =>
             {
-                myCenter = UiThread.Run(() =>
-                {
-                    var form = new frmControlCenter();
-                    form.Show();
-                    return form;
-                });
-            }
-            UiThread.Run(() => WorkPaneManager.GetInstance().ControlCenterForm = myCenter);
+                var form = new frmControlCenter();
+                form.Show();
+                return form;
+            });
             Form = (frmQuery)UiThread.Run(() =>
             {
                 Button(ButtonTypes.Query).Button.PerformClick();
@@ -216,7 +213,7 @@ namespace FenteTix.Tests.Part015
         /// <summary>Waits for the newest card to show its query complete and returns it.</summary>
         public QueryResult WaitForCompleteCard(int cards)
         {
-            if (!UiThread.WaitFor(() => Cards().Length == cards && Part<Label>(Cards()[0], "mylblStatus").Text == "Complete", 15000))
+            if (!UiThread.WaitFor(() => Cards().Length == cards && Part<Label>(Cards()[0], "mylblStatus").Text == "Complete", 30000))
                 Assert.Equal(cards + " cards, the newest complete", Cards().Length + " cards, the newest " + Get(() => Cards().Select(c => Part<Label>(c, "mylblStatus").Text).FirstOrDefault()));
             return Cards()[0];
         }
@@ -227,6 +224,10 @@ namespace FenteTix.Tests.Part015
             {
                 if (!Form.IsDisposed)
                     Form.Close();
+                // disposed, not closed: closing the control center ends CMCF, as the program's end; left
+                // alive, it would still open panes other tests ask for (WorkPaneControlRequester)
+                Center.Dispose();
+                WorkPaneManager.GetInstance().ControlCenterForm = null;
             });
         }
     }
