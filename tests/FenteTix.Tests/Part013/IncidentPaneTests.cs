@@ -336,7 +336,8 @@ namespace FenteTix.Tests.Part013
 
             // the room picked in the list (again, should a refresh of the rooms have renewed the list)
             Assert.True(UiThread.WaitFor(() => staging() > 0 && Get<Button>(pane, "cmdDeleteRoom").Enabled), "room not picked");
-            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdDeleteRoom").PerformClick())));
+            // picked and deleted in one step of the UI thread, so no refresh of the rooms comes between
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => { staging(); Get<Button>(pane, "cmdDeleteRoom").PerformClick(); })));
             Assert.Equal("Are you sure you want to delete room?", Answer(DialogResult.Yes));
             Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length == 1), "room still listed");
             Assert.DoesNotContain(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
