@@ -9,7 +9,19 @@ out=tests/FenteTix.Tests/bin/Debug
 rm -f "$out/results.xml"
 # The code builds Windows paths (Application.StartupPath + "\\data\\gis\\..."); Mono maps them.
 export MONO_IOMAP=all
-xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@"
+xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@" &
+runner=$!
+# Under Mono a sound still playing (no sound device here) can keep the runner from exiting once
+# every test has run and results.xml is written: then it is ended.
+while kill -0 $runner 2>/dev/null; do
+    if [ -s "$out/results.xml" ]; then
+        sleep 10
+        pkill -f "xunit.console.exe $out/FenteTix.Tests.dll" || true
+        break
+    fi
+    sleep 2
+done
+wait $runner
 python3 - "$out/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
