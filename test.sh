@@ -9,6 +9,8 @@ out=tests/FenteTix.Tests/bin/Debug
 rm -f "$out/results.xml"
 # The code builds Windows paths (Application.StartupPath + "\\data\\gis\\..."); Mono maps them.
 export MONO_IOMAP=all
+# Mono keeps the machine registry (HKLM) in files: here under the build output, not /etc/mono.
+export MONO_REGISTRY_PATH="$PWD/$out/registry"
 xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@" &
 runner=$!
 # Under Mono a sound still playing (no sound device here) can keep the runner from exiting once

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using org.fentetix.client.common;
 using org.fentetix.client.common.traffic;
@@ -64,36 +63,10 @@ namespace FenteTix.Tests.Part002
         {
             string feeds = Path.Combine(System.Windows.Forms.Application.StartupPath, "Part002", "data", "traffic");
             // The shipped system settings point the feeds at this port of this machine.
-            using (var server = new HttpListener())
+            // VDOT's inventory is missing from the server.
+            using (new FileServer("http://127.0.0.1:18081/traffic/",
+                path => path.Contains("VDOT_NOVASTC_detectorInventory") ? null : Path.Combine(feeds, Path.GetFileName(path))))
             {
-                server.Prefixes.Add("http://127.0.0.1:18081/traffic/");
-                server.Start();
-                var serving = new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext context = server.GetContext();
-                            string file = Path.Combine(feeds, Path.GetFileName(context.Request.Url.AbsolutePath));
-                            // VDOT's inventory is missing from the server.
-                            if (File.Exists(file) && !file.Contains("VDOT_NOVASTC_detectorInventory"))
-                            {
-                                byte[] body = File.ReadAllBytes(file);
-                                context.Response.OutputStream.Write(body, 0, body.Length);
-                            }
-                            else
-                            {
-                                context.Response.StatusCode = 404;
-                            }
-                            context.Response.Close();
-                        }
-                    }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }) { IsBackground = true };
-                serving.Start();
-
                 var updated = new ManualResetEventSlim();
                 using (var controller = new TrafficSensorController())
                 {
@@ -110,7 +83,6 @@ namespace FenteTix.Tests.Part002
                     Assert.Equal(22, controller.TrafficSources.Single(s => s.Name == "MDOT").Detectors["MD-301"].Zones["1"].Speed);
                     Assert.Empty(controller.TrafficSources.Single(s => s.Name == "VDOT").Detectors);
                 }
-                server.Stop();
             }
         }
     }
