@@ -498,7 +498,8 @@ namespace org.fentetix.client.query {
         }
 
         private void sendHitNotificationMessageToGroup() {            
-            for (; ; ) {
+            // ends with its pane: a closed pane's thread would take the shared queue's messages to its stale list of online members
+            while (!IsDisposed) {
                 string errMsg = "";
                 int counter = 0;
                 bool msgQueued = false;

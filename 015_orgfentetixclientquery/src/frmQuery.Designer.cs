@@ -1676,6 +1676,7 @@ namespace org.fentetix.client.query
             this.splitQueryDetails.SplitterDistance = 180;
             this.grdQuerySystems.ColumnInfo = "3,0,0,0,0,130,Columns:0{Name:\"system\";Caption:\"System\";}\t1{Name:\"status\";Caption:\"Status\";}\t2{Name:\"msg\";Caption:\"Message\";}\t";
             this.txtVPO_OPN.EditMask = "000-000-0000";
+            this.dtVPO_SVD.EditMask = "00/00/0000";
             this.c1txtExpYear.CustomFormat = "yyyy";
             this.c1txtExpYear.EditMask = "0000";
             this.c1txtExpYear.ErrorInfo.ShowErrorMessage = false;

@@ -250,8 +250,12 @@ namespace FenteTix.Tests.Part013
             Assert.Equal("Save", On<Button>(pane, "cmdModifyInfo").Text);
             Assert.False(On<TextBox>(pane, "txtName").ReadOnly);
 
-            UiThread.Run(() => Get<TextBox>(pane, "txtName").Text = "Modify test renamed");
-            Click(pane, "cmdModifyInfo");
+            // typed and saved in one step of the UI thread: an incident update queued in between refills the name
+            UiThread.Run(() =>
+            {
+                Get<TextBox>(pane, "txtName").Text = "Modify test renamed";
+                Get<Button>(pane, "cmdModifyInfo").PerformClick();
+            });
             Assert.Equal("Incident '" + Server(id).incident.incidentDisplayId + "' saved.", Answer());
             Assert.Equal("Modify test renamed", Server(id).incident.incidentName);
             Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdModifyInfo").Text == "Modify" && Get<Label>(pane, "lblIncidentName").Text == "Modify test renamed"));

@@ -29,10 +29,10 @@ namespace FenteTix.Tests.Part014
         }
 
         /// <summary>The next message received that contains the text.</summary>
-        public JabberMessageEventArgs Received(string text)
+        public JabberMessageEventArgs Received(string text, int milliseconds = 10000)
         {
             JabberMessageEventArgs e;
-            while (myMessages.TryTake(out e, 10000))
+            while (myMessages.TryTake(out e, milliseconds))
                 if (e.Message.Contains(text)) return e;
             throw new Xunit.Sdk.XunitException("no message with " + text);
         }

@@ -141,6 +141,17 @@ namespace FenteTix.Tests.Part015
             WaitFor(() => LoginStatus(QuerySource.VCIN) == QueryLoginStatus.LoggedIn, "VCIN sign-in");
         }
 
+        /// <summary>Signs out of the system if signed in, as a user picks its row and clicks Logout, and waits for it.</summary>
+        public void Logout(QuerySource system)
+        {
+            if (LoginStatus(system) != QueryLoginStatus.LoggedIn)
+                return;
+            ShowTab("c1DtpLogin");
+            Do(() => Control<C1FlexGrid>("grdQuerySystems").Select(Row(system), 1));
+            Click("cmdLogout");
+            WaitFor(() => LoginStatus(system) == QueryLoginStatus.LoggedOut, system + " sign-out");
+        }
+
         /// <summary>The result cards of the Results tab, newest first.</summary>
         public QueryResult[] Cards()
         {

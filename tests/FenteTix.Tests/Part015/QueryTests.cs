@@ -7,6 +7,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using C1.Win.C1List;
 using gov.compass.broker.client;
+using org.fentetix.client;
 using org.fentetix.client.common;
 using org.fentetix.client.gui;
 using org.fentetix.client.query;
@@ -36,6 +37,7 @@ namespace FenteTix.Tests.Part015
         {
             using (var pane = new QueryPane())
             {
+                pane.Logout(QuerySource.VCIN);
                 pane.Login(QuerySource.VCIN);
                 pane.WaitFor(() => pane.LoginStatus(QuerySource.VCIN) == QueryLoginStatus.LoggedIn, "VCIN sign-in");
                 Assert.Equal("Logged In|Logged in to VCIN as FCPD-1042.", pane.Status(QuerySource.VCIN));
@@ -277,13 +279,7 @@ namespace FenteTix.Tests.Part015
         {
             using (var pane = new QueryPane())
             {
-                if (pane.LoginStatus(QuerySource.METERS) == QueryLoginStatus.LoggedIn)
-                {
-                    pane.ShowTab("c1DtpLogin");
-                    pane.Do(() => pane.Control<C1FlexGrid>("grdQuerySystems").Select(pane.Row(QuerySource.METERS), 1));
-                    pane.Click("cmdLogout");
-                    pane.WaitFor(() => pane.LoginStatus(QuerySource.METERS) == QueryLoginStatus.LoggedOut, "MILES sign-out");
-                }
+                pane.Logout(QuerySource.METERS);
                 // the agency's ORIs fill the ORI list once the pane has loaded the agency's profile
                 // (after the last ORI signed in with, listed first when it is none of them: the count depends on earlier sign-ins)
                 var oriList = pane.Control<C1Combo>("c1cboMilesOri");
@@ -313,7 +309,7 @@ namespace FenteTix.Tests.Part015
     
 
         [Fact]
-        public void LicenceAndVinQueriesNeedTheirStatesAndAreAnsweredFromTheRecords()
+        public void LicenceAndVinQueriesNeedTheirStatesAndATriStateLicenceIsAskedOfEachState()
         {
             using (var pane = new QueryPane())
             {
@@ -334,6 +330,17 @@ namespace FenteTix.Tests.Part015
                 QueryResult card = pane.WaitForCompleteCard(++cards);
                 Assert.Contains("WANTED PERSON", pane.Get(() => QueryPane.Part<RichTextBox>(card, "hitsDisplay").Text));
 
+                // the tri-state asks Maryland, DC and Virginia, one query each
+                pane.Do(() =>
+                {
+                    pane.Control<TextBox>("txtOln").Text = "R123456789012";
+                    pane.Control<C1Combo>("c1cboOlnState").SelectedValue = "TS";
+                });
+                pane.Click("cmdPersonSubmit");
+                cards += 3;
+                pane.WaitFor(() => pane.Cards().Length == cards && pane.Cards().Take(3).All(c => QueryPane.Part<Label>(c, "mylblStatus").Text == "Complete"), "three complete cards", 30000);
+                Assert.Equal(new[] { "R123456789012 DC", "R123456789012 MD", "R123456789012 VA" }, pane.Get(() => pane.Cards().Take(3).Select(c => QueryPane.Part<Label>(c, "mylblQuery").Text).OrderBy(t => t).ToArray()));
+
                 pane.ShowTab("c1DtpVehicle");
                 pane.Click("cmdVihClear");
                 pane.Do(() =>
@@ -349,6 +356,123 @@ namespace FenteTix.Tests.Part015
                 Assert.Equal(new[] { "1", "1" }, pane.Get(() => new[] { "mylblNCICCount", "mylblDMVCount" }.Select(l => QueryPane.Part<Label>(card, l).Text).ToArray()));
                 Assert.DoesNotContain("STOLEN", pane.Get(() => QueryPane.Part<RichTextBox>(card, "hitsDisplay").Text));
             }
+        }
+    
+
+        [Fact]
+        public void AHitIsNotifiedToTheOnlineMembersOfTheHitNotificationsGroup()
+        {
+            using (var mjones = new Part014.OtherUser("mjones"))
+            using (var pane = new QueryPane())
+            {
+                pane.LoginVcin();
+                pane.PersonQuery("Doe", "John", new DateTime(1975, 4, 12));
+                // the pane's sender sends what is queued every 20 s
+                string message = mjones.Received("HIT NOTIFICATION", 30000).Message;
+                Assert.Contains("Person Query: ", message);
+                Assert.Contains("Hit triggers: WANTED PERSON", message);
+            }
+        }
+
+        [Fact]
+        public void AProtectiveOrdersServiceIsCheckedThenAcknowledgedByMiles()
+        {
+            using (var pane = new QueryPane())
+            {
+                // the order service is MILES's: MILES is the system queried once it is the only one signed in
+                pane.Logout(QuerySource.VCIN);
+                pane.Login(QuerySource.METERS, "txtMilesUserId", "JSMITH", "txtMilesPassword", "jsmith1", "c1cboMilesOri", "VA0290000");
+                pane.WaitFor(() => pane.LoginStatus(QuerySource.METERS) == QueryLoginStatus.LoggedIn, "MILES sign-in");
+                Assert.True(pane.Get(() => pane.Control<C1DockingTabPage>("c1DtpVPO").TabVisible));
+                int cards = pane.Cards().Length;
+                pane.ShowTab("c1DtpVPO");
+                // the serving officer's name, phone, ORI and the date come from the user's profile and last ORI
+                pane.WaitFor(() => pane.Control<TextBox>("txtVPO_ONAM").Text == "Smith, John", "the officer's name");
+                pane.Do(() =>
+                {
+                    pane.Control<TextBox>("txtVPO_PNO").Text = "PO";
+                    pane.Control<TextBox>("txtVPO_ORI").Text = "VA0290000";
+                    pane.Control<TextBox>("txtVPO_NAM").Text = "ROE, RICHARD";
+                    pane.Control<TextBox>("txtVPO_OID").Text = "1042";
+                });
+                pane.Click("cmdVPOSubmit");
+                Assert.Equal("Protective Order Number must be between 3 and 15 characters long.", pane.Error("vpoPNOFieldErrorProvider", "txtVPO_PNO"));
+
+                pane.Do(() => pane.Control<TextBox>("txtVPO_PNO").Text = "PO12345");
+                pane.Click("cmdVPOSubmit");
+                QueryResult card = pane.WaitForCompleteCard(cards + 1);
+                pane.ClickCard(card, "mybtnDetails");
+                pane.WaitFor(() => pane.Details().Length == 1, "the acknowledgement");
+                Assert.Contains("ACKNOWLEDGEMENT/PROTECTIVE ORDER PO12345 ORI VA0290000", pane.Get(() => pane.Details()[0].ResponseText));
+                pane.Logout(QuerySource.METERS);
+            }
+        }
+
+        [Fact]
+        public void ALinxQueryAsksForAJustificationThatCancelsOrIsGivenButNotBlank()
+        {
+            using (var pane = new QueryPane())
+            {
+                pane.LoginVcin();
+                pane.Login(QuerySource.LINXNCR, "linxNCRUserTextBox", "JSMITH", "linxNCRPasswordTextBox", "jsmith1");
+                pane.WaitFor(() => pane.LoginStatus(QuerySource.LINXNCR) == QueryLoginStatus.LoggedIn, "LINX sign-in");
+                try
+                {
+                    int cards = pane.Cards().Length;
+                    JustificationForm dialog = SubmitPersonAndAwaitJustification(pane);
+                    pane.Do(() => dialog.Close());
+                    pane.WaitFor(() => !dialog.Visible, "the dialog closed");
+                    UiThread.Pump(2000);
+                    Assert.Equal(cards, pane.Cards().Length);
+
+                    dialog = SubmitPersonAndAwaitJustification(pane);
+                    pane.Do(() => Button(dialog, "OtherButton").PerformClick());
+                    pane.Do(() => Control<TextBox>(dialog, "OtherTextBox").Text = "  ");
+                    pane.Do(() => Button(dialog, "OKButton").PerformClick());
+                    // a blank justification shows the dialog again
+                    pane.WaitFor(() => Application.OpenForms.OfType<JustificationForm>().Any(f => f.Visible), "the dialog shown again");
+                    Assert.Equal("Cannot enter a blank justification", pane.Get(() => Control<Label>(dialog, "lblJustificationErrorMsg").Text));
+                    pane.Do(() => Control<TextBox>(dialog, "OtherTextBox").Text = "Warrant service");
+                    pane.Do(() => Button(dialog, "OKButton").PerformClick());
+                    QueryResult card = pane.WaitForCompleteCard(cards + 1);
+                    pane.ClickCard(card, "mybtnDetails");
+                    pane.WaitFor(() => pane.FilterRows().Contains("LINX 1"), "the LINX response");
+                }
+                finally
+                {
+                    pane.Logout(QuerySource.LINXNCR);
+                }
+            }
+        }
+
+        static JustificationForm SubmitPersonAndAwaitJustification(QueryPane pane)
+        {
+            pane.ShowTab("c1DtpPerson");
+            pane.Click("cmdPersonClear");
+            pane.Do(() =>
+            {
+                pane.Control<TextBox>("txtLastName").Text = "Brown";
+                pane.Control<TextBox>("txtFirstName").Text = "David";
+                pane.Control<C1DateEdit>("c1dteDob").Value = new DateTime(1990, 1, 30);
+                pane.Control<C1Combo>("c1cboPersonSex").SelectedValue = "M";
+                pane.Control<C1Combo>("c1cboPersonRace").SelectedValue = "W";
+                pane.Control<C1Combo>("c1cboPersonState").SelectedValue = "DC";
+                // the justification dialog is modal: the click returns once it is closed
+                pane.Form.BeginInvoke((Action)(() => pane.Control<Button>("cmdPersonSubmit").PerformClick()));
+            });
+            JustificationForm dialog = null;
+            pane.WaitFor(() => (dialog = Application.OpenForms.OfType<JustificationForm>().FirstOrDefault(f => f.Visible)) != null, "the justification dialog");
+            return dialog;
+        }
+
+        static T Control<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        static Button Button(Form form, string name)
+        {
+            return Control<Button>(form, name);
         }
     }
 }
