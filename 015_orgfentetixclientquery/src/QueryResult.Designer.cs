@@ -582,7 +582,7 @@ namespace org.fentetix.client.query
             {
                 try
                 {
-                    string logoLocation = Application.StartupPath + "\\mmedia\\images\\";
+                    string logoLocation = System.IO.Path.Combine(Application.StartupPath, "mmedia", "images") + System.IO.Path.DirectorySeparatorChar;
                     QueryResult.myGenericPictureAvailImage = System.Drawing.Image.FromFile(logoLocation + "Photo.png");
                 }
                 catch (System.Exception)
@@ -649,7 +649,7 @@ namespace org.fentetix.client.query
                     org.fentetix.client.file.FileManager.CopyFile(f);
 
 
-                    string downloadedLocation = System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), f.FileId + System.IO.Path.GetExtension(f.FileName));
+                    string downloadedLocation = System.IO.Path.GetFullPath(System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), f.FileId + System.IO.Path.GetExtension(f.FileName)));
                     PictureBox imagePB = new PictureBox();
                     
                     try

@@ -42,11 +42,11 @@ namespace org.fentetix.client.ws.LEQueryService
                 Ids(p.systems), p.userKey);
         }
 
-        /// <summary>A driver's licence number of a state.</summary>
+        /// <summary>A driver's licence number of a state; with requestPicture, the holder's photo too.</summary>
         public string olnQuery(olnQueryProperties p, string securityToken)
         {
             return ServerStore.RunQuery(ServerStore.CheckToken(securityToken), "person",
-                r => Is(r, "oln", p.oln) && Is(r, "state", p.state), Ids(p.systems), p.userKey);
+                r => Is(r, "oln", p.oln) && Is(r, "state", p.state), Ids(p.systems), p.userKey, p.requestPicture);
         }
 
         /// <summary>A licence plate of a state.</summary>

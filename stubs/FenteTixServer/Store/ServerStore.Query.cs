@@ -109,9 +109,10 @@ namespace FenteTixServer.Store
 
         /// <summary>
         /// Queues a query: checks that the user is signed in to its first system, then answers it from
-        /// the query records as IQ stanzas (NCIC, then one per system, then QUERY_COMPLETE). Returns the key.
+        /// the query records as IQ stanzas (NCIC, then one per system, then QUERY_COMPLETE); asked for a
+        /// picture, the DMV answers carry the found records' photos. Returns the key.
         /// </summary>
-        public static string RunQuery(UserRecord user, string kind, Func<QueryRecord, bool> match, string[] systems, string queryKey)
+        public static string RunQuery(UserRecord user, string kind, Func<QueryRecord, bool> match, string[] systems, string queryKey, bool picture = false)
         {
             if (systems == null || systems.Length == 0 || string.IsNullOrEmpty(queryKey))
                 throw Faults.Fault("QueryStartException", "A query needs a query system and a key.");
@@ -143,6 +144,8 @@ namespace FenteTixServer.Store
                 foreach (QueryRecord r in found)
                     text.Append(Describe(r)).Append('\n');
                 answers.Add(Detail(queryKey, system[1], system[1] == "LINX" ? "LINX" : "DMV", false, found.Count > 0 ? text.ToString() : "NO RECORD " + kind.ToUpperInvariant(), kind, found.Count > 0));
+                if (picture)
+                    AddPhotos(answers[answers.Count - 1], found);
             }
             Answer(user, queryKey, answers);
             return queryKey;
@@ -213,7 +216,7 @@ namespace FenteTixServer.Store
             StringBuilder text = new StringBuilder();
             foreach (KeyValuePair<string, string> field in r.Fields)
             {
-                if (field.Key != "stolen" && field.Key != "wanted")
+                if (field.Key != "stolen" && field.Key != "wanted" && field.Key != "photo")
                     text.Append(field.Key.ToUpperInvariant()).Append('/').Append(field.Value).Append('\n');
             }
             return text.ToString();

@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using C1.Win.C1List;
+using org.fentetix.client.query;
+using Xunit;
+
+namespace FenteTix.Tests.Part015
+{
+    /// <summary>The picture a licence query asks for: sent through the file service, shown from the result card.</summary>
+    [Collection("CMCF")]
+    public class QueryImageTests
+    {
+        [Fact]
+        public void ALicenceQueryAskingForThePictureShowsTheHoldersPhotoFromTheFileService()
+        {
+            using (var pane = new QueryPane())
+            {
+                pane.LoginVcin();
+                try
+                {
+                    int cards = pane.Cards().Length;
+                    Func<bool, FlowLayoutPanel> olnQuery = picture =>
+                    {
+                        pane.ShowTab("c1DtpPerson");
+                        pane.Click("cmdPersonClear");
+                        pane.Do(() =>
+                        {
+                            pane.Control<TextBox>("txtOln").Text = "T12345678";
+                            pane.Control<C1Combo>("c1cboOlnState").SelectedValue = "VA";
+                            pane.Control<CheckBox>("checkBoxImage").Checked = picture;
+                        });
+                        pane.Click("cmdPersonSubmit");
+                        return QueryPane.Part<FlowLayoutPanel>(pane.WaitForCompleteCard(++cards), "flpQueryImages");
+                    };
+                    FlowLayoutPanel images = olnQuery(false);
+                    Assert.Equal(0, pane.Get(() => images.Controls.Count));
+
+                    images = olnQuery(true);
+                    PictureBox icon = pane.Get(() => images.Controls.OfType<PictureBox>().Single());
+                    Assert.NotNull(pane.Get(() => icon.Image));
+                    pane.Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(icon, new object[] { EventArgs.Empty }));
+                    PictureDisplayer shown = null;
+                    pane.WaitFor(() => (shown = Application.OpenForms.OfType<PictureDisplayer>().FirstOrDefault(f => f.Visible)) != null, "no picture window");
+                    Assert.Equal(new Size(60, 80), pane.Get(() => shown.Controls.OfType<PictureBox>().Single().Image.Size));
+                }
+                finally
+                {
+                    // the picture window closed and VCIN signed out again, as the sign-in test expects it
+                    pane.Do(() => Application.OpenForms.OfType<PictureDisplayer>().ToList().ForEach(f => f.Close()));
+                    pane.ShowTab("c1DtpLogin");
+                    pane.Do(() => pane.Control<C1FlexGrid>("grdQuerySystems").Select(pane.Row(QuerySource.VCIN), 1));
+                    pane.Click("cmdLogout");
+                    pane.WaitFor(() => pane.LoginStatus(QuerySource.VCIN) == QueryLoginStatus.LoggedOut, "VCIN sign-out");
+                }
+            }
+        }
+    }
+}
