@@ -654,11 +654,12 @@ namespace org.fentetix.client.query
                     
                     try
                     {
-                        imagePB.Image = System.Drawing.Image.FromFile(downloadedLocation);
+                        // a 32-bit copy: libgdiplus (Mono) leaves a 24-bit image, as a JPEG loads, blank on screen
+                        imagePB.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(downloadedLocation));
                     }
                     catch (System.IO.FileNotFoundException){ //try again
                         System.Threading.Thread.Sleep(1000);
-                        imagePB.Image = System.Drawing.Image.FromFile(downloadedLocation);
+                        imagePB.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(downloadedLocation));
                     }
 
                     

@@ -644,7 +644,7 @@ namespace org.fentetix.client.query {
                 // Load default image for use when user requests image
                 try
                 {
-                    string clientImagesDirectory = System.Windows.Forms.Application.StartupPath + "\\mmedia" + "\\images" + "\\";
+                    string clientImagesDirectory = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "mmedia", "images") + System.IO.Path.DirectorySeparatorChar;
 
                     myGenericPictureAvailImage = System.Drawing.Image.FromFile(clientImagesDirectory + "Photo.png");
                 }
