@@ -582,7 +582,7 @@ namespace org.fentetix.client.query
             {
                 try
                 {
-                    string logoLocation = Application.StartupPath + "\\mmedia\\images\\";
+                    string logoLocation = System.IO.Path.Combine(Application.StartupPath, "mmedia", "images") + System.IO.Path.DirectorySeparatorChar;
                     QueryResult.myGenericPictureAvailImage = System.Drawing.Image.FromFile(logoLocation + "Photo.png");
                 }
                 catch (System.Exception)
@@ -649,16 +649,17 @@ namespace org.fentetix.client.query
                     org.fentetix.client.file.FileManager.CopyFile(f);
 
 
-                    string downloadedLocation = System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), f.FileId + System.IO.Path.GetExtension(f.FileName));
+                    string downloadedLocation = System.IO.Path.GetFullPath(System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), f.FileId + System.IO.Path.GetExtension(f.FileName)));
                     PictureBox imagePB = new PictureBox();
                     
                     try
                     {
-                        imagePB.Image = System.Drawing.Image.FromFile(downloadedLocation);
+                        // a 32-bit copy: libgdiplus (Mono) leaves a 24-bit image, as a JPEG loads, blank on screen
+                        imagePB.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(downloadedLocation));
                     }
                     catch (System.IO.FileNotFoundException){ //try again
                         System.Threading.Thread.Sleep(1000);
-                        imagePB.Image = System.Drawing.Image.FromFile(downloadedLocation);
+                        imagePB.Image = new System.Drawing.Bitmap(System.Drawing.Image.FromFile(downloadedLocation));
                     }
 
                     
