@@ -441,6 +441,8 @@ namespace FenteTix.Tests.Part015
                 finally
                 {
                     pane.Logout(QuerySource.LINXNCR);
+                    // signed out, LINX is no longer asked (and no justification with it)
+                    pane.WaitFor(() => !(bool)Session.GetInstance()["org.fentetix.client.query.linxncr"], "LINX left out of the queries");
                 }
             }
         }
