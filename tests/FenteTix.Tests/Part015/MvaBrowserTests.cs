@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Command;
-using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
 using Microsoft.Win32;
 using org.fentetix.client.query;
@@ -58,12 +57,7 @@ namespace FenteTix.Tests.Part015
                         Assert.Contains("WANTED PERSON", pane.Get(() => QueryPane.Part<RichTextBox>(card, "hitsDisplay").Text));
 
                         if (!wasSignedIn)
-                        {
-                            pane.ShowTab("c1DtpLogin");
-                            pane.Do(() => pane.Control<C1FlexGrid>("grdQuerySystems").Select(pane.Row(QuerySource.VCIN), 1));
-                            pane.Click("cmdLogout");
-                            pane.WaitFor(() => pane.LoginStatus(QuerySource.VCIN) == QueryLoginStatus.LoggedOut, "VCIN sign-out");
-                        }
+                            pane.Logout(QuerySource.VCIN);
                     }
                 }
                 finally

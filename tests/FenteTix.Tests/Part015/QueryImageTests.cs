@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 using org.fentetix.client.query;
 using Xunit;
@@ -51,10 +50,7 @@ namespace FenteTix.Tests.Part015
                 {
                     // the picture window closed and VCIN signed out again, as the sign-in test expects it
                     pane.Do(() => Application.OpenForms.OfType<PictureDisplayer>().ToList().ForEach(f => f.Close()));
-                    pane.ShowTab("c1DtpLogin");
-                    pane.Do(() => pane.Control<C1FlexGrid>("grdQuerySystems").Select(pane.Row(QuerySource.VCIN), 1));
-                    pane.Click("cmdLogout");
-                    pane.WaitFor(() => pane.LoginStatus(QuerySource.VCIN) == QueryLoginStatus.LoggedOut, "VCIN sign-out");
+                    pane.Logout(QuerySource.VCIN);
                 }
             }
         }

@@ -174,6 +174,14 @@ namespace FenteTix.Tests.Part015
         public QueryResult PersonQuery(string last, string first, DateTime dob)
         {
             int cards = Cards().Length;
+            FillPerson(last, first, dob);
+            Click("cmdPersonSubmit");
+            return WaitForCompleteCard(cards + 1);
+        }
+
+        /// <summary>Clears the person tab and fills in a white male of Virginia.</summary>
+        public void FillPerson(string last, string first, DateTime dob)
+        {
             ShowTab("c1DtpPerson");
             Click("cmdPersonClear");
             Do(() =>
@@ -185,8 +193,6 @@ namespace FenteTix.Tests.Part015
                 Control<C1Combo>("c1cboPersonRace").SelectedValue = "W";
                 Control<C1Combo>("c1cboPersonState").SelectedValue = "VA";
             });
-            Click("cmdPersonSubmit");
-            return WaitForCompleteCard(cards + 1);
         }
 
         /// <summary>Clicks a button of a result card on the Results tab.</summary>

@@ -426,14 +426,14 @@ namespace FenteTix.Tests.Part015
                     Assert.Equal(cards, pane.Cards().Length);
 
                     dialog = SubmitPersonAndAwaitJustification(pane);
-                    pane.Do(() => Button(dialog, "OtherButton").PerformClick());
+                    pane.Do(() => Control<Button>(dialog, "OtherButton").PerformClick());
                     pane.Do(() => Control<TextBox>(dialog, "OtherTextBox").Text = "  ");
-                    pane.Do(() => Button(dialog, "OKButton").PerformClick());
+                    pane.Do(() => Control<Button>(dialog, "OKButton").PerformClick());
                     // a blank justification shows the dialog again
                     pane.WaitFor(() => Application.OpenForms.OfType<JustificationForm>().Any(f => f.Visible), "the dialog shown again");
                     Assert.Equal("Cannot enter a blank justification", pane.Get(() => Control<Label>(dialog, "lblJustificationErrorMsg").Text));
                     pane.Do(() => Control<TextBox>(dialog, "OtherTextBox").Text = "Warrant service");
-                    pane.Do(() => Button(dialog, "OKButton").PerformClick());
+                    pane.Do(() => Control<Button>(dialog, "OKButton").PerformClick());
                     QueryResult card = pane.WaitForCompleteCard(cards + 1);
                     pane.ClickCard(card, "mybtnDetails");
                     pane.WaitFor(() => pane.FilterRows().Contains("LINX 1"), "the LINX response");
@@ -449,19 +449,9 @@ namespace FenteTix.Tests.Part015
 
         static JustificationForm SubmitPersonAndAwaitJustification(QueryPane pane)
         {
-            pane.ShowTab("c1DtpPerson");
-            pane.Click("cmdPersonClear");
-            pane.Do(() =>
-            {
-                pane.Control<TextBox>("txtLastName").Text = "Brown";
-                pane.Control<TextBox>("txtFirstName").Text = "David";
-                pane.Control<C1DateEdit>("c1dteDob").Value = new DateTime(1990, 1, 30);
-                pane.Control<C1Combo>("c1cboPersonSex").SelectedValue = "M";
-                pane.Control<C1Combo>("c1cboPersonRace").SelectedValue = "W";
-                pane.Control<C1Combo>("c1cboPersonState").SelectedValue = "DC";
-                // the justification dialog is modal: the click returns once it is closed
-                pane.Form.BeginInvoke((Action)(() => pane.Control<Button>("cmdPersonSubmit").PerformClick()));
-            });
+            pane.FillPerson("Brown", "David", new DateTime(1990, 1, 30));
+            // the justification dialog is modal: the click returns once it is closed
+            pane.Do(() => pane.Form.BeginInvoke((Action)(() => pane.Control<Button>("cmdPersonSubmit").PerformClick())));
             JustificationForm dialog = null;
             pane.WaitFor(() => (dialog = Application.OpenForms.OfType<JustificationForm>().FirstOrDefault(f => f.Visible)) != null, "the justification dialog");
             return dialog;
@@ -470,11 +460,6 @@ namespace FenteTix.Tests.Part015
         static T Control<T>(Form form, string name)
         {
             return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-        }
-
-        static Button Button(Form form, string name)
-        {
-            return Control<Button>(form, name);
         }
     }
 }
