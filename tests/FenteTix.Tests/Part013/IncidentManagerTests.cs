@@ -21,6 +21,7 @@ namespace FenteTix.Tests.Part013
     {
         readonly BlockingCollection<Tuple<string, object[]>> myEvents = new BlockingCollection<Tuple<string, object[]>>();
         readonly List<Tuple<EventInfo, Delegate>> myHandlers = new List<Tuple<EventInfo, Delegate>>();
+        readonly List<Tuple<string, object[]>> myOthers = new List<Tuple<string, object[]>>();
 
         public IncidentEvents()
         {
@@ -42,12 +43,23 @@ namespace FenteTix.Tests.Part013
             myEvents.Add(Tuple.Create(name, args));
         }
 
-        /// <summary>The handler arguments of the next event of that name that matches; fails after 10 s.</summary>
+        /// <summary>
+        /// The handler arguments of the next event of that name that matches; fails after 10 s. Events of
+        /// other names met on the way are kept for later calls, as they may come in either order.
+        /// </summary>
         public object[] Next(string name, Func<object[], bool> match)
         {
-            Tuple<string, object[]> e;
+            Tuple<string, object[]> e = myOthers.Find(o => o.Item1 == name && match(o.Item2));
+            if (e != null)
+            {
+                myOthers.Remove(e);
+                return e.Item2;
+            }
             while (myEvents.TryTake(out e, 10000))
+            {
                 if (e.Item1 == name && match(e.Item2)) return e.Item2;
+                if (e.Item1 != name) myOthers.Add(e);
+            }
             throw new Xunit.Sdk.XunitException("no matching " + name);
         }
 
