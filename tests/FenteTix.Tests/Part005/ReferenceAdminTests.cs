@@ -4,16 +4,19 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 using org.fentetix.client.admin;
+using org.fentetix.client.common;
 using org.fentetix.cmcf;
 using Xunit;
 using AgencyAdmin = org.fentetix.client.ws.AgencyAdminAPI;
 using SystemAdmin = org.fentetix.client.ws.SystemAdminAPI;
+using LEQuery = org.fentetix.client.ws.LEQueryService;
 
 namespace FenteTix.Tests.Part005
 {
     /// <summary>
     /// Unit and skill administration (search, create, modify, deactivate, activate) and incident type administration
-    /// (search, modify, sub-types; its New and Deactivate buttons are hidden in its designer).
+    /// (search, modify, sub-types; its New and Deactivate buttons are hidden in its designer), group administration
+    /// (open, create, change members, deactivate, activate) and late hits.
     /// </summary>
     [Collection("CMCF")]
     public class ReferenceAdminTests
@@ -184,6 +187,98 @@ namespace FenteTix.Tests.Part005
                 Assert.Equal("Hazardous materials and gases", hazmat().incidentTypeDescription);
 
                 new SystemAdmin.SystemAdminAPIService().modifyIncidentType("3", "Hazmat", "Hazardous materials", Token); // as seeded
+            }
+        }
+
+        [Fact]
+        public void AnAgencyAdministratorOpensAGroupAndCreatesChangesDeactivatesAndActivatesOne()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var groups = admin.OpenTask<GroupAdminPane>("cmdGroupAdministrationTask");
+                var grid = AdminScreen.Control<C1FlexGrid>(groups, "c1grdResults");
+                ListBox users = AdminScreen.Control<ListBox>(groups, "lstAvailableUsers"), members = AdminScreen.Control<ListBox>(groups, "lstMembers");
+                admin.Do(() => AdminScreen.Control<C1Combo>(groups, "c1cboSearchAgency").SelectedIndex = 1);
+                admin.Click(groups, "cmdSearch");
+                admin.WaitFor(() => grid.Rows.Count > grid.Rows.Fixed, "groups");
+                Pick(admin, grid, "Hit Notifications Group");
+                admin.Click(groups, "cmdShowProfile");
+                admin.WaitFor(() => AdminScreen.Control<TextBox>(groups, "txtProfileName").Text == "Hit Notifications Group", "the group's profile");
+                Assert.Equal(new[] { "jsmith", "mjones" }, admin.Get(() => members.Items.Cast<ListItem>().Select(i => i.Value).ToArray()));
+                admin.Click(groups, "cmdCancelProfile");
+
+                admin.Click(groups, "cmdNew");
+                Type(admin, groups, "Night Shift", "Patrol at night");
+                admin.WaitFor(() => users.Items.Count == 2, "the agency's users");
+                admin.Do(() => { users.SetSelected(0, true); users.SetSelected(1, true); });
+                admin.Click(groups, "cmdAddMember");
+                ClickAndReload(admin, groups, "cmdSaveModifyProfile", "active");
+                admin.WaitFor(() => Names(admin, grid).Contains("Night Shift"), "the new group found again");
+                var service = new AgencyAdmin.AgencyAdminAPIService();
+                string id = service.getAgencyGroups("FCPD", true, Token).Single(g => g.groupName == "Night Shift").groupId;
+                Func<string[]> saved = () => service.getAgencyGroup(id, "FCPD", Token).members.Select(m => m.userId).OrderBy(u => u).ToArray();
+                Assert.Equal(new[] { "jsmith", "mjones" }, saved());
+
+                admin.Click(groups, "cmdSaveModifyProfile");
+                admin.Do(() => members.SelectedIndex = 0);
+                admin.Click(groups, "cmdRemoveMember");
+                ClickAndReload(admin, groups, "cmdSaveModifyProfile", "active");
+                Assert.Equal(new[] { "mjones" }, saved());
+
+                admin.Click(groups, "cmdDeactivate");
+                ClickAndReload(admin, groups, "cmdDeactivate", "inactive");
+                Assert.Equal("inactive", service.getAgencyGroup(id, "FCPD", Token).group.status);
+                ClickAndReload(admin, groups, "cmdDeactivate", "active");
+                Assert.Equal("active", service.getAgencyGroup(id, "FCPD", Token).group.status);
+                service.removeAgencyGroup(id, "FCPD", Token); // the group message test knows FCPD's one active group
+            }
+        }
+
+        [Fact]
+        public void AGroupWithNoNameIsRefused()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var groups = admin.OpenTask<GroupAdminPane>("cmdGroupAdministrationTask");
+                admin.Do(() => AdminScreen.Control<C1Combo>(groups, "c1cboSearchAgency").SelectedIndex = 1);
+                admin.Click(groups, "cmdNew");
+                admin.Click(groups, "cmdSaveModifyProfile");
+                Assert.Equal("Required information is missing.", Text(admin, groups, "lblProfileInfo"));
+                Assert.Equal("Save", Text(admin, groups, "cmdSaveModifyProfile"));
+            }
+        }
+
+        [Fact]
+        public void TheLateHitsWhoseTextHoldsTheSearchTextAreListed()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var query = new LEQuery.LEQueryServices();
+                string login = query.startQueryLogin(new[] { new LEQuery.queryLoginProperties { querySystemId = "LIX", queryUserId = "jsmith", queryPassword = "jsmith1" } }, Token)[0].queryLoginId;
+                query.getQueryLoginStatus(login, Token);
+                query.personQuery(new LEQuery.personQueryProperties { lastName = "DOE", firstName = "JOHN", userKey = "LATEHIT1", systems = new[] { new LEQuery.querySystem { id = "LIX" } } }, Token);
+                new org.fentetix.client.ws.LEQueryAPI.LEQueryAPIService().queryLogOff(login, Token);
+
+                var hits = admin.OpenTask<LateHitAdminPane>("cmdLateHitButton");
+                var grid = AdminScreen.Control<C1FlexGrid>(hits, "c1grdResults");
+                admin.Do(() => AdminScreen.Control<TextBox>(hits, "txtSearch").Text = "DOE");
+                admin.Click(hits, "cmdSearch");
+                admin.WaitFor(() => grid.Rows.Count > grid.Rows.Fixed, "late hits");
+                int row = admin.Get(() => grid.FindRow("LATEHIT1", grid.Rows.Fixed, 2, false));
+                Assert.Equal("LINX", admin.Get(() => (string)grid[row, 1]));
+                Assert.Contains("WANTED PERSON", admin.Get(() => (string)grid[row, 3]));
+            }
+        }
+
+        [Fact]
+        public void AnEmptyLateHitSearchIsRefused()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var hits = admin.OpenTask<LateHitAdminPane>("cmdLateHitButton");
+                admin.Click(hits, "cmdSearch");
+                Assert.True(admin.Get(() => AdminScreen.Control<Label>(hits, "lblSearchErr").Visible));
+                Assert.Equal("Please enter search text.", Text(admin, hits, "lblSearchErr"));
             }
         }
     }
