@@ -175,6 +175,9 @@ namespace org.fentetix.client.gui
                 control.BackColor = back;
             }
             control.ForeColor = fore;
+            // the colours follow the control when it is enabled or disabled later
+            control.EnabledChanged -= new EventHandler(Control_EnabledChanged);
+            control.EnabledChanged += new EventHandler(Control_EnabledChanged);
 
             DataGridView grid = control as DataGridView;
             if (grid != null)
@@ -206,6 +209,15 @@ namespace org.fentetix.client.gui
                     item.BackColor = back;
                     item.ForeColor = fore;
                 }
+            }
+        }
+
+        private static void Control_EnabledChanged(object sender, EventArgs e)
+        {
+            ColorScheme scheme = GetCurrentColorScheme();
+            if (scheme != null)
+            {
+                ApplyColors((Control)sender, scheme);
             }
         }
 

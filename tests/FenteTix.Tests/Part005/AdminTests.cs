@@ -36,6 +36,8 @@ namespace FenteTix.Tests.Part005
                     Assert.Equal(new[] { "Tasks", task.Item2 }, pages());
                     admin.Do(() => tabs.SelectedIndex = 0); // back on Tasks, the task's page closes
                     Assert.Equal(new[] { "Tasks" }, pages());
+                    Assert.True(admin.Get(() => admin.Control<Button>(task.Item1).Enabled)); // the task opens again, and looks so
+                    Assert.Equal(admin.Get(() => admin.Control<Button>("cmdCreateUserTask").ForeColor), admin.Get(() => admin.Control<Button>(task.Item1).ForeColor));
                 }
             }
             using (var admin = new AdminScreen("sysadmin"))
