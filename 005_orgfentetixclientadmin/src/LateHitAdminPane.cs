@@ -133,6 +133,7 @@ namespace org.fentetix.client.admin
 					c1grdResults.Redraw = true;
 					c1grdResults.AutoSizeCols();
 				}
+				c1grdResults_SelChange(this, EventArgs.Empty);
 			}
 			catch (Exception exc)
 			{

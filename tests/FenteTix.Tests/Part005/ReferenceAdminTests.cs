@@ -267,6 +267,7 @@ namespace FenteTix.Tests.Part005
                 int row = admin.Get(() => grid.FindRow("LATEHIT1", grid.Rows.Fixed, 2, false));
                 Assert.Equal("LINX", admin.Get(() => (string)grid[row, 1]));
                 Assert.Contains("WANTED PERSON", admin.Get(() => (string)grid[row, 3]));
+                Assert.Contains("DOE", Text(admin, hits, "txtResponse")); // the whole response of the hit picked first
             }
         }
 
