@@ -517,10 +517,12 @@ namespace org.fentetix.client.query
 			if ( OnQueryResponse != null )
 			{
 				QueryResponseEventArgs e = new QueryResponseEventArgs( queryCriteria, queryResponse );
+				// the last handler's target (Mono gives a delegate of several handlers no Target)
+				Delegate[] handlers = OnQueryResponse.GetInvocationList();
 
-				if ( OnQueryResponse.Target is System.Windows.Forms.Control )
+				if ( handlers[ handlers.Length - 1 ].Target is System.Windows.Forms.Control )
 				{
-					Control targetControl = OnQueryResponse.Target as System.Windows.Forms.Control;
+					Control targetControl = handlers[ handlers.Length - 1 ].Target as System.Windows.Forms.Control;
 
 					if ( targetControl.IsDisposed == false && targetControl.InvokeRequired == true )
 					{

@@ -38,9 +38,17 @@ namespace FenteTix.Tests.Part015
                     FlowLayoutPanel images = olnQuery(false);
                     Assert.Equal(0, pane.Get(() => images.Controls.Count));
 
+                    // with the results seen once, the next card is made as it comes: its icon is shown within it
+                    pane.ShowTab("c1DtpResults");
                     images = olnQuery(true);
                     PictureBox icon = pane.Get(() => images.Controls.OfType<PictureBox>().Single());
                     Assert.NotNull(pane.Get(() => icon.Image));
+                    QueryResult card = pane.Cards()[0];
+                    pane.ShowTab("c1DtpResults");
+                    Assert.True(pane.Get(() => icon.Visible && card.ClientRectangle.Contains(card.RectangleToClient(icon.RectangleToScreen(icon.ClientRectangle)))));
+                    bool painted = false;
+                    pane.Do(() => { icon.Paint += (s, e) => painted = true; icon.Invalidate(); });
+                    pane.WaitFor(() => painted, "the picture icon painted");
                     pane.Do(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(icon, new object[] { EventArgs.Empty }));
                     PictureDisplayer shown = null;
                     pane.WaitFor(() => (shown = Application.OpenForms.OfType<PictureDisplayer>().FirstOrDefault(f => f.Visible)) != null, "no picture window");
