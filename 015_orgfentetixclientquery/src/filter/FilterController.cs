@@ -160,7 +160,7 @@ namespace org.fentetix.client.query.filter
                         {
                             curRow.ImageAndText = true;
                             curRow.ImageAlign = ImageAlignEnum.LeftCenter;
-                            string myFilePath = System.Windows.Forms.Application.StartupPath + "\\mmedia\\images\\";
+                            string myFilePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "mmedia", "images") + System.IO.Path.DirectorySeparatorChar;
                             System.Drawing.Image originalImage = System.Drawing.Image.FromFile(myFilePath + "Photo.png");
                             System.Drawing.Image objectImage = Thumbnail_GetImage(originalImage, 26);
                             curRow.Node.Image = objectImage;
