@@ -17,6 +17,8 @@ namespace org.fentetix.client.gui
         private Panel myStack;
         private VScrollBar myScrollBar;
         private ArrayList myControls;
+        // How much the list was scaled with its form (to the form's font): items added later are scaled so too.
+        private SizeF myScale = new SizeF(1F, 1F);
         #endregion
 
         /// <summary>How the list changed (the query pane's details list reports it).</summary>
@@ -71,6 +73,7 @@ namespace org.fentetix.client.gui
         {
             myControls.Add(control);
             myStack.Controls.Add(control);
+            control.Scale(myScale);
             LayoutItems();
         }
 
@@ -79,6 +82,7 @@ namespace org.fentetix.client.gui
         {
             myControls.Insert(0, control);
             myStack.Controls.Add(control);
+            control.Scale(myScale);
             LayoutItems();
         }
 
@@ -127,6 +131,20 @@ namespace org.fentetix.client.gui
         public void ScrollPageUpOne()
         {
             ScrollValue -= myScrollBar.LargeChange;
+        }
+        #endregion
+
+        #region Overrides
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            myScale = new SizeF(myScale.Width * factor.Width, myScale.Height * factor.Height);
+            base.ScaleControl(factor, specified);
+        }
+
+        protected override void ScaleCore(float dx, float dy)
+        {
+            myScale = new SizeF(myScale.Width * dx, myScale.Height * dy);
+            base.ScaleCore(dx, dy);
         }
         #endregion
 

@@ -1752,6 +1752,7 @@ namespace org.fentetix.client.query
             // 
             // frmQuery
             // 
+            this.AutoScaleBaseSize = new System.Drawing.Size(9, 22);
             this.ClientSize = new System.Drawing.Size(714, 700);
             this.KeyPreview = true;
             this.Name = "frmQuery";

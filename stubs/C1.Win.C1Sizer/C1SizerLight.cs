@@ -23,10 +23,18 @@ namespace C1.Win.C1Sizer
 
         public void SetAutoResize(Form form, bool autoResize)
         {
+            form.Load -= Form_Load;
             form.Resize -= Form_Resize;
             mySizes.Remove(form);
             if (!autoResize)
                 return;
+            form.Load += Form_Load;
+        }
+
+        // The form's own scaling to its font, which scales its controls itself, comes before its Load.
+        private void Form_Load(object sender, EventArgs e)
+        {
+            Form form = (Form)sender;
             mySizes[form] = form.ClientSize;
             form.Resize += Form_Resize;
         }
