@@ -102,6 +102,7 @@ namespace C1.Win.C1Command
 
         public void Close(C1DockingTabPage page)
         {
+            SelectOtherPage(page);
             myPages.Remove(page);
             base.TabPages.Remove(page);
             // The page may be closing itself from one of its own handlers: dispose of it afterwards.
@@ -137,12 +138,23 @@ namespace C1.Win.C1Command
             myHiding = true;
             try
             {
+                SelectOtherPage(page);
                 base.TabPages.Remove(page);
             }
             finally
             {
                 myHiding = false;
             }
+        }
+
+        // Mono's TabControl, removing its selected last page, keeps pointing at that index while it
+        // moves the focus off the page and fails there: the page before it is selected first, as
+        // Mono does after the removal.
+        private void SelectOtherPage(C1DockingTabPage page)
+        {
+            int index = base.TabPages.IndexOf(page);
+            if (index > 0 && index == SelectedIndex && index == base.TabPages.Count - 1)
+                SelectedIndex = index - 1;
         }
 
         internal void ForgetPages()

@@ -64,10 +64,14 @@ namespace FenteTix.Tests.Part005
             return (T)Form.Invoke(read);
         }
 
-        /// <summary>Clicks the button of the owner as a user does: only a visible, enabled one reacts.</summary>
+        /// <summary>Clicks the button of the owner as a user does: it takes the focus, and only a visible, enabled one reacts.</summary>
         public void Click(object owner, string button)
         {
-            Do(() => Control<Button>(owner, button).PerformClick());
+            Do(() =>
+            {
+                Control<Button>(owner, button).Focus();
+                Control<Button>(owner, button).PerformClick();
+            });
         }
 
         /// <summary>Clicks the task button on the Tasks page and returns the task pane of the page it opens.</summary>

@@ -169,6 +169,17 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
+        public void CancellingANewUserClosesItsPageAndTheProgramGoesOn()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var users = admin.OpenTask<UserAdminPane>("cmdCreateUserTask");
+                admin.Click(users, "cmdCancelUserProfile");
+                Assert.Equal("Tasks", admin.Get(() => admin.Control<C1.Win.C1Command.C1DockingTab>("c1DockTabAdmin").SelectedTab.Text));
+            }
+        }
+
+        [Fact]
         public void AnAdministratorResetsAPasswordAndDeactivatesAnAccountAfterConfirming()
         {
             var create = new org.fentetix.client.ws.UserAdminServices.UserAdminServices();
