@@ -33,5 +33,20 @@ namespace org.fentetix.client.gui
             get { return null; }
         }
         #endregion
+
+        #region Overrides
+        /// <summary>
+        /// A modal form that is hidden ends its dialog (as on .NET): under Mono only a dialog result
+        /// closes it, and so enables again the windows its ShowDialog disabled.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Modal && !Visible && DialogResult == DialogResult.None)
+            {
+                DialogResult = DialogResult.Cancel;
+            }
+        }
+        #endregion
     }
 }

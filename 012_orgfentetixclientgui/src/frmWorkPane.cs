@@ -141,7 +141,8 @@ namespace org.fentetix.client.gui
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (myHideOnClose && e.CloseReason == CloseReason.UserClosing)
+            // A modal pane is hidden by its dialog's end; cancelling would keep its dialog from ending.
+            if (myHideOnClose && !Modal && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 Hide();

@@ -35,8 +35,8 @@ namespace FenteTix.Tests.Part004
             Assert.True(UiThread.WaitFor(() => Dialog.Visible), "dialog not shown");
         }
 
-        /// <summary>Whether ShowDialog has returned to the caller (the dialog hid itself).</summary>
-        public bool Returned => myReturned.Wait(5000);
+        /// <summary>Whether ShowDialog has returned to the caller (the dialog hid itself) and the owner takes input again.</summary>
+        public bool Returned => myReturned.Wait(5000) && UiThread.Run(() => myOwner.Enabled);
 
         /// <summary>The dialog's control of this field name.</summary>
         public T Control<T>(string name) => Control<T>(Dialog, name);
@@ -49,7 +49,11 @@ namespace FenteTix.Tests.Part004
         /// <summary>Clicks the dialog's button as a user does.</summary>
         public void Click(string button) => Click(Dialog, button);
 
-        public static void Click(Form form, string button) => UiThread.Run(() => Control<Button>(form, button).PerformClick());
+        public static void Click(Form form, string button) => UiThread.Run(() =>
+        {
+            Control<Button>(form, button).Focus();
+            Control<Button>(form, button).PerformClick();
+        });
 
         /// <summary>Double-clicks the lane as a user does.</summary>
         public static void DoubleClick(Control lane)

@@ -251,7 +251,9 @@ namespace FenteTix.Tests.Part014
                 pane.Click("cmdInviteSelectedGlobalGroups");
                 agarcia.Received(name);
                 Assert.Contains(service.getPrivateRooms(agarcia.Cmm.SecurityToken), r => r.roomJid == jid);
-                pane.Do(() => pane.Form.Close());
+                pane.Show("c1DockingTabInvitees", "c1dtpInviteUsers");
+                pane.Click("cmdGoToDockedChat");
+                pane.WaitFor(() => pane.Center.Enabled, "windows left disabled");
                 pane.Form = docked;
             }
         }
