@@ -9,7 +9,7 @@ namespace C1.Win.C1Command
     public class C1DockingTabPage : TabPage
     {
         private bool myTabVisible = true;
-        private Color myTabBackColor = SystemColors.Control;
+        private Color myTabBackColor = Color.Empty;
         private Color myTabBackColorSelected = Color.Empty;
 
         // The docking tab this page belongs to, kept while the page is hidden.
@@ -58,9 +58,10 @@ namespace C1.Win.C1Command
         /// <summary>Raised when TabVisible changes.</summary>
         public event EventHandler TabVisibleChanged;
 
+        // Unless set, the tab takes the page's back colour (the colour scheme's), as its text takes the scheme's colour.
         public Color TabBackColor
         {
-            get { return myTabBackColor; }
+            get { return myTabBackColor.IsEmpty ? BackColor : myTabBackColor; }
             set { myTabBackColor = value; RepaintTab(); }
         }
 

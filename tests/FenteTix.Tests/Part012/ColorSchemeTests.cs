@@ -32,7 +32,10 @@ namespace FenteTix.Tests.Part012
                 var button = new GraphicalButton();
                 var text = new TextBox();
                 var status = new StatusStrip();
-                form.Controls.AddRange(new Control[] { button, text, status });
+                var tabs = new C1.Win.C1Command.C1DockingTab();
+                var page = new C1.Win.C1Command.C1DockingTabPage();
+                tabs.TabPages.Add(page);
+                form.Controls.AddRange(new Control[] { button, text, status, tabs });
                 try
                 {
                     frmFenteTix.InitForm(form);
@@ -48,6 +51,7 @@ namespace FenteTix.Tests.Part012
                     AssertColor(20, 20, 24, text.BackColor);
                     AssertColor(210, 180, 130, text.ForeColor);
                     AssertColor(40, 40, 48, status.BackColor);
+                    AssertColor(32, 32, 40, page.TabBackColor); // the tab's header as its page
                 }
                 finally
                 {
