@@ -154,6 +154,8 @@ namespace org.fentetix.cmcf.gis
 
 	    protected void LocationUpdate(Object sender, LocationUpdateEventArgs e){
             if (e.Location != null){
+                // a device that sends only after its activation is active from its first position
+                isGPSActive = true;
                 if(e.Location.getAccuracy()>3){
                     this.myGPSConnectionStrength=GPSConnectionStrength.STRONG_CONNECTION;
                 }

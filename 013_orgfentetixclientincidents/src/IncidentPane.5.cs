@@ -259,6 +259,7 @@ namespace org.fentetix.client.incidents {
 				
 				myIncidentProfile.incident.incidentLocationId = LocationManager.GetInstance().GetRegionByCoordinates(myIncidentProfile.latitude, myIncidentProfile.longitude); 
 				c1cboLocation.SelectedValue = myIncidentProfile.incident.incidentLocationId;;
+				processMiniMap();
 
 				// Update map for changes in Incidents. Such as the incident just set.
 				myNewGMapWindow.IncidentLayerHashtable = IncidentManager.GetInstance().Incidents;
@@ -421,6 +422,7 @@ namespace org.fentetix.client.incidents {
 					IncidentManager.GetInstance().UpdateIncidentLocation(myIncidentProfile.incident.incidentId , txtLatitude.Text, txtLongitude.Text);
 					setProgress(txtLatitude.Text, txtLongitude.Text);
 				}
+				processMiniMap();
 			}
 		}
 

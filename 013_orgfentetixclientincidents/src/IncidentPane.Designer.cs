@@ -680,7 +680,6 @@ namespace org.fentetix.client.incidents
             c1grdFiles.SelChange += new EventHandler(c1grdFiles_SelChange);
             c1grdFiles.MouseMove += new MouseEventHandler(fg_MouseMove);
             c1grdFiles.Click += new EventHandler(c1grdFiles_Click);
-            c1grdFiles.Leave += new EventHandler(c1LstFiles_Leave);
             Size wide = new Size(100, 30);
             cmdAddFile = NewButton("cmdAddFile", "Add", Properties.Resources.docup_32_hot, new Point(8, 152), wide, new EventHandler(cmdAddFile_Click));
             cmdOpenFile = NewButton("cmdOpenFile", "Open", Properties.Resources.folderprev_32_hot, new Point(112, 152), wide, new EventHandler(cmdOpenFile_Click));

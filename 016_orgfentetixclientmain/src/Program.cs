@@ -88,6 +88,8 @@ namespace org.fentetix.client.main
             // Messaging follows the Jabber session before it opens, so the messages kept for the user reach it.
             MessageManager messages = MessageManager.GetInstance();
             cmcf.MonitorLoginJabber();
+            // The GPS device of the settings (coreSystemConfig's Mapping), for My Location and the maps.
+            LocationManager.GetInstance().ActivateGPS(Config.GPSDevice, Config.GPSDeviceConfig, Config.GPSDeviceValue);
 
             CommonTasksManager.Initialize();
             CommonTasksManager tasks = CommonTasksManager.GetInstance();

@@ -222,7 +222,20 @@ namespace C1.Win.C1Command
         {
             if (!control.IsHandleCreated)
             {
+                // Under Mono a child that made its handle before this one (as for CreateGraphics in its
+                // constructor) stays out of this one's window: it is put in again, at its place.
+                List<Control> early = new List<Control>();
+                foreach (Control child in control.Controls)
+                    if (child.IsHandleCreated)
+                        early.Add(child);
                 IntPtr handle = control.Handle;
+                foreach (Control child in early)
+                {
+                    int index = control.Controls.GetChildIndex(child);
+                    control.Controls.Remove(child);
+                    control.Controls.Add(child);
+                    control.Controls.SetChildIndex(child, index);
+                }
             }
             foreach (Control child in control.Controls)
                 CreateHandles(child);

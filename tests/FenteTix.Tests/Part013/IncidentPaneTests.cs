@@ -368,7 +368,13 @@ namespace FenteTix.Tests.Part013
             UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane.Close());
 
             string fileId = UiThread.Run(() => { files.Select(1, 0); return (string)files.Rows[1].UserData; });
-            Click(pane, "cmdOpenFile");
+            // as a click on Open does it: the focus goes from the grid to the button, then it is clicked
+            UiThread.Run(() =>
+            {
+                files.Focus();
+                Get<Button>(pane, "cmdOpenFile").Focus();
+                Get<Button>(pane, "cmdOpenFile").PerformClick();
+            });
             string local = System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), fileId + ".txt");
             Assert.True(UiThread.WaitFor(() => System.IO.File.Exists(local) && System.IO.File.ReadAllText(local) == "scene notes"), "file not downloaded");
 
@@ -402,6 +408,60 @@ namespace FenteTix.Tests.Part013
             Assert.Contains("saved.", Answer());
             Assert.Equal(latitude, Server(id).latitude);
             Assert.False(string.IsNullOrEmpty(Server(id).longitude));
+        }
+
+        [Fact]
+        public void MyLocationTakesThePositionOfTheGpsDeviceTheStartTurnedOnFromTheSettings()
+        {
+            string id = NewIncident("GPS test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            UiThread.Run(Program.StartServices);
+            try
+            {
+                byte[] gga = System.Text.Encoding.ASCII.GetBytes("$GPGGA,120000,3851.000,N,07718.000,W,1,05,1.0,100,M,,M,,*50\r\n");
+                using (var device = new System.Net.Sockets.UdpClient())
+                    device.Send(gga, gga.Length, "127.0.0.1", int.Parse(Config.GPSDeviceValue));
+                Assert.True(UiThread.WaitFor(() => LocationManager.GetInstance().isGPSActive()
+                    && Math.Abs(LocationManager.GetInstance().GetUsersCurrentLocation().Latitude1 - 38.85) < 0.001, 10000), "no GPS position");
+                UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdSetToMyLocation").PerformClick())));
+                Assert.Contains("saved.", Answer());
+                Assert.Equal(38.85, double.Parse(Server(id).latitude), 3);
+                Assert.Equal(-77.30, double.Parse(Server(id).longitude), 3);
+            }
+            finally
+            {
+                LocationManager.GetInstance().stopGPS();
+            }
+        }
+
+        [Fact]
+        public void TheMiniMapShowsTheRenderedSurroundingsOfTheIncident()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            Assert.True(UiThread.WaitFor(() => Get<PictureBox>(pane, "pictureBoxMiniMap").Image != null), "mini-map not rendered");
+        }
+
+        [Fact]
+        public void TheResourcesTabDrawsTheRoomListOnTheScreen()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            ShowTab(pane, "c1DtpResources");
+            var rooms = Get<org.fentetix.client.messaging.RoomListingControl>(pane, "myRoomList");
+            Assert.True(UiThread.WaitFor(() => rooms.GetKeys().Length > 0), "no rooms listed");
+            UiThread.Pump(500);
+            // what the screen shows there: the list's white rows, not the bare page behind it
+            bool drawn = UiThread.Run(() =>
+            {
+                System.Drawing.Rectangle area = rooms.Parent.RectangleToScreen(rooms.Bounds);
+                using (var shot = new System.Drawing.Bitmap(area.Width, area.Height))
+                {
+                    using (var graphics = System.Drawing.Graphics.FromImage(shot))
+                        graphics.CopyFromScreen(area.Location, System.Drawing.Point.Empty, area.Size);
+                    return Enumerable.Range(0, area.Width * area.Height).Any(i => shot.GetPixel(i % area.Width, i / area.Width).ToArgb() == System.Drawing.Color.White.ToArgb());
+                }
+            });
+            Assert.True(drawn, "room list not drawn");
         }
 
         [Fact]
