@@ -39,6 +39,16 @@ namespace C1.Win.C1Command
                 base.SetBoundsCore(x, y, width, height, specified);
         }
 
+        // Moved with its window into a docking tab that has none yet (a window not shown), the page
+        // would stay under Mono's hidden parking window: it gives its window up and gets a new one
+        // inside the docking tab's.
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (IsHandleCreated && Parent != null && !Parent.IsHandleCreated)
+                DestroyHandle();
+        }
+
         public bool TabVisible
         {
             get { return myTabVisible; }

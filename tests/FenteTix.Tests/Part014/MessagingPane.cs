@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -154,6 +155,22 @@ namespace FenteTix.Tests.Part014
         public void Click(ChatRoomControl chat, string button)
         {
             Do(() => Field<ChatRoomControl, Button>(chat, button).PerformClick());
+        }
+
+        /// <summary>Whether the screen shows the chat's button at its place (most of its pixels as the button draws itself), so that a click reaches it.</summary>
+        public bool Shown(ChatRoomControl chat, string button)
+        {
+            Button shown = Field<ChatRoomControl, Button>(chat, button);
+            Rectangle place = shown.RectangleToScreen(shown.ClientRectangle);
+            using (var drawn = new Bitmap(place.Width, place.Height))
+            using (var screen = new Bitmap(place.Width, place.Height))
+            {
+                shown.DrawToBitmap(drawn, new Rectangle(Point.Empty, place.Size));
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(place.Location, Point.Empty, place.Size);
+                int pixels = place.Width * place.Height;
+                return Enumerable.Range(0, pixels).Count(i => drawn.GetPixel(i % place.Width, i / place.Width) == screen.GetPixel(i % place.Width, i / place.Width)) > pixels * 9 / 10;
+            }
         }
 
         /// <summary>Picks the item of the list box (by its text) and clicks the button that moves it.</summary>

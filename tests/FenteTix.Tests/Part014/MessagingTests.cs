@@ -189,7 +189,7 @@ namespace FenteTix.Tests.Part014
                 ChatRoomControl chat = pane.Chat("agarcia");
                 pane.WaitFor(() => pane.Text(chat).Contains("Engine 1 available") && chat.IsDocked && chat.ParentForm == pane.Form, "message not in a docked chat");
                 pane.Click(chat, "mybtnDock");
-                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && chat.ParentForm.Visible, "chat not undocked");
+                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && pane.Shown(chat, "mybtnDock"), "chat not undocked");
                 pane.Click(chat, "mybtnDock");
                 pane.WaitFor(() => chat.IsDocked && chat.ParentForm == pane.Form, "chat not docked again");
             }
