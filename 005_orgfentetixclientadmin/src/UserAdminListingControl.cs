@@ -315,6 +315,10 @@ namespace org.fentetix.client.admin
 
 		private void CalcLongestEntries(string name, string userID, string agencyName)
 		{
+			if (IsDisposed)
+			{
+				return; // a closed pane's list is filled on the work item's thread: no text is measured there beside the UI thread
+			}
 			try
 			{
 				System.Drawing.Font columnFont = myUserList.Splits[0].DisplayColumns[NAME_COLUMN].Style.Font;

@@ -7,7 +7,8 @@ namespace org.fentetix.cmcf.dwm
 {
 	/// <summary>
 	/// Raises an event the way CMCFManager.FireCmcfErrorEvent does: a handler whose target is a
-	/// Control runs on that control's UI thread, any other handler on the calling thread.
+	/// Control runs on that control's UI thread, any other handler (and that of a disposed control,
+	/// as FileManager.OnDownloadFileCompleted has it) on the calling thread.
 	/// </summary>
 	public static class ControlEventInvoker
 	{
@@ -27,10 +28,6 @@ namespace org.fentetix.cmcf.dwm
 				try
 				{
 					Control target = handler.Target as Control;
-					if (target != null && target.IsDisposed)
-					{
-						continue; // a closed control has nothing to show, and no UI thread to show it on
-					}
 					if (target != null && !target.IsDisposed && target.InvokeRequired)
 					{
 						target.Invoke(handler, args);

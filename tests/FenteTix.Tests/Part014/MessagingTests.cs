@@ -295,8 +295,16 @@ namespace FenteTix.Tests.Part014
             }
         }
 
+        /// <summary>The KeepAlive box of the chat's Properties window, opened by its button.</summary>
+        static CheckBox KeepAlive(MessagingPane pane, ChatRoomControl chat, out RoomPropertiesPane properties)
+        {
+            pane.Click(chat, "myPropertiesButton");
+            properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+            return MessagingPane.Field<RoomPropertiesPane, CheckBox>(properties, "myKeepAliveCheckBox");
+        }
+
         [Fact]
-        public void RoomPropertiesKeepMyRoomAlive()
+        public void RoomPropertiesOkKeepsMyRoomAliveAndPropertiesShowItAgain()
         {
             using (var pane = new MessagingPane())
             {
@@ -307,17 +315,24 @@ namespace FenteTix.Tests.Part014
                 pane.Select("myrlcGeneralList", name + " (0)");
                 pane.Click("mybtnJoinRoom");
                 ChatRoomControl chat = pane.Chat(Id(room));
-                pane.Click(chat, "myPropertiesButton");
-                RoomPropertiesPane properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+                RoomPropertiesPane properties;
+                CheckBox keepAlive = KeepAlive(pane, chat, out properties);
+                WorkItemQueue queue = CMCFManager.GetInstance().WorkItemQueue;
+                uint workers = queue.MaxConcurrentWorkItemCount;
                 pane.Do(() =>
                 {
-                    Assert.Equal(name, MessagingPane.Field<RoomPropertiesPane, Label>(properties, "myRoomNameText").Text);
-                    CheckBox keepAlive = MessagingPane.Field<RoomPropertiesPane, CheckBox>(properties, "myKeepAliveCheckBox");
                     Assert.True(keepAlive.Visible && !keepAlive.Checked);
                     keepAlive.Checked = true;
+                    // The server answers once the window has closed, as over a network.
+                    queue.MaxConcurrentWorkItemCount = 0;
                     MessagingPane.Field<RoomPropertiesPane, Button>(properties, "myOKButton").PerformClick();
+                    queue.MaxConcurrentWorkItemCount = workers;
                 });
                 Assert.True(SpinWait.SpinUntil(() => new ChatRoomAPIService().getRoomProfile(room.roomJid, CMCFManager.GetInstance().CMM.SecurityToken).chatRoom.expiration == 0, 10000), "room not kept alive");
+                pane.WaitFor(() => chat.ChatRoom.expiration == 0, "the chat's room not changed");
+                keepAlive = KeepAlive(pane, chat, out properties);
+                Assert.True(pane.Get(() => keepAlive.Checked));
+                pane.Do(() => properties.Close());
             }
         }
 
