@@ -1093,7 +1093,6 @@ namespace org.fentetix.client.messaging
 			this.myrlcOtherAgenGeneralList.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 			                                                                                   | System.Windows.Forms.AnchorStyles.Left) 
 			                                                                                   | System.Windows.Forms.AnchorStyles.Right)));
-			this.myrlcOtherAgenGeneralList.Enabled = false;
 			this.myrlcOtherAgenGeneralList.EnableToolTip = true;
 			this.myrlcOtherAgenGeneralList.Location = new System.Drawing.Point(3, 0);
 			this.myrlcOtherAgenGeneralList.Name = "myrlcOtherAgenGeneralList";

@@ -112,12 +112,13 @@ namespace FenteTix.Tests.Part014
             }, row + " not listed in " + list + ": " + string.Join(", ", Rooms(list)));
         }
 
-        /// <summary>Clicks the room's row in the list, as a user does.</summary>
+        /// <summary>Clicks the room's row in the list, as a user does (on a list shown and enabled).</summary>
         public void Select(string list, string row)
         {
             Do(() =>
             {
                 C1List rows = Field<RoomListingControl, ImprovedC1ListControl>(Control<RoomListingControl>(list), "myRoomList");
+                Assert.True(rows.CanSelect, list + " can't be clicked");
                 DataGridViewCell cell = rows.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => Equals(c.Value, row));
                 rows.ClearSelection();
                 cell.OwningRow.Selected = true;

@@ -115,6 +115,22 @@ namespace FenteTix.Tests.Part014
         }
 
         [Fact]
+        public void ARoomOfAnotherAgencyIsPickedFromAllAgencysRoomsAndJoined()
+        {
+            using (var pane = new MessagingPane())
+            {
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                pane.Show("c1DockingTabRooms", "c1dtpOtherAgenRoomList");
+                pane.Select("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                pane.Click("mybtnJoinOtherAgenRoom");
+                ChatRoomControl chat = pane.Chat("fentetixcommunity");
+                pane.Send(chat, "FCPD on the channel");
+                pane.WaitFor(() => pane.Text(chat).Contains("FCPD on the channel"), "message not back through the room");
+                pane.Click(chat, "mybtnLeave");
+            }
+        }
+
+        [Fact]
         public void OpeningARoomJoinsItAndClosingItsChatLeavesIt()
         {
             using (var mjones = new OtherUser("mjones"))
