@@ -441,7 +441,7 @@ namespace org.fentetix.client.messaging {
         }
 
         public override void AnchorPanels() {
-            org.fentetix.client.gui.Utils.AnchorPanel(pnlCreateNewRoom);
+            pnlCreateNewRoom.Anchor = groupBox1.Anchor; // it stays in its "Create New Room" box, below the room list
             org.fentetix.client.gui.Utils.AnchorPanel(pnlRoomInvite);
             org.fentetix.client.gui.Utils.AnchorPanel(pnlRoomList);
             AnchorC1Tabs();
