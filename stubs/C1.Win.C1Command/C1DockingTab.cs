@@ -205,10 +205,11 @@ namespace C1.Win.C1Command
             base.ScaleCore(dx, dy);
         }
 
+        // A page hidden with TabVisible is not among the controls scaled: it waits for nothing.
         private void AwaitPagesScale()
         {
             foreach (C1DockingTabPage page in myPages)
-                page.AwaitingScale = true;
+                page.AwaitingScale = Controls.Contains(page);
         }
 
         protected override void OnHandleCreated(EventArgs e)
