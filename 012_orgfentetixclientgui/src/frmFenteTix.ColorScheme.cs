@@ -167,6 +167,9 @@ namespace org.fentetix.client.gui
             {
                 return;
             }
+            // A control enabled or disabled later takes that state's colours.
+            control.EnabledChanged -= Control_EnabledChanged;
+            control.EnabledChanged += Control_EnabledChanged;
             Color back = Color.FromArgb(control.Enabled ? colors.EnabledBackColor : colors.DisabledBackColor);
             Color fore = Color.FromArgb(control.Enabled ? colors.EnabledForeColor : colors.DisabledForeColor);
             // A transparent control keeps showing what is behind it.
@@ -206,6 +209,15 @@ namespace org.fentetix.client.gui
                     item.BackColor = back;
                     item.ForeColor = fore;
                 }
+            }
+        }
+
+        private static void Control_EnabledChanged(object sender, EventArgs e)
+        {
+            ColorScheme scheme = GetCurrentColorScheme();
+            if (scheme != null)
+            {
+                ApplyColors((Control)sender, scheme);
             }
         }
 

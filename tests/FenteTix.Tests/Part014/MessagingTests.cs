@@ -122,6 +122,7 @@ namespace FenteTix.Tests.Part014
                 pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
                 pane.Show("c1DockingTabRooms", "c1dtpOtherAgenRoomList");
                 pane.Select("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                Assert.Equal(pane.Get(() => pane.Control<Button>("mybtnRefreshOtherAgenRooms").ForeColor), pane.Get(() => pane.Control<Button>("mybtnJoinOtherAgenRoom").ForeColor));
                 pane.Click("mybtnJoinOtherAgenRoom");
                 ChatRoomControl chat = pane.Chat("fentetixcommunity");
                 pane.Send(chat, "FCPD on the channel");
