@@ -167,6 +167,9 @@ namespace org.fentetix.client.gui
             {
                 return;
             }
+            // A control enabled or disabled later takes that state's colours.
+            control.EnabledChanged -= Control_EnabledChanged;
+            control.EnabledChanged += Control_EnabledChanged;
             Color back = Color.FromArgb(control.Enabled ? colors.EnabledBackColor : colors.DisabledBackColor);
             Color fore = Color.FromArgb(control.Enabled ? colors.EnabledForeColor : colors.DisabledForeColor);
             // A transparent control keeps showing what is behind it.

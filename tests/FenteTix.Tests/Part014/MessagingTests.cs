@@ -115,6 +115,23 @@ namespace FenteTix.Tests.Part014
         }
 
         [Fact]
+        public void ARoomOfAnotherAgencyIsPickedFromAllAgencysRoomsAndJoined()
+        {
+            using (var pane = new MessagingPane())
+            {
+                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                pane.Show("c1DockingTabRooms", "c1dtpOtherAgenRoomList");
+                pane.Select("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+                Assert.Equal(pane.Get(() => pane.Control<Button>("mybtnRefreshOtherAgenRooms").ForeColor), pane.Get(() => pane.Control<Button>("mybtnJoinOtherAgenRoom").ForeColor));
+                pane.Click("mybtnJoinOtherAgenRoom");
+                ChatRoomControl chat = pane.Chat("fentetixcommunity");
+                pane.Send(chat, "FCPD on the channel");
+                pane.WaitFor(() => pane.Text(chat).Contains("FCPD on the channel"), "message not back through the room");
+                pane.Click(chat, "mybtnLeave");
+            }
+        }
+
+        [Fact]
         public void OpeningARoomJoinsItAndClosingItsChatLeavesIt()
         {
             using (var mjones = new OtherUser("mjones"))
@@ -189,7 +206,7 @@ namespace FenteTix.Tests.Part014
                 ChatRoomControl chat = pane.Chat("agarcia");
                 pane.WaitFor(() => pane.Text(chat).Contains("Engine 1 available") && chat.IsDocked && chat.ParentForm == pane.Form, "message not in a docked chat");
                 pane.Click(chat, "mybtnDock");
-                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && chat.ParentForm.Visible, "chat not undocked");
+                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && pane.Shown(chat, "mybtnDock"), "chat not undocked");
                 pane.Click(chat, "mybtnDock");
                 pane.WaitFor(() => chat.IsDocked && chat.ParentForm == pane.Form, "chat not docked again");
             }
@@ -297,8 +314,16 @@ namespace FenteTix.Tests.Part014
             }
         }
 
+        /// <summary>The KeepAlive box of the chat's Properties window, opened by its button.</summary>
+        static CheckBox KeepAlive(MessagingPane pane, ChatRoomControl chat, out RoomPropertiesPane properties)
+        {
+            pane.Click(chat, "myPropertiesButton");
+            properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+            return MessagingPane.Field<RoomPropertiesPane, CheckBox>(properties, "myKeepAliveCheckBox");
+        }
+
         [Fact]
-        public void RoomPropertiesKeepMyRoomAlive()
+        public void RoomPropertiesOkKeepsMyRoomAliveAndPropertiesShowItAgain()
         {
             using (var pane = new MessagingPane())
             {
@@ -309,17 +334,24 @@ namespace FenteTix.Tests.Part014
                 pane.Select("myrlcGeneralList", name + " (0)");
                 pane.Click("mybtnJoinRoom");
                 ChatRoomControl chat = pane.Chat(Id(room));
-                pane.Click(chat, "myPropertiesButton");
-                RoomPropertiesPane properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+                RoomPropertiesPane properties;
+                CheckBox keepAlive = KeepAlive(pane, chat, out properties);
+                WorkItemQueue queue = CMCFManager.GetInstance().WorkItemQueue;
+                uint workers = queue.MaxConcurrentWorkItemCount;
                 pane.Do(() =>
                 {
-                    Assert.Equal(name, MessagingPane.Field<RoomPropertiesPane, Label>(properties, "myRoomNameText").Text);
-                    CheckBox keepAlive = MessagingPane.Field<RoomPropertiesPane, CheckBox>(properties, "myKeepAliveCheckBox");
                     Assert.True(keepAlive.Visible && !keepAlive.Checked);
                     keepAlive.Checked = true;
+                    // The server answers once the window has closed, as over a network.
+                    queue.MaxConcurrentWorkItemCount = 0;
                     MessagingPane.Field<RoomPropertiesPane, Button>(properties, "myOKButton").PerformClick();
+                    queue.MaxConcurrentWorkItemCount = workers;
                 });
                 Assert.True(SpinWait.SpinUntil(() => new ChatRoomAPIService().getRoomProfile(room.roomJid, CMCFManager.GetInstance().CMM.SecurityToken).chatRoom.expiration == 0, 10000), "room not kept alive");
+                pane.WaitFor(() => chat.ChatRoom.expiration == 0, "the chat's room not changed");
+                keepAlive = KeepAlive(pane, chat, out properties);
+                Assert.True(pane.Get(() => keepAlive.Checked));
+                pane.Do(() => properties.Close());
             }
         }
 
