@@ -178,9 +178,6 @@ namespace org.fentetix.client.gui
                 control.BackColor = back;
             }
             control.ForeColor = fore;
-            // the colours follow the control when it is enabled or disabled later
-            control.EnabledChanged -= new EventHandler(Control_EnabledChanged);
-            control.EnabledChanged += new EventHandler(Control_EnabledChanged);
 
             DataGridView grid = control as DataGridView;
             if (grid != null)
