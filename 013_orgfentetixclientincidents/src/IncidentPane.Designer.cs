@@ -409,6 +409,9 @@ namespace org.fentetix.client.incidents
             myErrorMessageTurnOffTimer.Tick += new EventHandler(myErrorMessageTurnOffTimer_Tick);
             imageListLanesHalf.ImageSize = new Size(16, 25);
             imageListLanesHalf.ColorDepth = ColorDepth.Depth32Bit;
+            using (frmLaneEditor laneEditor = new frmLaneEditor())
+                foreach (string key in laneEditor.imageListLaneImages.Images.Keys)
+                    imageListLanesHalf.Images.Add(key, laneEditor.imageListLaneImages.Images[key]);
             disciplineImages.ImageSize = new Size(16, 16);
             presenceImages.ImageSize = new Size(16, 16);
 

@@ -318,6 +318,18 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
+        public void TheFullLaneEditorOpenedFromTheQuickOneShowsTheIncidentsLanes()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            Assert.True(UiThread.WaitFor(() => Get<FlowLayoutPanel>(pane, "flowLayoutPanelLanes").Controls.Count > 0), "lanes not drawn");
+            var quick = ClickToForm<org.fentetix.client.lanesconfig.frmLaneEditorLight>(pane, "cmbLaneStatus");
+            var full = ClickToForm<org.fentetix.client.lanesconfig.frmLaneEditor>(quick, "btnFullEditor");
+            Assert.Equal(On<FlowLayoutPanel>(pane, "flowLayoutPanelLanes").Controls.Count, On<FlowLayoutPanel>(full, "flowLayoutPanelLanes").Controls.Count);
+            Click(full, "btnCloseWithoutSaving");
+            Assert.True(UiThread.WaitFor(() => quick.IsDisposed), "editors not closed");
+        }
+
+        [Fact]
         public void ARoomIsCreatedWithANameOnlyAndDeletedFromTheRoomList()
         {
             string id = NewIncident("Rooms test");
