@@ -227,7 +227,7 @@ namespace C1.Win.C1List
 
         public string GetItemText(int row, int col)
         {
-            if (col >= base.Columns.Count)
+            if (col >= base.Columns.Count || row >= Rows.Count)
                 return "";
             object value = Rows[row].Cells[col].Value;
             return value == null ? "" : value.ToString();

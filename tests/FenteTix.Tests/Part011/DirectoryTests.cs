@@ -215,10 +215,14 @@ namespace FenteTix.Tests.Part011
                     Assert.Contains("blee", Contacts());
 
                     pane.Select("ctrMyContactsList", "Lee, Brian");
+                    var log = new log4net.Appender.MemoryAppender();
+                    log4net.Config.BasicConfigurator.Configure(log);
                     pane.ClickAndAnswer("cmdContactsRemove", "Remove Contact", "No");
                     pane.ClickAndAnswer("cmdContactsRemove", "Remove Contact", "Yes");
                     pane.WaitFor(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text == "Contacts (3)", "contact removed");
                     Assert.DoesNotContain("blee", Contacts());
+                    // the list removes its data of the contact too, with no error logged
+                    Assert.DoesNotContain(log.GetEvents(), e => e.Level >= log4net.Core.Level.Error);
                 }
                 finally
                 {
