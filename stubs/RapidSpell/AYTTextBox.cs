@@ -19,6 +19,8 @@ namespace Keyoti.RapidSpell
 
         public AYTTextBox()
         {
+            // Mono's TextBox has its own ContextMenu, which it would show instead of this strip.
+            ContextMenu = null;
             ContextMenuStrip = new ContextMenuStrip();
             ContextMenuStrip.Opening += ContextMenuStrip_Opening;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,45 +14,65 @@ namespace FenteTix.Tests.Part012
         /// <summary>A chat entry box the user can right-click.</summary>
         class EntryBox : AYTTextBox
         {
-            public void RightClick(Point point)
+            /// <summary>Right-clicks the character as the mouse does: button down and up reach the box as messages.</summary>
+            public void RightClickLater(int charIndex)
             {
-                OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0));
-                ContextMenuStrip.Show(this, point);
+                Point at = GetPositionFromCharIndex(charIndex);
+                IntPtr point = (IntPtr)(((at.Y + 4) << 16) | (at.X + 2));
+                BeginInvoke(new Action(() =>
+                {
+                    foreach (Message m in new[] { Message.Create(Handle, 0x0204, (IntPtr)2, point), Message.Create(Handle, 0x0205, IntPtr.Zero, point) })
+                    {
+                        Message message = m;
+                        WndProc(ref message);
+                    }
+                }));
+            }
+
+            /// <summary>The texts of the menu the right-click shows.</summary>
+            public string[] Menu()
+            {
+                Assert.True(UiThread.WaitFor(() => ContextMenuStrip.Visible), "no suggestions menu");
+                return UiThread.Run(() => ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
             }
         }
 
         [Fact]
-        public void MisspeltWordIsFlaggedWithSuggestions()
+        public void ARightClickOnAMisspeltWordOffersSuggestionsAndOneReplacesIt()
         {
-            UiThread.Run(() =>
+            var form = new Form();
+            var box = UiThread.Run(() =>
             {
                 RapidSpellManager.InitializeInstance();
-                using (var form = new Form())
-                {
-                    var box = new EntryBox { Multiline = true, Width = 400, Height = 80, Font = new Font(FontFamily.GenericMonospace, 12F) };
-                    form.Controls.Add(box);
-                    form.Show();
-                    RapidSpellManager.GetInstance().SetSpellerTarget(box);
-                    box.Text = "Units resonded to the incident";
-
-                    Point onWord = box.GetPositionFromCharIndex(box.Text.IndexOf("resonded") + 2);
-                    box.RightClick(new Point(onWord.X + 2, onWord.Y + 4));
-                    string[] items = box.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                    box.ContextMenuStrip.Close();
-                    Assert.Contains("responded", items);
-                    Assert.Contains("Ignore All", items);
-                    Assert.Contains("Add", items);
-
-                    // A correctly spelt word offers no suggestions.
-                    Point onCorrect = box.GetPositionFromCharIndex(box.Text.IndexOf("incident") + 2);
-                    box.RightClick(new Point(onCorrect.X + 2, onCorrect.Y + 4));
-                    items = box.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                    box.ContextMenuStrip.Close();
-                    Assert.DoesNotContain("Ignore All", items);
-
-                    RapidSpellManager.GetInstance().RemoveSpellerTarget(box);
-                }
+                var entry = new EntryBox { Multiline = true, Width = 400, Height = 80, Font = new Font(FontFamily.GenericMonospace, 12F) };
+                form.Controls.Add(entry);
+                form.Show();
+                RapidSpellManager.GetInstance().SetSpellerTarget(entry);
+                entry.Text = "Units resonded to the incident";
+                return entry;
             });
+            try
+            {
+                // A correctly spelt word offers no suggestions.
+                box.RightClickLater(box.Text.IndexOf("incident") + 2);
+                Assert.DoesNotContain("Ignore All", box.Menu());
+                UiThread.Run(() => box.ContextMenuStrip.Close());
+
+                box.RightClickLater(box.Text.IndexOf("resonded") + 2);
+                string[] items = box.Menu();
+                Assert.Contains("Ignore All", items);
+                Assert.Contains("Add", items);
+                UiThread.Run(() => box.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "responded").PerformClick());
+                Assert.Equal("Units responded to the incident", UiThread.Run(() => box.Text));
+            }
+            finally
+            {
+                UiThread.Run(() =>
+                {
+                    RapidSpellManager.GetInstance().RemoveSpellerTarget(box);
+                    form.Dispose();
+                });
+            }
         }
     }
 }
