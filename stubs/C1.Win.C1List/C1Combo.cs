@@ -39,6 +39,8 @@ namespace C1.Win.C1List
         public Style HeadingStyle { get; set; }
         public Style HighLightRowStyle { get; set; }
         public List<Image> Images { get; private set; }
+        // Kept as set: the drop-down's rows stay as high as the font (Mono draws no text in a lower row).
+        public new int ItemHeight { get; set; }
         public long MatchEntryTimeout { get; set; }
         public Style OddRowStyle { get; set; }
         public bool PartialRightColumn { get; set; }
@@ -152,7 +154,11 @@ namespace C1.Win.C1List
         protected override void OnKeyDown(KeyEventArgs e)
         {
             if (ReadOnly && e.KeyCode != Keys.Tab)
+            {
+                // Mono's ComboBox moves the choice in its own KeyDown handler, which a handled key still reaches.
                 e.SuppressKeyPress = e.Handled = true;
+                return;
+            }
             base.OnKeyDown(e);
         }
 
@@ -163,6 +169,9 @@ namespace C1.Win.C1List
             else if (CharacterCasing == CharacterCasing.Lower)
                 e.KeyChar = char.ToLower(e.KeyChar);
             base.OnKeyPress(e);
+            // Enter ends a pick in the list; Mono's edit box would take it as typing and unselect the item.
+            if (e.KeyChar == '\r')
+                e.Handled = true;
         }
 
         protected override void OnDropDown(EventArgs e)

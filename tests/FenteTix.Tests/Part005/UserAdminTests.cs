@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -65,6 +66,50 @@ namespace FenteTix.Tests.Part005
         static string Info(AdminScreen admin, UserAdminPane users)
         {
             return admin.Get(() => AdminScreen.Control<Label>(users, "lblUserProfileInfo").Text);
+        }
+
+        /// <summary>Sends the mouse or key message to the control as the windowing system does.</summary>
+        static void Send(Control control, int message, int wParam, Point at)
+        {
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)wParam, (IntPtr)((at.Y << 16) | at.X)) });
+        }
+
+        [Fact]
+        public void AProfilesCombosKeepTheirChoiceWhileReadOnlyAndTheirListOpenedWithTheMouseShowsItsRowsAndTakesAPick()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var users = admin.OpenTask<UserAdminPane>("cmdUserAdministrationTask");
+                Search(admin, users, "jo");
+                ShowProfile(admin, users, "mjones");
+                var rank = AdminScreen.Control<C1Combo>(users, "cboMyUserRank");
+                int rankIndex = admin.Get(() => rank.SelectedIndex);
+                admin.Do(() => Send(rank, 0x100, (int)Keys.Down, Point.Empty));
+                Assert.Equal(rankIndex, admin.Get(() => rank.SelectedIndex));
+
+                admin.Click(users, "cmdSaveModifyUser");
+                var location = AdminScreen.Control<C1Combo>(users, "cboMyDefaultLocation");
+                admin.Do(() => Send(location, 0x201, 1, new Point(location.Width - 5, location.Height / 2)));
+                Control list = admin.Get(() => (Control)typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(location));
+                admin.WaitFor(() => list.Visible, "list open");
+                System.Threading.Thread.Sleep(500);
+                int height = admin.Get(() => ((ComboBox)location).ItemHeight), index = admin.Get(() => location.SelectedIndex);
+                using (var row = new Bitmap(list.Width - 30, height))
+                {
+                    using (Graphics g = Graphics.FromImage(row))
+                        g.CopyFromScreen(admin.Get(() => list.PointToScreen(new Point(2, height))), Point.Empty, row.Size);
+                    Assert.True(Enumerable.Range(0, row.Width).Any(x => Enumerable.Range(0, row.Height).Any(y => row.GetPixel(x, y) != row.GetPixel(0, 0))), "a blank row");
+                }
+                // the next row picked with the arrow key and Enter, as the keyboard sends them
+                admin.Do(() =>
+                {
+                    Send(location, 0x100, (int)Keys.Down, Point.Empty);
+                    Send(location, 0x100, 13, Point.Empty);
+                    Send(location, 0x102, 13, Point.Empty);
+                });
+                Assert.Equal(admin.Get(() => ((org.fentetix.client.common.ListItem)location.Items[index + 1]).Value), admin.Get(() => location.SelectedValue));
+            }
         }
 
         [Fact]
