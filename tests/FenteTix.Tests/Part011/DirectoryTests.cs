@@ -221,6 +221,7 @@ namespace FenteTix.Tests.Part011
                     pane.ClickAndAnswer("cmdContactsRemove", "Remove Contact", "Yes");
                     pane.WaitFor(() => pane.Control<C1DockingTabPage>("c1dtpContacts").Text == "Contacts (3)", "contact removed");
                     Assert.DoesNotContain("blee", Contacts());
+                    pane.WaitFor(() => !ContactList.getInstance().Contacts.ContainsKey("blee"), "contacts loaded again after the removal");
                     // the list removes its data of the contact too, with no error logged
                     Assert.DoesNotContain(log.GetEvents(), e => e.Level >= log4net.Core.Level.Error);
                 }

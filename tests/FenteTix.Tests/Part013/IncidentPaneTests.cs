@@ -423,12 +423,13 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
-        public void MyLocationTakesThePositionOfTheGpsDeviceTheStartTurnedOnFromTheSettings()
+        public void MyLocationTakesThePositionOfTheGpsDeviceOfTheShippedSettings()
         {
             string id = NewIncident("GPS test");
             IncidentPane pane = OpenPane(id);
             Join(pane);
-            UiThread.Run(Program.StartServices);
+            // as Program.StartServices does (not run here: it would start the monitors and loads a second time)
+            UiThread.Run(() => LocationManager.GetInstance().ActivateGPS(Config.GPSDevice, Config.GPSDeviceConfig, Config.GPSDeviceValue));
             try
             {
                 byte[] gga = System.Text.Encoding.ASCII.GetBytes("$GPGGA,120000,3851.000,N,07718.000,W,1,05,1.0,100,M,,M,,*50\r\n");
