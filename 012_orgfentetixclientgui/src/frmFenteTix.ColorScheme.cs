@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using log4net;
@@ -24,6 +25,8 @@ namespace org.fentetix.client.gui
         private static readonly List<Form> myThemedForms = new List<Form>();
         private static ColorScheme myColorScheme;
         private static string myColorSchemeName;
+        // The back and fore colours the scheme last gave each control: a control showing others has them from the code.
+        private static readonly ConditionalWeakTable<Control, Color[]> myPaintedColors = new ConditionalWeakTable<Control, Color[]>();
 
         /// <summary>The control types of each group; a control belongs to the group of its nearest listed base type, else to Main_Area.</summary>
         private static readonly ControlsGroup[] myControlsGroups = new ControlsGroup[]
@@ -172,12 +175,20 @@ namespace org.fentetix.client.gui
             control.EnabledChanged += Control_EnabledChanged;
             Color back = Color.FromArgb(control.Enabled ? colors.EnabledBackColor : colors.DisabledBackColor);
             Color fore = Color.FromArgb(control.Enabled ? colors.EnabledForeColor : colors.DisabledForeColor);
+            // A colour the code gave the control since (a hit card's red) is kept, in every scheme.
+            Color[] painted;
+            bool known = myPaintedColors.TryGetValue(control, out painted);
+            myPaintedColors.Remove(control);
+            myPaintedColors.Add(control, new Color[] { back, fore });
             // A transparent control keeps showing what is behind it.
-            if (control.BackColor != Color.Transparent)
+            if (control.BackColor != Color.Transparent && (!known || control.BackColor.ToArgb() == painted[0].ToArgb()))
             {
                 control.BackColor = back;
             }
-            control.ForeColor = fore;
+            if (!known || control.ForeColor.ToArgb() == painted[1].ToArgb())
+            {
+                control.ForeColor = fore;
+            }
 
             DataGridView grid = control as DataGridView;
             if (grid != null)

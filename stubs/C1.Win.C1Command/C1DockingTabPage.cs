@@ -1,5 +1,6 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTabPage: a TabPage whose tab can be
-// hidden and shown again (TabVisible) and painted in its own colours by its C1DockingTab.
+// hidden and shown again (TabVisible), hidden still in its C1DockingTab's font, and painted in its
+// own colours by its C1DockingTab.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -47,6 +48,20 @@ namespace C1.Win.C1Command
             base.OnParentChanged(e);
             if (IsHandleCreated && Parent != null && !Parent.IsHandleCreated)
                 DestroyHandle();
+        }
+
+        private bool myFontSet;
+
+        // A page hidden with TabVisible is out of its docking tab's controls; its controls still take
+        // the docking tab's font, as they do on ComponentOne's hidden pages.
+        public override Font Font
+        {
+            get { return Parent == null && Owner != null && !myFontSet ? Owner.Font : base.Font; }
+            set
+            {
+                myFontSet = value != null;
+                base.Font = value;
+            }
         }
 
         public bool TabVisible

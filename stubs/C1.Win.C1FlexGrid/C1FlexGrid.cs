@@ -3,7 +3,8 @@
 // the captions) and the other rows as the DataGridView's rows, rebuilt when the model changes
 // (after Redraw comes back on when it is off). Cells are painted with their row's style, check,
 // image and, in the tree column, the node's indent and open/close box; clicking a box opens or
-// closes the node, clicking an editable check toggles it (ValidateEdit, AfterEdit).
+// closes the node, clicking an editable check or Space on its row toggles it unless ValidateEdit
+// refuses (AfterEdit follows either way).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -488,19 +489,38 @@ namespace C1.Win.C1FlexGrid
                 }
                 x -= (model.Level + 1) * Indent;
             }
-            CheckEnum check = GetCellCheck(row, e.ColumnIndex);
-            if (check == CheckEnum.None || x > GlyphCollection.CheckSize + 4
-                || !AllowEditing || !model.AllowEditing || !Cols[e.ColumnIndex].AllowEditing)
+            if (x <= GlyphCollection.CheckSize + 4)
+                ToggleCheck(row, e.ColumnIndex);
+        }
+
+        // Space toggles the current row's check (in the current column, else its first check).
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Space && Row >= Rows.Fixed)
+            {
+                int col = GetCellCheck(Row, Col) != CheckEnum.None ? Col
+                    : Enumerable.Range(0, Cols.Count).FirstOrDefault(c => GetCellCheck(Row, c) != CheckEnum.None);
+                ToggleCheck(Row, col);
+                e.Handled = true;
                 return;
-            ValidateEditEventArgs args = new ValidateEditEventArgs(row, e.ColumnIndex,
+            }
+            base.OnKeyDown(e);
+        }
+
+        // An editable check is toggled unless ValidateEdit refuses; the edit ends (AfterEdit) either way.
+        private void ToggleCheck(int row, int col)
+        {
+            CheckEnum check = GetCellCheck(row, col);
+            if (check == CheckEnum.None || !AllowEditing || !Rows[row].AllowEditing || !Cols[col].AllowEditing)
+                return;
+            ValidateEditEventArgs args = new ValidateEditEventArgs(row, col,
                 check == CheckEnum.Checked ? CheckEnum.Unchecked : CheckEnum.Checked);
             if (ValidateEdit != null)
                 ValidateEdit(this, args);
-            if (args.Cancel)
-                return;
-            SetCellCheck(row, e.ColumnIndex, args.Checkbox);
+            if (!args.Cancel)
+                SetCellCheck(row, col, args.Checkbox);
             if (AfterEdit != null)
-                AfterEdit(this, new RowColEventArgs(row, e.ColumnIndex));
+                AfterEdit(this, new RowColEventArgs(row, col));
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)

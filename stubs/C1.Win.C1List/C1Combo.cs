@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1List.C1Combo: a ComboBox over a data source or items whose
 // SelectedValue is the ValueMember of the selected item, or the item itself without one, and is
-// chosen by value (or the value's text, e.g. the number 4 for "4"), by item or by text; ReadOnly
-// keeps the user from changing the choice.
+// chosen by value (or the value's text, e.g. the number 4 for "4"), by item or by text; filled from
+// a data source, it has no choice until one is made; ReadOnly keeps the user from changing the choice.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -117,7 +117,8 @@ namespace C1.Win.C1List
             }
         }
 
-        // ComponentOne's combo fills from its data source on a page not shown yet too.
+        // ComponentOne's combo fills from its data source on a page not shown yet too, and picks
+        // none of its rows until the user or the code picks one.
         public new object DataSource
         {
             get { return base.DataSource; }
@@ -126,6 +127,7 @@ namespace C1.Win.C1List
                 if (value != null && BindingContext == null)
                     BindingContext = new BindingContext();
                 base.DataSource = value;
+                SelectedIndex = -1;
             }
         }
 

@@ -69,7 +69,7 @@ namespace FenteTix.Tests.Part005
         }
 
         /// <summary>Sends the mouse or key message to the control as the windowing system does.</summary>
-        static void Send(Control control, int message, int wParam, Point at)
+        internal static void Send(Control control, int message, int wParam, Point at)
         {
             typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)wParam, (IntPtr)((at.Y << 16) | at.X)) });
