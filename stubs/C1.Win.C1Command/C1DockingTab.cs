@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTab: a TabControl that keeps every page
 // in its order, so that pages hidden with TabVisible come back at their place; it asks before
-// the selected page changes (SelectedIndexChanging) and paints each tab in its page's colour. As
+// the selected page changes (SelectedIndexChanging), paints each tab in its page's colour and the
+// rest of its tab strip in its own back colour. As
 // ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself and
 // gives them all its page area.
 using System;
@@ -67,6 +68,42 @@ namespace C1.Win.C1Command
             {
                 if (value < base.TabPages.Count)
                     base.SelectedIndex = value;
+            }
+        }
+
+        private Color myBackColor = Color.Empty;
+
+        // Mono's TabControl keeps no back colour: the docking tab keeps the one it is given (the
+        // colour scheme's) and paints with it what no tab or page covers, the whole tab when it has no page.
+        public override Color BackColor
+        {
+            get { return myBackColor.IsEmpty ? base.BackColor : myBackColor; }
+            set
+            {
+                myBackColor = value;
+                Invalidate();
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg != 0x000F || myBackColor.IsEmpty || !IsHandleCreated)
+                return;
+            using (Region empty = new Region(ClientRectangle))
+            using (Graphics g = CreateGraphics())
+            using (Brush brush = new SolidBrush(myBackColor))
+            {
+                int strip = 0;
+                for (int i = 0; i < base.TabPages.Count; i++)
+                {
+                    Rectangle tab = GetTabRect(i);
+                    empty.Exclude(tab);
+                    strip = Math.Max(strip, tab.Bottom);
+                }
+                if (base.TabPages.Count > 0)
+                    empty.Exclude(Rectangle.FromLTRB(0, strip, Width, Height));
+                g.FillRegion(brush, empty);
             }
         }
 
