@@ -13,7 +13,7 @@ namespace org.fentetix.client.gui
     public static partial class Utils
     {
         #region ComponentOne look
-        /// <summary>Gives the combo the program's look; a combo without a choice shows no text.</summary>
+        /// <summary>Gives the combo the program's look (in the colour scheme's colours, if any); a combo without a choice shows no text.</summary>
         public static void SetC1CboLook(C1Combo cbo)
         {
             cbo.ComboStyle = ComboStyleEnum.DropdownCombo;
@@ -25,6 +25,7 @@ namespace org.fentetix.client.gui
             {
                 cbo.Text = string.Empty;
             }
+            frmFenteTix.InitSingleControl(cbo, false);
         }
 
         /// <summary>Gives the list the program's look, without column captions.</summary>
@@ -34,7 +35,7 @@ namespace org.fentetix.client.gui
         }
 
         /// <summary>
-        /// Gives the list the program's look: window colours, the selection in the highlight colours,
+        /// Gives the list the program's look: window colours (the colour scheme's, if any), the selection in the highlight colours,
         /// no row lines, column captions if showCaptions, and the selection mode. The vertical scroll
         /// bar shows when the rows need it, whatever the scroll bar style.
         /// </summary>
@@ -56,6 +57,8 @@ namespace org.fentetix.client.gui
             {
                 list.ColumnCaptionHeight = list.ItemHeight;
             }
+            // In the colour scheme's colours, when there is one (a room's user list given its look once shown).
+            frmFenteTix.InitSingleControl(list, false);
         }
 
         /// <summary>Gives the grid the program's look: read only, whole rows selected, no focus rectangle.</summary>

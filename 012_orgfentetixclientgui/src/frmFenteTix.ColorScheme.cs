@@ -99,7 +99,8 @@ namespace org.fentetix.client.gui
                 PropertyInfo tabBackColor = control.GetType().GetProperty("TabBackColor", typeof(Color));
                 if (tabBackColor != null && tabBackColor.CanWrite)
                 {
-                    tabBackColor.SetValue(control, control.BackColor, null);
+                    // Empty: the tab takes the page's colour, in this scheme and the next.
+                    tabBackColor.SetValue(control, Color.Empty, null);
                 }
             }
         }
@@ -148,10 +149,61 @@ namespace org.fentetix.client.gui
         {
             ApplyColors(control, scheme);
             ApplyFont(control, fontName);
+            // A control added later (a query's response, a room docked, a page shown again) takes the scheme too.
+            control.ControlAdded -= Control_ControlAdded;
+            control.ControlAdded += Control_ControlAdded;
             foreach (Control child in control.Controls)
             {
                 ApplyToTree(child, scheme, fontName);
             }
+        }
+
+        private static void Control_ControlAdded(object sender, ControlEventArgs e)
+        {
+            ColorScheme scheme = GetCurrentColorScheme();
+            if (scheme != null)
+            {
+                KeepOwnColors(e.Control);
+                ApplyToTree(e.Control, scheme, GetFontName());
+            }
+        }
+
+        /// <summary>
+        /// A control made by the code after its window was coloured keeps the colours the code gave
+        /// it (a response's red header): the colours it has are taken as the scheme's last ones,
+        /// unless they are the defaults of a control no one coloured.
+        /// </summary>
+        private static void KeepOwnColors(Control control)
+        {
+            Color[] painted;
+            if (!myPaintedColors.TryGetValue(control, out painted))
+            {
+                Color back = control.BackColor, fore = control.ForeColor;
+                Color parentBack = control.Parent.BackColor, parentFore = control.Parent.ForeColor;
+                if (!IsDefault(back, parentBack, SystemColors.Control, SystemColors.Window)
+                    || !IsDefault(fore, parentFore, SystemColors.ControlText, SystemColors.WindowText))
+                {
+                    myPaintedColors.Add(control, new Color[] {
+                        IsDefault(back, parentBack, SystemColors.Control, SystemColors.Window) ? back : Color.Empty,
+                        IsDefault(fore, parentFore, SystemColors.ControlText, SystemColors.WindowText) ? fore : Color.Empty });
+                }
+            }
+            foreach (Control child in control.Controls)
+            {
+                KeepOwnColors(child);
+            }
+        }
+
+        private static bool IsDefault(Color color, params Color[] defaults)
+        {
+            foreach (Color other in defaults)
+            {
+                if (color.ToArgb() == other.ToArgb())
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static void ApplyFont(Control control, string fontName)
@@ -175,17 +227,18 @@ namespace org.fentetix.client.gui
             control.EnabledChanged += Control_EnabledChanged;
             Color back = Color.FromArgb(control.Enabled ? colors.EnabledBackColor : colors.DisabledBackColor);
             Color fore = Color.FromArgb(control.Enabled ? colors.EnabledForeColor : colors.DisabledForeColor);
-            // A colour the code gave the control since (a hit card's red) is kept, in every scheme.
+            // A colour the code gave the control since (a hit card's red) is kept, in every scheme;
+            // the system's window and control colours are no such colour.
             Color[] painted;
             bool known = myPaintedColors.TryGetValue(control, out painted);
             myPaintedColors.Remove(control);
             myPaintedColors.Add(control, new Color[] { back, fore });
             // A transparent control keeps showing what is behind it.
-            if (control.BackColor != Color.Transparent && (!known || control.BackColor.ToArgb() == painted[0].ToArgb()))
+            if (control.BackColor != Color.Transparent && (!known || IsDefault(control.BackColor, painted[0], SystemColors.Control, SystemColors.Window)))
             {
                 control.BackColor = back;
             }
-            if (!known || control.ForeColor.ToArgb() == painted[1].ToArgb())
+            if (!known || IsDefault(control.ForeColor, painted[1], SystemColors.ControlText, SystemColors.WindowText))
             {
                 control.ForeColor = fore;
             }
@@ -281,10 +334,18 @@ namespace org.fentetix.client.gui
                 {
                     return;
                 }
-                Form[] forms;
+                // Every open window of the program, those coloured with InitControl only too (a floating room).
+                List<Form> forms;
                 lock (myThemedForms)
                 {
-                    forms = myThemedForms.ToArray();
+                    forms = new List<Form>(myThemedForms);
+                }
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!forms.Contains(open))
+                    {
+                        forms.Add(open);
+                    }
                 }
                 string fontName = GetFontName();
                 foreach (Form form in forms)
