@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace C1.Win.C1Command
@@ -118,6 +119,11 @@ namespace C1.Win.C1Command
             Invalidate();
         }
 
+        // Mono's TabControl keeps its selected index when a page is put in before the selected one, so
+        // that the index names the new page while the selected one stays shown: it follows its page.
+        private static readonly FieldInfo mySelectedIndexField =
+            typeof(TabControl).GetField("selected_index", BindingFlags.NonPublic | BindingFlags.Instance);
+
         internal void ShowPage(C1DockingTabPage page)
         {
             if (base.TabPages.Contains(page) || !myPages.Contains(page))
@@ -130,7 +136,10 @@ namespace C1.Win.C1Command
                 if (base.TabPages.Contains(other))
                     index++;
             }
+            int selected = SelectedIndex;
             base.TabPages.Insert(index, page);
+            if (selected >= index)
+                mySelectedIndexField.SetValue(this, selected + 1);
         }
 
         internal void HidePage(C1DockingTabPage page)
@@ -149,11 +158,11 @@ namespace C1.Win.C1Command
 
         // Mono's TabControl, removing its selected last page, keeps pointing at that index while it
         // moves the focus off the page and fails there: the page before it is selected first, as
-        // Mono does after the removal.
+        // Mono does after the removal, or none when it is the only page.
         private void SelectOtherPage(C1DockingTabPage page)
         {
             int index = base.TabPages.IndexOf(page);
-            if (index > 0 && index == SelectedIndex && index == base.TabPages.Count - 1)
+            if (index >= 0 && index == SelectedIndex && index == base.TabPages.Count - 1)
                 SelectedIndex = index - 1;
         }
 

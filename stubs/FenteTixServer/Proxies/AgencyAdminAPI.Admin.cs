@@ -335,7 +335,9 @@ namespace org.fentetix.client.ws.AgencyAdminAPI
             agency.City = city;
             agency.Zip = zip;
             agency.JurisdictionState = jurisdictionState;
-            agency.Jurisdiction = jurisdiction;
+            // kept by its location's name, as the seeded agencies' (the client sends the location id)
+            LocationRecord location = ServerStore.Locations.Find(l => l.LocationId == jurisdiction);
+            agency.Jurisdiction = location != null ? location.LocationName : jurisdiction;
             agency.DisciplineId = disciplineId;
             AgencyAdminRecord details = ServerStore.AdminDetails(agency);
             details.Description = description;

@@ -60,6 +60,22 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
+        public void CancelOnATasksSearchPageClosesTheTaskAndTheOthersStillOpen()
+        {
+            using (var admin = new AdminScreen("sysadmin"))
+            {
+                C1DockingTab tabs = admin.Control<C1DockingTab>("c1DockTabAdmin");
+                foreach (var (task, cancel) in new[] { ("cmdGroupAdministrationTask", "cmdCancelSearch"), ("cmdLateHitButton", "cmdCancelSearch"),
+                    ("cmdUnitAdministrationTask", "cmdCancelSearch"), ("cmdAgencyAdministrationTask", "cmdCancelAgencySearch"),
+                    ("cmdSkillAdministrationTask", "cmdCancelSearch"), ("cmdIncidentTypeAdministrationTask", "cmdCancelSearch") })
+                {
+                    admin.Click(admin.OpenTask<AdminPane>(task), cancel);
+                    Assert.Equal("Tasks", admin.Get(() => string.Join("|", Enumerable.Range(0, tabs.TabPages.Count).Select(i => tabs.TabPages[i].Text))));
+                }
+            }
+        }
+
+        [Fact]
         public void TheControlCenterOffersAdministrationToAdministratorsOnlyAndItsButtonOpensTheAdministrationPane()
         {
             Program.InitializeClient();

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1Command;
@@ -138,6 +139,34 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
+        public void AnAgencySavedTwiceIsListedWithTheSameJurisdiction()
+        {
+            using (var admin = new AdminScreen("sysadmin"))
+            {
+                var agencies = admin.OpenTask<AgencyAdminPane>("cmdAgencyAdministrationTask");
+                var grid = AdminScreen.Control<C1FlexGrid>(agencies, "c1grdAgencies");
+                Func<object> listed = () =>
+                {
+                    admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtSearchShortName").Text = "fcpd");
+                    admin.Click(agencies, "cmdAgencySearch");
+                    admin.WaitFor(() => grid.Rows.Count > grid.Rows.Fixed, "FCPD found");
+                    return admin.Get(() => grid[grid.Rows.Fixed, 3]);
+                };
+                foreach (string description in new[] { "Police of Fairfax County", "Police of Fairfax County, Virginia" })
+                {
+                    Assert.Equal("Fairfax County", listed());
+                    ShowProfile(admin, agencies, grid);
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    admin.Do(() => AdminScreen.Control<TextBox>(agencies, "txtAgencyDescr").Text = description);
+                    admin.Click(agencies, "cmdSaveModifyProfile");
+                    WaitInfo(admin, agencies, "Agency Profile updated.");
+                    admin.Click(agencies, "cmdCancelProfile");
+                }
+                Assert.Equal("Fairfax County", listed());
+            }
+        }
+
+        [Fact]
         public void TheSystemAdministratorCreatesAnAgencyWithItsRequiredInformationAndSavesItsInfo()
         {
             using (var admin = new AdminScreen("sysadmin"))
@@ -165,7 +194,7 @@ namespace FenteTix.Tests.Part005
                 admin.Click(agencies, "cmdSaveModifyProfile");
                 WaitInfo(admin, agencies, "Agency Created.");
                 AgencyAdmin.AgencyProfile created = Profile("ACFD.VA");
-                Assert.Equal(new[] { "Arlington County Fire Department", "7035550500", "VA-ARLINGTON", "F", "active" },
+                Assert.Equal(new[] { "Arlington County Fire Department", "7035550500", "Arlington County", "F", "active" },
                     new[] { created.agency.agencyName, created.agency.agencyPhone, created.agency.jurisdiction, created.agency.disciplineId, created.agency.status });
                 Assert.Equal(new[] { "System User" }, created.roles.Select(r => r.roleName));
 

@@ -225,7 +225,7 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
-        public void AnAdministratorResetsAPasswordAndDeactivatesAnAccountAfterConfirming()
+        public void AnAdministratorResetsAPasswordAndDeactivatesAnAccountAfterConfirmingThenSeesItInactive()
         {
             var create = new org.fentetix.client.ws.UserAdminServices.UserAdminServices();
             string userId = create.createUser(new org.fentetix.client.ws.UserAdminServices.user
@@ -256,6 +256,12 @@ namespace FenteTix.Tests.Part005
                 admin.Click(users, "cmdConfirmUserSubmit");
                 admin.WaitFor(() => AdminScreen.Control<Label>(users, "lblConfirmUserError").Text == "User account deactivated.", "deactivated");
                 Assert.Throws<System.Web.Services.Protocols.SoapException>(() => new org.fentetix.client.ws.LoginAPI.LoginAPIService().login(userId, password));
+
+                admin.Click(users, "cmdConfirmUserCancel");
+                admin.WaitFor(() => Info(admin, users) == "This user is inactive.", "the inactive profile after Done");
+                Assert.Equal(userId, admin.Get(() => AdminScreen.Control<Label>(users, "lblMyUserID").Text));
+                Assert.Equal("User Search|User Profile", admin.Get(() => string.Join("|", AdminScreen.Control<TabControl>(users, "c1DockTabUserAdmin").TabPages.Cast<TabPage>().Select(p => p.Text))));
+                Assert.True(admin.Get(() => AdminScreen.Control<TabPage>(users, "c1dtpUser").Visible), "the profile page shown");
             }
         }
     }
