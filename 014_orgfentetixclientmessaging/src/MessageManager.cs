@@ -953,7 +953,8 @@ namespace org.fentetix.client.messaging
 
 				//launch the frmMessaging window with the control box and with the invite tab customization
 				frmMessaging messenger = new frmMessaging(true, true, false, true);
-				messenger.CreateControl();
+				// Its window made now (CreateControl makes none for a form not shown), the status messages of its invite tab can be invoked on it.
+				IntPtr handle = messenger.Handle;
 				int newHeight = Convert.ToInt32(messenger.Height * 0.84);
 				messenger.Height = newHeight;
 				messenger.ActivateInviteTab(cr);

@@ -591,7 +591,7 @@ namespace org.fentetix.client.messaging
 			this.cmdGoToDockedChat.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmdGoToDockedChat.FullImageButton = false;
 			this.cmdGoToDockedChat.HotTracking = true;
-			this.cmdGoToDockedChat.Location = new System.Drawing.Point(191, 370);
+			this.cmdGoToDockedChat.Location = new System.Drawing.Point(261, 300);
 			this.cmdGoToDockedChat.Name = "cmdGoToDockedChat";
 			this.cmdGoToDockedChat.ShowFocusRect = false;
 			this.cmdGoToDockedChat.Size = new System.Drawing.Size(112, 56);
@@ -605,7 +605,7 @@ namespace org.fentetix.client.messaging
 			this.lstUsersList.Location = new System.Drawing.Point(4, 40);
 			this.lstUsersList.Name = "lstUsersList";
 			this.lstUsersList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstUsersList.Size = new System.Drawing.Size(211, 364);
+			this.lstUsersList.Size = new System.Drawing.Size(211, 220);
 			this.lstUsersList.Sorted = true;
 			this.lstUsersList.TabIndex = 36;
 			this.lstUsersList.DoubleClick +=new EventHandler(mylbUsersList_DoubleClick);
@@ -621,7 +621,7 @@ namespace org.fentetix.client.messaging
 			this.mybtnUsersRemove.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.mybtnUsersRemove.FullImageButton = false;
 			this.mybtnUsersRemove.HotTracking = true;
-			this.mybtnUsersRemove.Location = new System.Drawing.Point(221, 242);
+			this.mybtnUsersRemove.Location = new System.Drawing.Point(221, 158);
 			this.mybtnUsersRemove.Name = "mybtnUsersRemove";
 			this.mybtnUsersRemove.ShowFocusRect = false;
 			this.mybtnUsersRemove.Size = new System.Drawing.Size(56, 56);
@@ -635,7 +635,7 @@ namespace org.fentetix.client.messaging
 			this.lstAddUsersList.Location = new System.Drawing.Point(283, 40);
 			this.lstAddUsersList.Name = "lstAddUsersList";
 			this.lstAddUsersList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstAddUsersList.Size = new System.Drawing.Size(208, 364);
+			this.lstAddUsersList.Size = new System.Drawing.Size(208, 220);
 			this.lstAddUsersList.Sorted = true;
 			this.lstAddUsersList.TabIndex = 37;
 			this.lstAddUsersList.DoubleClick +=new EventHandler(mylbAddUsersList_DoubleClick);
@@ -660,7 +660,7 @@ namespace org.fentetix.client.messaging
 			this.cmdUsersAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmdUsersAdd.FullImageButton = false;
 			this.cmdUsersAdd.HotTracking = true;
-			this.cmdUsersAdd.Location = new System.Drawing.Point(221, 170);
+			this.cmdUsersAdd.Location = new System.Drawing.Point(221, 86);
 			this.cmdUsersAdd.Name = "cmdUsersAdd";
 			this.cmdUsersAdd.ShowFocusRect = false;
 			this.cmdUsersAdd.Size = new System.Drawing.Size(56, 56);
@@ -772,7 +772,7 @@ namespace org.fentetix.client.messaging
 			this.lstAddGroupsList.Location = new System.Drawing.Point(283, 40);
 			this.lstAddGroupsList.Name = "lstAddGroupsList";
 			this.lstAddGroupsList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstAddGroupsList.Size = new System.Drawing.Size(208, 364);
+			this.lstAddGroupsList.Size = new System.Drawing.Size(208, 220);
 			this.lstAddGroupsList.Sorted = true;
 			this.lstAddGroupsList.TabIndex = 41;
 			this.lstAddGroupsList.DoubleClick += new System.EventHandler(this.mylbAddGroupsList_DoubleClick);
@@ -782,7 +782,7 @@ namespace org.fentetix.client.messaging
 			this.lstGroupsList.Location = new System.Drawing.Point(4, 40);
 			this.lstGroupsList.Name = "lstGroupsList";
 			this.lstGroupsList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstGroupsList.Size = new System.Drawing.Size(211, 364);
+			this.lstGroupsList.Size = new System.Drawing.Size(211, 220);
 			this.lstGroupsList.Sorted = true;
 			this.lstGroupsList.TabIndex = 40;
 			this.lstGroupsList.DoubleClick += new System.EventHandler(this.mylbGroupsList_DoubleClick);
@@ -804,7 +804,7 @@ namespace org.fentetix.client.messaging
 			this.mybtnGroupsRemove.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.mybtnGroupsRemove.FullImageButton = false;
 			this.mybtnGroupsRemove.HotTracking = true;
-			this.mybtnGroupsRemove.Location = new System.Drawing.Point(221, 242);
+			this.mybtnGroupsRemove.Location = new System.Drawing.Point(221, 158);
 			this.mybtnGroupsRemove.Name = "mybtnGroupsRemove";
 			this.mybtnGroupsRemove.ShowFocusRect = false;
 			this.mybtnGroupsRemove.Size = new System.Drawing.Size(56, 56);
@@ -823,7 +823,7 @@ namespace org.fentetix.client.messaging
 			this.cmdGroupsAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmdGroupsAdd.FullImageButton = false;
 			this.cmdGroupsAdd.HotTracking = true;
-			this.cmdGroupsAdd.Location = new System.Drawing.Point(221, 170);
+			this.cmdGroupsAdd.Location = new System.Drawing.Point(221, 86);
 			this.cmdGroupsAdd.Name = "cmdGroupsAdd";
 			this.cmdGroupsAdd.ShowFocusRect = false;
 			this.cmdGroupsAdd.Size = new System.Drawing.Size(56, 56);
@@ -908,7 +908,7 @@ namespace org.fentetix.client.messaging
 			this.lstAddGlobalGroupsList.Location = new System.Drawing.Point(283, 40);
 			this.lstAddGlobalGroupsList.Name = "lstAddGlobalGroupsList";
 			this.lstAddGlobalGroupsList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstAddGlobalGroupsList.Size = new System.Drawing.Size(208, 364);
+			this.lstAddGlobalGroupsList.Size = new System.Drawing.Size(208, 220);
 			this.lstAddGlobalGroupsList.Sorted = true;
 			this.lstAddGlobalGroupsList.TabIndex = 52;
 			this.lstAddGlobalGroupsList.DoubleClick += new System.EventHandler(this.mylbAddGlobalGroupsList_DoubleClick);
@@ -918,7 +918,7 @@ namespace org.fentetix.client.messaging
 			this.lstGlobalGroupsList.Location = new System.Drawing.Point(4, 40);
 			this.lstGlobalGroupsList.Name = "lstGlobalGroupsList";
 			this.lstGlobalGroupsList.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
-			this.lstGlobalGroupsList.Size = new System.Drawing.Size(211, 364);
+			this.lstGlobalGroupsList.Size = new System.Drawing.Size(211, 220);
 			this.lstGlobalGroupsList.Sorted = true;
 			this.lstGlobalGroupsList.TabIndex = 51;
 			this.lstGlobalGroupsList.DoubleClick += new System.EventHandler(this.mylbGlobalGroupsList_DoubleClick);
@@ -940,7 +940,7 @@ namespace org.fentetix.client.messaging
 			this.cmdGlobalGroupsRemove.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmdGlobalGroupsRemove.FullImageButton = false;
 			this.cmdGlobalGroupsRemove.HotTracking = true;
-			this.cmdGlobalGroupsRemove.Location = new System.Drawing.Point(221, 242);
+			this.cmdGlobalGroupsRemove.Location = new System.Drawing.Point(221, 158);
 			this.cmdGlobalGroupsRemove.Name = "cmdGlobalGroupsRemove";
 			this.cmdGlobalGroupsRemove.ShowFocusRect = false;
 			this.cmdGlobalGroupsRemove.Size = new System.Drawing.Size(56, 56);
@@ -959,7 +959,7 @@ namespace org.fentetix.client.messaging
 			this.cmdGlobalGroupsAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmdGlobalGroupsAdd.FullImageButton = false;
 			this.cmdGlobalGroupsAdd.HotTracking = true;
-			this.cmdGlobalGroupsAdd.Location = new System.Drawing.Point(221, 170);
+			this.cmdGlobalGroupsAdd.Location = new System.Drawing.Point(221, 86);
 			this.cmdGlobalGroupsAdd.Name = "cmdGlobalGroupsAdd";
 			this.cmdGlobalGroupsAdd.ShowFocusRect = false;
 			this.cmdGlobalGroupsAdd.Size = new System.Drawing.Size(56, 56);

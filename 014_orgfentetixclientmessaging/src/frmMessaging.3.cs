@@ -28,8 +28,11 @@ namespace org.fentetix.client.messaging
     {
         private void frmMessaging_Load(object sender, EventArgs e)
         {
-            // Add myself to the list of forms to receive messages
-            MessageManager.GetInstance().SetMessagingForm(this);
+            // Add myself to the list of forms to receive messages (the docked pane; an invitation window leaves it so)
+            if (IsDocked)
+            {
+                MessageManager.GetInstance().SetMessagingForm(this);
+            }
 
             // Populate the list of available rooms
             GetAllRooms();

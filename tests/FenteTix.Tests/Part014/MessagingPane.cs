@@ -161,7 +161,12 @@ namespace FenteTix.Tests.Part014
         /// <summary>Whether the screen shows the chat's button at its place (most of its pixels as the button draws itself), so that a click reaches it.</summary>
         public bool Shown(ChatRoomControl chat, string button)
         {
-            Button shown = Field<ChatRoomControl, Button>(chat, button);
+            return Shown(Field<ChatRoomControl, Button>(chat, button));
+        }
+
+        /// <summary>Whether the screen shows the button at its place, as Shown(chat, button).</summary>
+        public bool Shown(Button shown)
+        {
             Rectangle place = shown.RectangleToScreen(shown.ClientRectangle);
             using (var drawn = new Bitmap(place.Width, place.Height))
             using (var screen = new Bitmap(place.Width, place.Height))
@@ -172,6 +177,13 @@ namespace FenteTix.Tests.Part014
                 int pixels = place.Width * place.Height;
                 return Enumerable.Range(0, pixels).Count(i => drawn.GetPixel(i % place.Width, i / place.Width) == screen.GetPixel(i % place.Width, i / place.Width)) > pixels * 9 / 10;
             }
+        }
+
+        /// <summary>Waits until the screen shows the pane's button, then clicks it.</summary>
+        public void ClickShown(string button)
+        {
+            WaitFor(() => Shown(Control<Button>(button)), button + " not shown");
+            Click(button);
         }
 
         /// <summary>Picks the item of the list box (by its text) and clicks the button that moves it.</summary>

@@ -232,6 +232,8 @@ namespace FenteTix.Tests.Part014
             using (var agarcia = new OtherUser("agarcia"))
             using (var pane = new MessagingPane())
             {
+                agarcia.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + agarcia.Cmm.JabberServerName, false), "Standing by");
+                ChatRoomControl im = pane.Chat("agarcia");
                 pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
                 string name = NewName("Task Force");
                 pane.Do(() =>
@@ -247,11 +249,12 @@ namespace FenteTix.Tests.Part014
                     && pane.Control<Label>("lblInviteRoom").Text == name, "invite tab not shown");
                 var service = new ChatRoomAPIService();
                 string token = CMCFManager.GetInstance().CMM.SecurityToken;
-                string jid = service.getPrivateRooms(token).Single(r => r.roomName == name).roomJid;
+                ChatRoom room = service.getPrivateRooms(token).Single(r => r.roomName == name);
+                string jid = room.roomJid;
 
                 pane.WaitFor(() => pane.Control<ListBox>("lstGlobalGroupsList").Items.Count > 0 && pane.Control<Button>("cmdGlobalGroupsAdd").Enabled, "invitation window not loaded");
                 pane.Pick("lstUsersList", "Jones Mary  mjones", "cmdUsersAdd");
-                pane.Click("cmdInviteSelectedUsers");
+                pane.ClickShown("cmdInviteSelectedUsers");
                 Assert.StartsWith("You have been invited to private chat room \"" + name + "\"", mjones.Received(name).Message);
                 Assert.Equal(new[] { "jsmith", "mjones" }, service.getPrivateRoomMembers(jid, false, token).Select(u => u.userId));
 
@@ -259,19 +262,39 @@ namespace FenteTix.Tests.Part014
                 pane.Show("c1DockingTabInvitees", "c1dtpInviteAgencyGroups");
                 pane.Do(() => pane.Control<C1.Win.C1List.C1Combo>("c1cboFilterInvites").SelectedValue = "FCPD");
                 pane.Pick("lstGroupsList", "Hit Notifications Group", "cmdGroupsAdd");
-                pane.Click("cmdInviteSelectedAgencyGroups");
+                pane.ClickShown("cmdInviteSelectedAgencyGroups");
                 mjones.Received(name);
                 Assert.Equal(new[] { "G1" }, service.getPrivateRoomGroups(jid, token).Select(g => g.groupId));
 
                 pane.Show("c1DockingTabInvitees", "c1dtpInviteGlobalGroups");
                 pane.Pick("lstGlobalGroupsList", "Regional Coordinators", "cmdGlobalGroupsAdd");
-                pane.Click("cmdInviteSelectedGlobalGroups");
+                pane.ClickShown("cmdInviteSelectedGlobalGroups");
                 agarcia.Received(name);
                 Assert.Contains(service.getPrivateRooms(agarcia.Cmm.SecurityToken), r => r.roomJid == jid);
                 pane.Show("c1DockingTabInvitees", "c1dtpInviteUsers");
                 pane.Click("cmdGoToDockedChat");
                 pane.WaitFor(() => pane.Center.Enabled, "windows left disabled");
+
+                // Invite in the room's Properties opens the window again: its status shows while the server answers, mjones is invited.
+                ChatRoomControl chat = pane.Chat(Id(room));
+                pane.Click(chat, "myPropertiesButton");
+                RoomPropertiesPane properties = pane.Get(() => MessagingPane.Field<ChatRoomControl, RoomPropertiesPane>(chat, "myPropertiesPane"));
+                WorkItemQueue queue = CMCFManager.GetInstance().WorkItemQueue;
+                uint workers = queue.MaxConcurrentWorkItemCount;
+                pane.Do(() => queue.MaxConcurrentWorkItemCount = 0);
+                properties.BeginInvoke(new Action(() => MessagingPane.Field<RoomPropertiesPane, Button>(properties, "myInviteButton").PerformClick()));
+                pane.WaitFor(() => (pane.Form = Application.OpenForms.OfType<frmMessaging>().FirstOrDefault(f => f.Text == "Manage Room Users" && f.Visible)) != null, "no invitation window");
+                string status = pane.Get(() => pane.Control<Label>("lblInviteUsersMsg").Text);
+                queue.MaxConcurrentWorkItemCount = workers;
+                Assert.Equal("Getting current room members...", status);
+                pane.WaitFor(() => pane.Control<ListBox>("lstAddUsersList").Items.Cast<object>().Any(i => i.ToString() == "Jones Mary  mjones"), "mjones not listed as invited");
+                pane.Click("cmdGoToDockedChat");
                 pane.Form = docked;
+                pane.Do(() => properties.Close());
+
+                // The docked chat is still in the pane, and the room's chat docks there.
+                pane.Click(chat, "mybtnDock");
+                pane.WaitFor(() => im.IsDocked && im.ParentForm == docked && chat.IsDocked && chat.ParentForm == docked, "docked chats not in the pane");
             }
         }
 
