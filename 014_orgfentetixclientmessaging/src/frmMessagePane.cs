@@ -83,6 +83,8 @@ namespace org.fentetix.client.messaging
 		public void ReplaceChatRoomControl(ChatRoomControl chatRmControl)
 		{
 			this.ctrChat = chatRmControl;
+			// The room comes laid out (and sized) from its last window: this one is not scaled to its font again.
+			this.AutoScale = false;
 		}
 
 		public void DisownChatRoom()

@@ -197,7 +197,7 @@ namespace FenteTix.Tests.Part014
         }
 
         [Fact]
-        public void AnIncomingMessageOpensADockedChatThatUndocksAndDocksAgain()
+        public void AnIncomingMessageOpensADockedChatThatUndocksAndDocksAgainAtItsSize()
         {
             using (var agarcia = new OtherUser("agarcia"))
             using (var pane = new MessagingPane())
@@ -205,10 +205,19 @@ namespace FenteTix.Tests.Part014
                 agarcia.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + agarcia.Cmm.JabberServerName, false), "Engine 1 available");
                 ChatRoomControl chat = pane.Chat("agarcia");
                 pane.WaitFor(() => pane.Text(chat).Contains("Engine 1 available") && chat.IsDocked && chat.ParentForm == pane.Form, "message not in a docked chat");
-                pane.Click(chat, "mybtnDock");
-                pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && pane.Shown(chat, "mybtnDock"), "chat not undocked");
-                pane.Click(chat, "mybtnDock");
-                pane.WaitFor(() => chat.IsDocked && chat.ParentForm == pane.Form, "chat not docked again");
+                // Undocked and docked three times, the chat's window and its Dock button keep their sizes.
+                Func<Size> button = () => MessagingPane.Field<ChatRoomControl, Button>(chat, "mybtnDock").Size;
+                Size[] first = null;
+                for (int i = 0; i < 3; i++)
+                {
+                    pane.Click(chat, "mybtnDock");
+                    pane.WaitFor(() => !chat.IsDocked && chat.ParentForm is frmMessagePane && pane.Shown(chat, "mybtnDock"), "chat not undocked");
+                    Size[] sizes = pane.Get(() => new[] { chat.ParentForm.Size, button(), Size.Empty });
+                    pane.Click(chat, "mybtnDock");
+                    pane.WaitFor(() => chat.IsDocked && chat.ParentForm == pane.Form, "chat not docked again");
+                    sizes[2] = pane.Get(button);
+                    Assert.Equal(first = first ?? sizes, sizes);
+                }
             }
         }
 
