@@ -792,7 +792,9 @@ namespace org.fentetix.client.file
 
                 //if the shellexec fails, the file will be missing and opening the file will fail,
                 //call the saving dialog to the disk
-                FileManager.SaveFile(file);
+                file.SaveFileName = null;
+                if (FileManager.SaveFile(file) != null && file.SaveFileName != null)
+                    CopyFile(file);
             }
         }
 

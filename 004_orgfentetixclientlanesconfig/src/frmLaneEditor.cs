@@ -267,6 +267,8 @@ namespace org.fentetix.client.lanesconfig
             {
                 myLanesLayoutAndStatusInfo = new LaneConfigData();
             }
+            // the program's colours over the designer's (its buttons are black)
+            InitForm(this);
         }
 
         /// <summary>

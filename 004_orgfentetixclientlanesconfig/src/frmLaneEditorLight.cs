@@ -28,6 +28,8 @@ namespace org.fentetix.client.lanesconfig
         public frmLaneEditorLight(LaneConfigData LanesLayoutAndStatusInfo)
         {
             InitializeComponent();
+            // the program's colours over the designer's (its buttons are black)
+            InitForm(this);
 
             myLanesLayoutAndStatusInfo = LanesLayoutAndStatusInfo;
             myOriginalLanesConfig = LanesConfigUtilities.GetLanesInfoXMLByLanesConfigData(LanesLayoutAndStatusInfo);

@@ -28,7 +28,7 @@ namespace org.fentetix.client.gui
 
         #region Constructors
         /// <param name="caption">The camera's name.</param>
-        /// <param name="imageUrl">The snapshot's address (http or a file path).</param>
+        /// <param name="imageUrl">The snapshot's address (http or a file path, a relative one in the program's folder).</param>
         /// <param name="timeout">Milliseconds to wait for the snapshot.</param>
         public MapBalloonImage(string caption, string imageUrl, int timeout)
         {
@@ -91,7 +91,7 @@ namespace org.fentetix.client.gui
                 }
                 else
                 {
-                    image = new Bitmap(new MemoryStream(File.ReadAllBytes(uri.IsAbsoluteUri ? uri.LocalPath : myImageUrl)));
+                    image = new Bitmap(new MemoryStream(File.ReadAllBytes(uri.IsAbsoluteUri ? uri.LocalPath : Path.Combine(Application.StartupPath, myImageUrl))));
                 }
             }
             catch (Exception ex)

@@ -181,6 +181,7 @@ namespace org.fentetix.client.incidents
                 {
                     c1cboLocation.SelectedValue = myIncidentProfile.incident.incidentLocationId;
                     myIncidentPaneToolTip.SetToolTip(c1cboLocation, c1cboLocation.Text);
+                    SetLocationUI(myIncidentProfile.incident.incidentLocationId);
                 }
 
                 if (myIncidentProfile.expiration != null)

@@ -415,7 +415,7 @@ namespace org.fentetix.client.incidents
             disciplineImages.ImageSize = new Size(16, 16);
             presenceImages.ImageSize = new Size(16, 16);
 
-            lblErrorMsg = NewLabel("lblErrorMsg", "Error", new Point(0, 0), new Size(560, 22));
+            lblErrorMsg = NewLabel("lblErrorMsg", "Error", new Point(0, 0), new Size(560, 24));
             lblErrorMsg.Dock = DockStyle.Bottom;
             lblErrorMsg.BackColor = Color.FromArgb(255, 255, 128);
             lblErrorMsg.ForeColor = Color.Red;
@@ -563,28 +563,28 @@ namespace org.fentetix.client.incidents
 
             #region Info tab
             c1DtpInfo = NewPage("c1DtpInfo", "Info");
-            txtName = NewTextBox("txtName", new Point(120, 8), 420);
+            txtName = NewTextBox("txtName", new Point(160, 8), 420);
             txtName.Enter += new EventHandler(control_Enter);
-            txtDescr = NewTextBox("txtDescr", new Point(120, 40), 420);
+            txtDescr = NewTextBox("txtDescr", new Point(160, 40), 420);
             txtDescr.Multiline = true;
             txtDescr.ScrollBars = ScrollBars.Vertical;
             txtDescr.Height = 200;
             aytTxtMoreInfo = new AYTTextBox();
             aytTxtMoreInfo.Name = "aytTxtMoreInfo";
             aytTxtMoreInfo.Multiline = true;
-            aytTxtMoreInfo.Location = new Point(120, 244);
+            aytTxtMoreInfo.Location = new Point(160, 244);
             aytTxtMoreInfo.Size = new Size(420, 80);
             aytTxtMoreInfo.Visible = false;
             aytTxtMoreInfo.Enter += new EventHandler(aytTxtMoreInfo_Enter);
             aytTxtMoreInfo.Leave += new EventHandler(aytTxtMoreInfo_Leave);
-            lblCreatedUser = NewLabel("lblCreatedUser", "", new Point(120, 330), new Size(300, 22));
+            lblCreatedUser = NewLabel("lblCreatedUser", "", new Point(160, 330), new Size(300, 24));
             lblCreatedUser.Click += new EventHandler(SetToolTipOnClick);
-            lblTime = NewLabel("lblTime", "", new Point(120, 356), new Size(300, 22));
+            lblTime = NewLabel("lblTime", "", new Point(160, 356), new Size(300, 24));
             lblTime.Click += new EventHandler(SetToolTipOnClick);
-            c1DtpInfo.Controls.AddRange(new Control[] { NewLabel("lblNameCaption", "Name:", new Point(8, 8), new Size(110, 22)), txtName,
-                NewLabel("lblDescrCaption", "Description:", new Point(8, 40), new Size(110, 22)), txtDescr, aytTxtMoreInfo,
-                NewLabel("lblCreatedUserCaption", "Created by:", new Point(8, 330), new Size(110, 22)), lblCreatedUser,
-                NewLabel("lblTimeCaption", "Created:", new Point(8, 356), new Size(110, 22)), lblTime });
+            c1DtpInfo.Controls.AddRange(new Control[] { NewLabel("lblNameCaption", "Name:", new Point(8, 8), new Size(150, 24)), txtName,
+                NewLabel("lblDescrCaption", "Description:", new Point(8, 40), new Size(150, 24)), txtDescr, aytTxtMoreInfo,
+                NewLabel("lblCreatedUserCaption", "Created by:", new Point(8, 330), new Size(150, 24)), lblCreatedUser,
+                NewLabel("lblTimeCaption", "Created:", new Point(8, 356), new Size(150, 24)), lblTime });
             lblMsgInfo = new Label();
             lblMsgInfo.Name = "lblMsgInfo";
             cmdModifyInfo = NewButton("cmdModifyInfo", "Modify", null, Point.Empty, Size.Empty, new EventHandler(cmdModifyInfo_Click));
@@ -596,22 +596,23 @@ namespace org.fentetix.client.incidents
 
             #region Details tab
             c1DtpDetails = NewPage("c1DtpDetails", "Details");
-            txtSource = NewTextBox("txtSource", new Point(120, 8), 200);
+            txtSource = NewTextBox("txtSource", new Point(160, 8), 200);
             txtSource.Click += new EventHandler(SetToolTipOnClick);
-            txtSubsource = NewTextBox("txtSubsource", new Point(120, 38), 200);
+            txtSubsource = NewTextBox("txtSubsource", new Point(160, 38), 200);
             txtSubsource.Click += new EventHandler(SetToolTipOnClick);
-            txtSourceId = NewTextBox("txtSourceId", new Point(120, 68), 200);
+            txtSourceId = NewTextBox("txtSourceId", new Point(160, 68), 200);
             txtSourceId.Click += new EventHandler(SetToolTipOnClick);
-            c1keepAlive = NewCombo("c1keepAlive", new Point(120, 98), 200);
+            c1keepAlive = NewCombo("c1keepAlive", new Point(160, 98), 200);
+            c1keepAlive.Items.AddRange(new object[] { "12", "24", "48", "72" });    // hours, as the incident's expiration
             c1grdIncidentType = new C1FlexGrid();
             c1grdIncidentType.Name = "c1grdIncidentType";
             c1grdIncidentType.Location = new Point(8, 130);
             c1grdIncidentType.Size = new Size(532, 264);
             c1grdIncidentType.Click += new EventHandler(c1grdIncidentType_Click);
-            c1DtpDetails.Controls.AddRange(new Control[] { NewLabel("lblSourceCaption", "Source:", new Point(8, 8), new Size(110, 22)), txtSource,
-                NewLabel("lblSubsourceCaption", "Subsource:", new Point(8, 38), new Size(110, 22)), txtSubsource,
-                NewLabel("lblSourceIdCaption", "Source Id:", new Point(8, 68), new Size(110, 22)), txtSourceId,
-                NewLabel("lblKeepAliveCaption", "Keep alive:", new Point(8, 98), new Size(110, 22)), c1keepAlive, c1grdIncidentType });
+            c1DtpDetails.Controls.AddRange(new Control[] { NewLabel("lblSourceCaption", "Source:", new Point(8, 8), new Size(150, 24)), txtSource,
+                NewLabel("lblSubsourceCaption", "Subsource:", new Point(8, 38), new Size(150, 24)), txtSubsource,
+                NewLabel("lblSourceIdCaption", "Source Id:", new Point(8, 68), new Size(150, 24)), txtSourceId,
+                NewLabel("lblKeepAliveCaption", "Keep alive:", new Point(8, 98), new Size(150, 24)), c1keepAlive, c1grdIncidentType });
             lblMsgDetails = new Label();
             lblMsgDetails.Name = "lblMsgDetails";
             cmdModifyDetails = NewButton("cmdModifyDetails", "Modify", null, Point.Empty, Size.Empty, new EventHandler(cmdModifyDetails_Click));
@@ -623,28 +624,28 @@ namespace org.fentetix.client.incidents
 
             #region Location tab
             c1DtpLocation = NewPage("c1DtpLocation", "Location");
-            c1cboLocation = NewCombo("c1cboLocation", new Point(120, 8), 300);
-            txtStreetNumber = NewTextBox("txtStreetNumber", new Point(120, 40), 60);
-            c1cboStreetPrefix = NewCombo("c1cboStreetPrefix", new Point(184, 40), 60);
-            txtStreetName = NewTextBox("txtStreetName", new Point(248, 40), 160);
-            c1cboStreetType = NewCombo("c1cboStreetType", new Point(412, 40), 60);
-            c1cboStreetSuffix = NewCombo("c1cboStreetSuffix", new Point(476, 40), 60);
-            c1cboCrossStreetPrefix = NewCombo("c1cboCrossStreetPrefix", new Point(184, 72), 60);
-            txtCrossStreetName = NewTextBox("txtCrossStreetName", new Point(248, 72), 160);
-            c1cboCrossStreetType = NewCombo("c1cboCrossStreetType", new Point(412, 72), 60);
-            c1cboCrossStreetSuffix = NewCombo("c1cboCrossStreetSuffix", new Point(476, 72), 60);
-            txtCity = NewTextBox("txtCity", new Point(120, 104), 200);
-            c1cboState = NewCombo("c1cboState", new Point(324, 104), 80);
-            txtZip = NewTextBox("txtZip", new Point(408, 104), 80);
-            txtLatitude = NewTextBox("txtLatitude", new Point(120, 136), 140);
-            txtLongitude = NewTextBox("txtLongitude", new Point(324, 136), 140);
+            c1cboLocation = NewCombo("c1cboLocation", new Point(160, 8), 300);
+            txtStreetNumber = NewTextBox("txtStreetNumber", new Point(160, 40), 60);
+            c1cboStreetPrefix = NewCombo("c1cboStreetPrefix", new Point(224, 40), 60);
+            txtStreetName = NewTextBox("txtStreetName", new Point(288, 40), 160);
+            c1cboStreetType = NewCombo("c1cboStreetType", new Point(452, 40), 60);
+            c1cboStreetSuffix = NewCombo("c1cboStreetSuffix", new Point(516, 40), 60);
+            c1cboCrossStreetPrefix = NewCombo("c1cboCrossStreetPrefix", new Point(224, 72), 60);
+            txtCrossStreetName = NewTextBox("txtCrossStreetName", new Point(288, 72), 160);
+            c1cboCrossStreetType = NewCombo("c1cboCrossStreetType", new Point(452, 72), 60);
+            c1cboCrossStreetSuffix = NewCombo("c1cboCrossStreetSuffix", new Point(516, 72), 60);
+            txtCity = NewTextBox("txtCity", new Point(160, 104), 200);
+            c1cboState = NewCombo("c1cboState", new Point(364, 104), 80);
+            txtZip = NewTextBox("txtZip", new Point(448, 104), 80);
+            txtLatitude = NewTextBox("txtLatitude", new Point(160, 136), 140);
+            txtLongitude = NewTextBox("txtLongitude", new Point(364, 136), 140);
             foreach (Control control in new Control[] { txtStreetNumber, txtStreetName, txtCrossStreetName, txtCity, txtZip, txtLatitude, txtLongitude })
                 control.Enter += new EventHandler(control_Enter);
-            c1DtpLocation.Controls.AddRange(new Control[] { NewLabel("lblLocationCaption", "County:", new Point(8, 8), new Size(110, 22)), c1cboLocation,
-                NewLabel("lblStreetCaption", "Street:", new Point(8, 40), new Size(110, 22)), txtStreetNumber, c1cboStreetPrefix, txtStreetName, c1cboStreetType, c1cboStreetSuffix,
-                NewLabel("lblCrossStreetCaption", "Cross street:", new Point(8, 72), new Size(110, 22)), c1cboCrossStreetPrefix, txtCrossStreetName, c1cboCrossStreetType, c1cboCrossStreetSuffix,
-                NewLabel("lblCityCaption", "City, state, zip:", new Point(8, 104), new Size(110, 22)), txtCity, c1cboState, txtZip,
-                NewLabel("lblLatLonCaption", "Lat., long.:", new Point(8, 136), new Size(110, 22)), txtLatitude, txtLongitude });
+            c1DtpLocation.Controls.AddRange(new Control[] { NewLabel("lblLocationCaption", "County:", new Point(8, 8), new Size(150, 24)), c1cboLocation,
+                NewLabel("lblStreetCaption", "Street:", new Point(8, 40), new Size(150, 24)), txtStreetNumber, c1cboStreetPrefix, txtStreetName, c1cboStreetType, c1cboStreetSuffix,
+                NewLabel("lblCrossStreetCaption", "Cross street:", new Point(8, 72), new Size(150, 24)), c1cboCrossStreetPrefix, txtCrossStreetName, c1cboCrossStreetType, c1cboCrossStreetSuffix,
+                NewLabel("lblCityCaption", "City, state, zip:", new Point(8, 104), new Size(150, 24)), txtCity, c1cboState, txtZip,
+                NewLabel("lblLatLonCaption", "Lat., long.:", new Point(8, 136), new Size(150, 24)), txtLatitude, txtLongitude });
             lblMsgLocation = new Label();
             lblMsgLocation.Name = "lblMsgLocation";
             cmdModifyLocation = NewButton("cmdModifyLocation", "Modify", null, Point.Empty, Size.Empty, new EventHandler(cmdModifyLocation_Click));
@@ -669,6 +670,17 @@ namespace org.fentetix.client.incidents
             cmdJoinUsers = NewButton("cmdJoinUsers", "Join", null, Point.Empty, Size.Empty, new EventHandler(JoinButton_Click));
             cmdDeleteUsers = NewButton("cmdDeleteUsers", "Delete", null, Point.Empty, Size.Empty, new EventHandler(DeleteButton_Click));
             AddTabButtons(c1DtpParticipants, lblMsgUsers, null, null, cmdJoinUsers, cmdDeleteUsers);
+            // The Join buttons of the other tabs say and do what the Info tab's does (HandleControlsOnJoinStatus sets that one).
+            EventHandler joinShown = delegate
+            {
+                foreach (GraphicalButton join in new GraphicalButton[] { cmdJoinDetails, cmdJoinLocation, cmdJoinUsers })
+                {
+                    join.Text = cmdJoinInfo.Text;
+                    join.Enabled = cmdJoinInfo.Enabled;
+                }
+            };
+            cmdJoinInfo.TextChanged += joinShown;
+            cmdJoinInfo.EnabledChanged += joinShown;
             #endregion
 
             #region Resources tab
@@ -690,7 +702,7 @@ namespace org.fentetix.client.incidents
             cmdRemoveFile = NewButton("cmdRemoveFile", "Remove", Properties.Resources.filesclose_32_hot, new Point(320, 152), wide, new EventHandler(cmdRemoveFile_Click));
             foreach (GraphicalButton button in new GraphicalButton[] { cmdAddFile, cmdOpenFile, cmdSaveFile, cmdRemoveFile })
                 button.TextImageRelation = TextImageRelation.ImageBeforeText;
-            lblMsgResources = NewLabel("lblMsgResources", "", new Point(8, 186), new Size(532, 22));
+            lblMsgResources = NewLabel("lblMsgResources", "", new Point(8, 186), new Size(532, 24));
             lblMsgResources.ForeColor = Color.DarkBlue;
 
             myRoomList = new RoomListingControl();
@@ -723,8 +735,8 @@ namespace org.fentetix.client.incidents
             cmdDeleteRoom = NewButton("cmdDeleteRoom", "Delete Room", Properties.Resources.doorclose_32, new Point(162, 368), new Size(150, 28), new EventHandler(cmdDeleteRoom_Click));
             foreach (GraphicalButton button in new GraphicalButton[] { cmdCreateRoom, cmdOpenRoom, cmdDeleteRoom })
                 button.TextImageRelation = TextImageRelation.ImageBeforeText;
-            lblRoomsMsg = NewLabel("lblRoomsMsg", "", new Point(316, 372), new Size(224, 22));
-            lblMsgRoom = NewLabel("lblMsgRoom", "", new Point(8, 400), new Size(532, 22));
+            lblRoomsMsg = NewLabel("lblRoomsMsg", "", new Point(316, 372), new Size(224, 24));
+            lblMsgRoom = NewLabel("lblMsgRoom", "", new Point(8, 400), new Size(532, 24));
             lblMsgRoom.ForeColor = Color.Red;
             c1DtpResources.Controls.AddRange(new Control[] { c1grdFiles, cmdAddFile, cmdOpenFile, cmdSaveFile, cmdRemoveFile, lblMsgResources,
                 myRoomList, c1LstSubrooms, txtNewRoomName, myrdoPublic, myrdoPrivate, cmdCreateRoom, cmdOpenRoom, cmdDeleteRoom, lblRoomsMsg, lblMsgRoom });

@@ -730,6 +730,7 @@ namespace org.fentetix.client.incidents
 
 
             strPath = System.IO.Path.Combine(strDir, fileName);
+            Utils.PopulateC1CboWithXml(c1cboState, Path.Combine(System.Windows.Forms.Application.StartupPath, "data\\States.xml"), "", "state", "key", "key");
         }
 
 

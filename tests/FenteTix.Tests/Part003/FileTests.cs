@@ -3,6 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using org.fentetix.client.common;
@@ -231,6 +232,26 @@ namespace FenteTix.Tests.Part003
             {
                 UiThread.Run(() => { progress?.Close(); if (!dialog.IsDisposed) dialog.Close(); });
             }
+        }
+
+        [Fact]
+        public void OpenWithoutAnOpenerSavesTheFileWherePickedInTheSaveDialog()
+        {
+            var file = new FenteTixFile { FileId = Guid.NewGuid().ToString(), FileName = "notes.txt" };
+            File.WriteAllText(Path.Combine(Utils.GetTempDir(), file.FileId + ".txt"), "scene notes");
+            string picked = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            UiThread.Run(() => SynchronizationContext.Current.Post(state => FileManager.OpenFile(ref file), null));
+            Form dialog = null;
+            Assert.True(UiThread.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null), "no save dialog");
+            UiThread.Run(() =>
+            {
+                object saveDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                Func<string, Control> field = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(saveDialog);
+                field("fileNameComboBox").Text = picked;
+                ((Button)field("openSaveButton")).PerformClick();
+            });
+            Assert.True(UiThread.WaitFor(() => File.Exists(picked)), "nothing saved where picked");
+            Assert.Equal("scene notes", File.ReadAllText(picked));
         }
 
         [Fact]

@@ -192,11 +192,28 @@ namespace FenteTix.Tests.Part013
             Join(pane);
             Assert.True(Joined(id));
             Assert.True(On<Button>(pane, "cmdModifyInfo").Enabled);
+            Assert.Equal(new[] { "Leave" }, JoinButtonTexts(pane));
 
-            Click(pane, "cmbJoinOrLeaveAdminMode");
+            ShowTab(pane, "c1DtpLocation");
+            Click(pane, "cmdJoinLocation");
             Assert.True(UiThread.WaitFor(() => pane.IncidentJoinStatus == JoinStatus.NotJoined && Get<Label>(pane, "lblJoinOrLeaveAdminMode").Text == "Join"));
             Assert.False(Joined(id));
             Assert.False(On<Button>(pane, "cmdModifyInfo").Enabled);
+            Assert.Equal(new[] { "Join" }, JoinButtonTexts(pane));
+        }
+
+        /// <summary>The texts the Join buttons of the Info, Details, Location and Users tabs show ("-" for a disabled one), once each.</summary>
+        static string[] JoinButtonTexts(IncidentPane pane) =>
+            UiThread.Run(() => new[] { "cmdJoinInfo", "cmdJoinDetails", "cmdJoinLocation", "cmdJoinUsers" }.Select(b => Get<Button>(pane, b))
+                .Select(b => b.Enabled ? b.Text : "-").Distinct().ToArray());
+
+        [Fact]
+        public void TheLocationTabShowsTheAddressesStreetTypesAndState()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            ShowTab(pane, "c1DtpLocation");
+            Assert.Equal(new[] { "Hwy", "Rd", "VA" }, UiThread.Run(() =>
+                new[] { "c1cboStreetType", "c1cboCrossStreetType", "c1cboState" }.Select(c => Get<C1.Win.C1List.C1Combo>(pane, c).Text).ToArray()));
         }
 
         [Fact]
@@ -401,10 +418,7 @@ namespace FenteTix.Tests.Part013
             string id = NewIncident("Map test");
             IncidentPane pane = OpenPane(id);
             Join(pane);
-            UiThread.Run(() => pane.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Get<PictureBox>(pane, "pictureBoxMiniMap"), new object[] { EventArgs.Empty }))));
-            Assert.True(UiThread.WaitFor(() => Application.OpenForms.OfType<NewGMapWindow>().Any()), "map not shown");
-            NewGMapWindow map = UiThread.Run(() => Application.OpenForms.OfType<NewGMapWindow>().Single());
+            NewGMapWindow map = OpenMap(pane);
             Click(map, "buttonMarker");
             UiThread.Run(() =>
             {
@@ -420,6 +434,38 @@ namespace FenteTix.Tests.Part013
             Assert.Contains("saved.", Answer());
             Assert.Equal(latitude, Server(id).latitude);
             Assert.False(string.IsNullOrEmpty(Server(id).longitude));
+        }
+
+        /// <summary>The map window, opened with a click on the pane's mini-map.</summary>
+        static NewGMapWindow OpenMap(IncidentPane pane)
+        {
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Get<PictureBox>(pane, "pictureBoxMiniMap"), new object[] { EventArgs.Empty }))));
+            Assert.True(UiThread.WaitFor(() => Application.OpenForms.OfType<NewGMapWindow>().Any()), "map not shown");
+            return UiThread.Run(() => Application.OpenForms.OfType<NewGMapWindow>().Single());
+        }
+
+        [Fact]
+        public void TheMapShowsTheCamerasAndAClickOnOneShowsItsSnapshot()
+        {
+            NewGMapWindow map = OpenMap(OpenPane("INC1001"));
+            try
+            {
+                var cameras = On<GMap.NET.WindowsForms.GMapOverlay>(map, "mdCameraLayer");
+                Assert.True(UiThread.Run(() => cameras.IsVisibile && cameras.Markers.Count > 0), "no cameras shown");
+                UiThread.Run(() =>
+                {
+                    Control gmap = Get<Control>(map, "gmap");
+                    var at = (System.Drawing.Point)gmap.GetType().GetMethod("FromLatLngToLocal", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(gmap, new object[] { cameras.Markers[0].Position });
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(gmap, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+                });
+                Assert.True(UiThread.WaitFor(() => Application.OpenForms.OfType<MapBalloonImage>().Any(b => Get<PictureBox>(b, "myPictureBox").Image != null)), "no snapshot shown");
+            }
+            finally
+            {
+                UiThread.Run(() => { foreach (Form form in Application.OpenForms.OfType<MapBalloonImage>().ToList<Form>()) form.Close(); map.Close(); });
+            }
         }
 
         [Fact]
