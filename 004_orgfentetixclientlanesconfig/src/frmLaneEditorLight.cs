@@ -28,6 +28,8 @@ namespace org.fentetix.client.lanesconfig
         public frmLaneEditorLight(LaneConfigData LanesLayoutAndStatusInfo)
         {
             InitializeComponent();
+            // the program's colours over the designer's (its buttons are black)
+            InitForm(this);
 
             myLanesLayoutAndStatusInfo = LanesLayoutAndStatusInfo;
             myOriginalLanesConfig = LanesConfigUtilities.GetLanesInfoXMLByLanesConfigData(LanesLayoutAndStatusInfo);
@@ -37,6 +39,8 @@ namespace org.fentetix.client.lanesconfig
         #region GUI Events
         private void frmLaneEditorLight_Load(object sender, EventArgs e)
         {
+            // Mono leaves the caption of a window without control box out of its size: the buttons are kept whole
+            ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, panelButtons.Bottom + panelButtons.Margin.Bottom));
             ArrayList myLanes = LanesConfigUtilities.GetLanesObjectsByLanesSnapshot(myLanesLayoutAndStatusInfo.LanesLayout);
             LanesConfigUtilities.ShowLanes(flowLayoutPanelLanes, myLanes);
 
