@@ -269,7 +269,7 @@ namespace org.fentetix.client.lanesconfig
             }
             // the program's colours over the designer's (its buttons are black)
             InitForm(this);
-            // Mono leaves the caption of a window without control box out of its size: the buttons are kept whole
+            // Under Mono, scaled to the substitute font, the client area can end above the bottom buttons: they are kept whole
             ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, panelBottom.Bottom));
         }
 

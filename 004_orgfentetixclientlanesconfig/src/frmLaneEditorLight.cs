@@ -39,7 +39,7 @@ namespace org.fentetix.client.lanesconfig
         #region GUI Events
         private void frmLaneEditorLight_Load(object sender, EventArgs e)
         {
-            // Mono leaves the caption of a window without control box out of its size: the buttons are kept whole
+            // Under Mono, scaled to the substitute font, the client area can end above the bottom buttons: they are kept whole
             ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, panelButtons.Bottom + panelButtons.Margin.Bottom));
             ArrayList myLanes = LanesConfigUtilities.GetLanesObjectsByLanesSnapshot(myLanesLayoutAndStatusInfo.LanesLayout);
             LanesConfigUtilities.ShowLanes(flowLayoutPanelLanes, myLanes);
