@@ -179,13 +179,11 @@ namespace org.fentetix.client.gui
             if (!myPaintedColors.TryGetValue(control, out painted))
             {
                 Color back = control.BackColor, fore = control.ForeColor;
-                Color parentBack = control.Parent.BackColor, parentFore = control.Parent.ForeColor;
-                if (!IsDefault(back, parentBack, SystemColors.Control, SystemColors.Window)
-                    || !IsDefault(fore, parentFore, SystemColors.ControlText, SystemColors.WindowText))
+                bool defaultBack = IsDefault(back, control.Parent.BackColor, SystemColors.Control, SystemColors.Window);
+                bool defaultFore = IsDefault(fore, control.Parent.ForeColor, SystemColors.ControlText, SystemColors.WindowText);
+                if (!defaultBack || !defaultFore)
                 {
-                    myPaintedColors.Add(control, new Color[] {
-                        IsDefault(back, parentBack, SystemColors.Control, SystemColors.Window) ? back : Color.Empty,
-                        IsDefault(fore, parentFore, SystemColors.ControlText, SystemColors.WindowText) ? fore : Color.Empty });
+                    myPaintedColors.Add(control, new Color[] { defaultBack ? back : Color.Empty, defaultFore ? fore : Color.Empty });
                 }
             }
             foreach (Control child in control.Controls)
