@@ -95,6 +95,7 @@ namespace org.fentetix.client.incidents
 					cwf.OwnerUserId = c1grdFiles[selRow, "userId"].ToString();
 					if (save)
 					{
+						cwf.ActionStatus = FileActionStatus.Save;
 						cwf = FileManager.SaveFile(cwf);
 					}
 					string filePath = System.IO.Path.Combine(Utils.GetTempDir(), cwf.FileId + System.IO.Path.GetExtension(cwf.FileName));

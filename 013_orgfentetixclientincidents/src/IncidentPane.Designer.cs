@@ -7,6 +7,7 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1List;
 using Keyoti.RapidSpell;
 using org.fentetix.client.common;
+using org.fentetix.client.file;
 using org.fentetix.client.gui;
 using org.fentetix.client.lanesconfig;
 using org.fentetix.client.messaging;
@@ -219,6 +220,7 @@ namespace org.fentetix.client.incidents
             SubscribeEvents();
             IncidentManager.GetInstance().IncidentRoomsRefreshed += new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
             IncidentManager.GetInstance().SingleIncidentRefreshed += new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
+            FileManager.GetInstance().DownloadFileCompleted += new FileManager.DownloadFileCompletedEventHandler(FileManager_DownloadFileCompleted);
         }
 
         protected override void Dispose(bool disposing)
@@ -228,6 +230,7 @@ namespace org.fentetix.client.incidents
                 UnsubscribeEvents();
                 IncidentManager.GetInstance().IncidentRoomsRefreshed -= new IncidentManager.IncidentRoomsRefreshedEventHandler(IncidentPane_RoomListRefreshed);
                 IncidentManager.GetInstance().SingleIncidentRefreshed -= new IncidentManager.SingleIncidentRefreshedEventHandler(IncidentPane_FilesRefreshed);
+                FileManager.GetInstance().DownloadFileCompleted -= new FileManager.DownloadFileCompletedEventHandler(FileManager_DownloadFileCompleted);
                 myRoomList.SelectionChanged -= new EventHandler(myRoomList_SelectionChanged);
                 WorkPaneManager.GetInstance().WindowModeChanged -= new WorkPaneManager.WindowModeEventHandler(IncidentPane_WindowModeChanged);
                 if (myMiniMapNotificationAnimator != null)
@@ -291,6 +294,18 @@ namespace org.fentetix.client.incidents
                 row.UserData = file.id;
                 c1grdFiles.GetCellRange(row.Index, 0).UserData = FileActionStatus.Normal;
             }
+        }
+
+        // A file that Open or Save had to fetch first (DownloadFile) is opened, or copied where picked, once it is here.
+        private void FileManager_DownloadFileCompleted(object sender, FileProfileEventArgs e)
+        {
+            FenteTixFile file = e.File;
+            if (myIncidentProfile == null || file.OwnerResourceId != myIncidentProfile.incident.incidentId)
+                return;
+            if (file.ActionStatus == FileActionStatus.Save)
+                FileManager.CopyFile(file);
+            else
+                FileManager.OpenFile(ref file);
         }
 
         // Enter or modify the incident's description; a changed one is saved with the incident.

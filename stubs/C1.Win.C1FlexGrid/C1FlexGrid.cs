@@ -22,6 +22,7 @@ namespace C1.Win.C1FlexGrid
         private SelectionModeEnum mySelectionMode;
         private string myColumnInfo;
         private string myStyleInfo;
+        private Row myCurrentRow;
 
         public event EventHandler SelChange;
         public event EventHandler RowColChange;
@@ -297,7 +298,8 @@ namespace C1.Win.C1FlexGrid
         }
 
         // Shows the model: the first fixed row as headers, the other rows below, the rows under
-        // closed nodes hidden; the current row stays current.
+        // closed nodes hidden; the current row stays current, the row picked last wherever it is
+        // now (sorted) or one just like it (the grid filled again), else the row at its place.
         private void Rebuild()
         {
             myStale = false;
@@ -325,7 +327,14 @@ namespace C1.Win.C1FlexGrid
                     if (view.Visible && row.IsNode && row.Collapsed)
                         closedLevel = row.Level;
                 }
-                if (current >= Rows.Fixed && current < Rows.Count)
+                Row picked = myCurrentRow == null ? null : Rows.Skip(Rows.Fixed).OrderBy(r => r != myCurrentRow)
+                    .FirstOrDefault(r => r.Values.Count == myCurrentRow.Values.Count && !r.Values.Except(myCurrentRow.Values).Any());
+                if (picked != null)
+                {
+                    Row = picked.Index;
+                    myCurrentRow = picked;
+                }
+                else if (current >= Rows.Fixed && current < Rows.Count)
                     Row = current;
             }
             finally
@@ -450,7 +459,10 @@ namespace C1.Win.C1FlexGrid
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            if (!myRebuilding && RowColChange != null)
+            if (myRebuilding)
+                return;
+            myCurrentRow = Row >= Rows.Fixed && Row < Rows.Count ? Rows[Row] : null;
+            if (RowColChange != null)
                 RowColChange(this, EventArgs.Empty);
         }
 

@@ -234,6 +234,25 @@ namespace FenteTix.Tests.Part003
             }
         }
 
+        /// <summary>
+        /// Answers the save dialog once it shows: the path typed in and Save clicked, or Cancel for none.
+        /// Returns the file name the dialog offered.
+        /// </summary>
+        internal static string SaveIn(string picked)
+        {
+            Form dialog = null;
+            Assert.True(UiThread.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null), "no save dialog");
+            return UiThread.Run(() =>
+            {
+                object saveDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                Func<string, Control> field = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(saveDialog);
+                string offered = field("fileNameComboBox").Text;
+                field("fileNameComboBox").Text = picked ?? "";
+                ((Button)field(picked != null ? "openSaveButton" : "cancelButton")).PerformClick();
+                return offered;
+            });
+        }
+
         [Fact]
         public void OpenWithoutAnOpenerSavesTheFileWherePickedInTheSaveDialog()
         {
@@ -241,15 +260,7 @@ namespace FenteTix.Tests.Part003
             File.WriteAllText(Path.Combine(Utils.GetTempDir(), file.FileId + ".txt"), "scene notes");
             string picked = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
             UiThread.Run(() => SynchronizationContext.Current.Post(state => FileManager.OpenFile(ref file), null));
-            Form dialog = null;
-            Assert.True(UiThread.WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null), "no save dialog");
-            UiThread.Run(() =>
-            {
-                object saveDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                Func<string, Control> field = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(saveDialog);
-                field("fileNameComboBox").Text = picked;
-                ((Button)field("openSaveButton")).PerformClick();
-            });
+            SaveIn(picked);
             Assert.True(UiThread.WaitFor(() => File.Exists(picked)), "nothing saved where picked");
             Assert.Equal("scene notes", File.ReadAllText(picked));
         }

@@ -376,15 +376,31 @@ namespace FenteTix.Tests.Part013
             Assert.DoesNotContain(new IncidentAPIService().getIncidentRooms(id, Token), r => r.incidentRoomName == "Staging");
         }
 
-        [Fact]
-        public void AFileIsAddedOpenedAndRemovedFromTheResourcesTab()
+        /// <summary>A new local file with this extension: a small image for .png, else a text.</summary>
+        static string NewFile(string extension)
         {
-            string id = NewIncident("Files test");
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + extension);
+            if (extension == ".png")
+                using (var image = new System.Drawing.Bitmap(40, 30))
+                    image.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            else
+                System.IO.File.WriteAllText(path, "scene notes");
+            return path;
+        }
+
+        /// <summary>A new incident's pane, joined, on its Resources tab.</summary>
+        IncidentPane OpenResources(string name, out string id)
+        {
+            id = NewIncident(name);
             IncidentPane pane = OpenPane(id);
             Join(pane);
             ShowTab(pane, "c1DtpResources");
-            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".txt");
-            System.IO.File.WriteAllText(path, "scene notes");
+            return pane;
+        }
+
+        /// <summary>Uploads the file with the Resources tab's Add, as a user does; the files grid once it lists the file.</summary>
+        static C1FlexGrid AddFile(IncidentPane pane, string path)
+        {
             Click(pane, "cmdAddFile");
             Form dialog = UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane);
             UiThread.Run(() =>
@@ -393,8 +409,30 @@ namespace FenteTix.Tests.Part013
                 ((Button)dialog.Controls.Find("cmdUpload", true).Single()).PerformClick();
             });
             C1FlexGrid files = Get<C1FlexGrid>(pane, "c1grdFiles");
-            Assert.True(UiThread.WaitFor(() => GridHas(files, 0, System.IO.Path.GetFileName(path)) && Get<Button>(pane, "cmbIncidentFiles").Text == "1"), "file not listed");
+            Assert.True(UiThread.WaitFor(() => GridHas(files, 0, System.IO.Path.GetFileName(path))), "file not listed");
             UiThread.Run(() => WorkPaneManager.GetInstance().ActiveWorkPane.Close());
+            return files;
+        }
+
+        /// <summary>The files grid's row of the file, picked as a click does it.</summary>
+        static int Pick(C1FlexGrid files, string path) => UiThread.Run(() =>
+        {
+            int row = Enumerable.Range(1, files.Rows.Count - 1).Single(r => (string)files[r, 0] == System.IO.Path.GetFileName(path));
+            System.Drawing.Rectangle cell = files.GetCellDisplayRectangle(0, row - 1, false);
+            System.Drawing.Point at = new System.Drawing.Point(cell.Left + 6, cell.Top + cell.Height / 2);
+            Part005.UserAdminTests.Send(files, 0x201, 1, at);
+            Part005.UserAdminTests.Send(files, 0x202, 0, at);
+            return row;
+        });
+
+        [Fact]
+        public void AFileIsAddedOpenedAndRemovedFromTheResourcesTab()
+        {
+            string id;
+            IncidentPane pane = OpenResources("Files test", out id);
+            string path = NewFile(".txt");
+            C1FlexGrid files = AddFile(pane, path);
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmbIncidentFiles").Text == "1"), "file not counted");
 
             string fileId = UiThread.Run(() => { files.Select(1, 0); return (string)files.Rows[1].UserData; });
             // as a click on Open does it: the focus goes from the grid to the button, then it is clicked
@@ -406,10 +444,50 @@ namespace FenteTix.Tests.Part013
             });
             string local = System.IO.Path.Combine(org.fentetix.client.gui.Utils.GetTempDir(), fileId + ".txt");
             Assert.True(UiThread.WaitFor(() => System.IO.File.Exists(local) && System.IO.File.ReadAllText(local) == "scene notes"), "file not downloaded");
+            Part003.FileTests.SaveIn(null);     // no opener for a text here: Open offers to save it
 
             Click(pane, "cmdRemoveFile");
             Assert.True(UiThread.WaitFor(() => files.Rows.Count == 1), "file still listed");
             Assert.Empty(Server(id).resourceProfiles);
+        }
+
+        [Fact]
+        public void OneOpenShowsAFileNotFetchedYetAndOneSaveWritesAnotherWherePicked()
+        {
+            IncidentPane pane = OpenResources("Open test", out _);
+            string image = NewFile(".png"), text = NewFile(".txt");
+            AddFile(pane, image);
+            C1FlexGrid files = AddFile(pane, text);
+
+            string imageId = UiThread.Run(() => (string)files.Rows[Pick(files, image)].UserData);
+            Click(pane, "cmdOpenFile");
+            Func<org.fentetix.client.file.frmPictureViewer[]> viewers = () => WorkPaneManager.GetInstance().WorkPanes.OfType<org.fentetix.client.file.frmPictureViewer>().ToArray();
+            Assert.True(UiThread.WaitFor(() => viewers().Any(v => v.FileId == imageId)), "image not shown");
+            UiThread.Run(() => { foreach (Form viewer in viewers()) viewer.Close(); });
+
+            Pick(files, text);
+            string picked = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".txt");
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdSaveFile").PerformClick())));
+            Part003.FileTests.SaveIn(picked);
+            Assert.True(UiThread.WaitFor(() => System.IO.File.Exists(picked)), "file not saved where picked");
+            Assert.Equal("scene notes", System.IO.File.ReadAllText(picked));
+        }
+
+        [Fact]
+        public void SaveActsOnTheFilePickedThoughTheGridIsFilledAgain()
+        {
+            string id;
+            IncidentPane pane = OpenResources("Pick test", out id);
+            AddFile(pane, NewFile(".txt"));
+            string second = NewFile(".txt");
+            C1FlexGrid files = AddFile(pane, second);
+            Row picked = UiThread.Run(() => files.Rows[Pick(files, second)]);
+
+            // the grid filled again, as the incident's refresh every minute does
+            IncidentManager.GetInstance().RefreshSingleIncidentInfo(id);
+            Assert.True(UiThread.WaitFor(() => !files.Rows.Contains(picked)), "grid not filled again");
+            UiThread.Run(() => pane.BeginInvoke((Action)(() => Get<Button>(pane, "cmdSaveFile").PerformClick())));
+            Assert.Equal(System.IO.Path.GetFileName(second), Part003.FileTests.SaveIn(null));
         }
 
         [Fact]
