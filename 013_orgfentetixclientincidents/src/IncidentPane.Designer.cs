@@ -314,6 +314,7 @@ namespace org.fentetix.client.incidents
             try
             {
                 frmIncidentDetailsDescription descriptionForm = new frmIncidentDetailsDescription(myIncidentProfile.incidentDescription, myIncidentJoinStatus, this);
+                frmFenteTix.InitForm(descriptionForm);
                 descriptionForm.ShowDialog(this);
                 if (descriptionForm.DialogResult == DialogResult.Yes)
                 {
