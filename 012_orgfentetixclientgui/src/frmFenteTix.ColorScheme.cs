@@ -231,12 +231,14 @@ namespace org.fentetix.client.gui
             bool known = myPaintedColors.TryGetValue(control, out painted);
             myPaintedColors.Remove(control);
             myPaintedColors.Add(control, new Color[] { back, fore });
-            // A transparent control keeps showing what is behind it.
-            if (control.BackColor != Color.Transparent && (!known || IsDefault(control.BackColor, painted[0], SystemColors.Control, SystemColors.Window)))
+            // A transparent control keeps showing what is behind it; the text on a back colour of the
+            // code's is the code's too (a response's header), as the two go together.
+            bool ownBack = known && control.BackColor != Color.Transparent && !IsDefault(control.BackColor, painted[0], SystemColors.Control, SystemColors.Window);
+            if (control.BackColor != Color.Transparent && !ownBack)
             {
                 control.BackColor = back;
             }
-            if (!known || IsDefault(control.ForeColor, painted[1], SystemColors.ControlText, SystemColors.WindowText))
+            if (!ownBack && (!known || IsDefault(control.ForeColor, painted[1], SystemColors.ControlText, SystemColors.WindowText)))
             {
                 control.ForeColor = fore;
             }

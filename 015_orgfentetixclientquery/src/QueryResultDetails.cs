@@ -22,6 +22,7 @@ namespace org.fentetix.client.query
                 + response.ResponseFlag + " - " + response.ArriveTime.ToString("MM/dd/yyyy HH:mm:ss");
             myHeader.BackColor = response.Urgency == QueryUrgency.High ? Color.Red
                 : response.Urgency == QueryUrgency.Warning ? Color.Yellow : Color.LightGray;
+            myHeader.ForeColor = Color.Black;
             myText = new RichTextBox();
             myText.Dock = DockStyle.Fill;
             myText.ReadOnly = true;

@@ -51,6 +51,34 @@ namespace FenteTix.Tests.Part015
         }
 
         [Fact]
+        public void TheResponseHeadersOnQueryDetailsReadInDayAndNight()
+        {
+            using (var pane = new QueryPane())
+            {
+                pane.LoginVcin();
+                pane.ClickCard(pane.PersonQuery("Doe", "John", new DateTime(1975, 4, 12)), "mybtnDetails");
+                pane.WaitFor(() => pane.Details().Length == 2, "the hit's responses");
+                // the header's text against its back: their luminances apart (light grey and tan were 28 apart)
+                Func<Color, double> luminance = c => 0.299 * c.R + 0.587 * c.G + 0.114 * c.B;
+                string scheme = org.fentetix.client.common.ClientConfig.ColorScheme;
+                try
+                {
+                    for (int click = 0; click < 2; click++)
+                    {
+                        pane.Do(() => pane.Button(ButtonTypes.Night).Button.PerformClick());
+                        foreach (Label header in pane.Get(() => pane.Details().Select(d => d.Controls.OfType<Label>().Single()).ToArray()))
+                            Assert.True(pane.Get(() => Math.Abs(luminance(header.BackColor) - luminance(header.ForeColor))) > 70,
+                                pane.Get(() => header.Text + " " + header.ForeColor + " on " + header.BackColor));
+                    }
+                }
+                finally
+                {
+                    pane.Do(() => org.fentetix.client.common.ClientConfig.ColorScheme = scheme);
+                }
+            }
+        }
+
+        [Fact]
         public void TheDateAndNumberBoxesAreAsTallAsTheBoxesBesideThem()
         {
             using (var pane = new QueryPane())
