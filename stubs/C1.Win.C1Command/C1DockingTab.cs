@@ -179,6 +179,36 @@ namespace C1.Win.C1Command
                 mySelectedIndexField.SetValue(this, selected + 1);
         }
 
+        protected override Control.ControlCollection CreateControlsInstance()
+        {
+            return new PageControls(this);
+        }
+
+        // Mono's TabControl, removing its selected page when it is not the last, keeps the index without
+        // showing the page that comes to it (a blank page whose tab can't be selected): that page is
+        // selected, as Mono does after removing a page before the selected one.
+        private class PageControls : TabControl.ControlCollection
+        {
+            private readonly C1DockingTab myOwner;
+
+            public PageControls(C1DockingTab owner) : base(owner)
+            {
+                myOwner = owner;
+            }
+
+            public override void Remove(Control value)
+            {
+                int index = myOwner.SelectedIndex;
+                bool selected = index >= 0 && IndexOf(value) == index;
+                base.Remove(value);
+                if (selected && index < Count && myOwner.SelectedIndex == index)
+                {
+                    mySelectedIndexField.SetValue(myOwner, -1);
+                    myOwner.SelectedIndex = index;
+                }
+            }
+        }
+
         internal void HidePage(C1DockingTabPage page)
         {
             myHiding = true;

@@ -181,6 +181,25 @@ namespace FenteTix.Tests.Part014
         }
 
         [Fact]
+        public void ClosingOneOfTwoDockedRoomsShowsTheOther()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var pane = new MessagingPane())
+            {
+                ChatRoom room;
+                ChatRoomControl first = OpenRoomWith(pane, mjones, out room), second = OpenRoomWith(pane, mjones, out room);
+                pane.Click(first, "mybtnDock");
+                pane.Click(second, "mybtnDock");
+                pane.WaitFor(() => first.IsDocked && second.IsDocked, "rooms not docked");
+                pane.Do(() => pane.Control<C1DockingTab>("c1DockingTabMessagePanes").SelectedTab = (C1DockingTabPage)first.Parent);
+                pane.Click(first, "mybtnLeave");
+                pane.WaitFor(() => first.Parent == null && second.Visible, "the other room not shown");
+                pane.Click(second, "mybtnDock");
+                pane.WaitFor(() => !second.IsDocked && second.ParentForm is frmMessagePane, "the other room not undocked");
+            }
+        }
+
+        [Fact]
         public void AnImFromTheDirectoryOpensAOneToOneChatBothWays()
         {
             using (var mjones = new OtherUser("mjones"))
@@ -234,6 +253,22 @@ namespace FenteTix.Tests.Part014
             }
         }
 
+        /// <summary>Creates the private room from the Rooms page; the pane's Form is then the room's invitation window. Returns the docked pane.</summary>
+        static frmMessaging CreatePrivateRoom(MessagingPane pane, string name)
+        {
+            pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
+            pane.Do(() =>
+            {
+                pane.Control<TextBox>("mytxtNewRoomName").Text = name;
+                pane.Control<RadioButton>("myrdoPrivate").Checked = true;
+            });
+            pane.Click("mybtnCreateRoom");
+            // The room's chat opens in a window of its own, and with it the room's invitation window.
+            frmMessaging docked = pane.Form;
+            pane.WaitFor(() => (pane.Form = Application.OpenForms.OfType<frmMessaging>().FirstOrDefault(f => f.Text == "Manage Room Users" && f.Visible)) != null, "no invitation window");
+            return docked;
+        }
+
         [Fact]
         public void InvitingUsersAnAgencyGroupAndAGlobalGroupToAPrivateRoom()
         {
@@ -243,17 +278,8 @@ namespace FenteTix.Tests.Part014
             {
                 agarcia.Cmm.JabberSendMessage(JabberEntity.CreateJabberEntityFromBareJID("jsmith@" + agarcia.Cmm.JabberServerName, false), "Standing by");
                 ChatRoomControl im = pane.Chat("agarcia");
-                pane.ShowRooms("myrlcOtherAgenGeneralList", "FenteTix Community (0)");
                 string name = NewName("Task Force");
-                pane.Do(() =>
-                {
-                    pane.Control<TextBox>("mytxtNewRoomName").Text = name;
-                    pane.Control<RadioButton>("myrdoPrivate").Checked = true;
-                });
-                pane.Click("mybtnCreateRoom");
-                // The room's chat opens in a window of its own, and with it the room's invitation window.
-                frmMessaging docked = pane.Form;
-                pane.WaitFor(() => (pane.Form = Application.OpenForms.OfType<frmMessaging>().FirstOrDefault(f => f.Text == "Manage Room Users" && f.Visible)) != null, "no invitation window");
+                frmMessaging docked = CreatePrivateRoom(pane, name);
                 pane.WaitFor(() => pane.Control<C1DockingTab>("c1DockingTabRooms").SelectedTab == pane.Control<C1DockingTabPage>("c1dtpPInviteTab")
                     && pane.Control<Label>("lblInviteRoom").Text == name, "invite tab not shown");
                 var service = new ChatRoomAPIService();
@@ -304,6 +330,24 @@ namespace FenteTix.Tests.Part014
                 // The docked chat is still in the pane, and the room's chat docks there.
                 pane.Click(chat, "mybtnDock");
                 pane.WaitFor(() => im.IsDocked && im.ParentForm == docked && chat.IsDocked && chat.ParentForm == docked, "docked chats not in the pane");
+            }
+        }
+
+        [Fact]
+        public void DockingAPrivateRoomAfterItsInvitationLeavesTheRoomsPageItsRoomList()
+        {
+            using (var pane = new MessagingPane())
+            {
+                string name = NewName("Beta");
+                frmMessaging docked = CreatePrivateRoom(pane, name);
+                pane.Click("cmdGoToDockedChat");
+                pane.Form = docked;
+                pane.WaitFor(() => pane.Control<C1DockingTab>("c1DockingTabRooms").SelectedTab == pane.Control<C1DockingTabPage>("c1dtpPInviteTab"), "invite tab not shown");
+                ChatRoomControl chat = pane.Chat(Id(new ChatRoomAPIService().getPrivateRooms(CMCFManager.GetInstance().CMM.SecurityToken).Single(r => r.roomName == name)));
+                pane.Click(chat, "mybtnDock");
+                pane.WaitFor(() => chat.IsDocked && chat.ParentForm == docked, "room not docked");
+                pane.Show("c1DockingTabMessaging", "c1dtpRooms");
+                Assert.True(pane.Get(() => pane.Control<C1DockingTab>("c1DockingTabRooms").SelectedTab.Visible), "the Rooms page blank");
             }
         }
 
