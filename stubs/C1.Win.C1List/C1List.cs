@@ -407,16 +407,17 @@ namespace C1.Win.C1List
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.Handled)
                 return;
             C1DisplayColumn column = ColumnAt(e.ColumnIndex);
-            Style style = new Style { Owner = this, ForeColor = column.Style.ForeColor, Font = column.Style.Font };
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            // The style starts in the cell's colours, the selected rows' in the selection colours (the grid's
+            // own background painting may not show them), so that a handler can hide a text in the back colour.
+            Style style = new Style { Owner = this, Font = column.Style.Font,
+                ForeColor = selected ? e.CellStyle.SelectionForeColor : column.Style.ForeColor.IsEmpty ? e.CellStyle.ForeColor : column.Style.ForeColor,
+                BackColor = selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor };
             if (FetchRowStyle != null)
                 FetchRowStyle(this, new FetchRowStyleEventArgs(style));
             if (column.FetchStyle && FetchCellStyle != null)
                 FetchCellStyle(this, new FetchCellStyleEventArgs(e.RowIndex, e.ColumnIndex, style));
-            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-            if (!style.BackColor.IsEmpty)
-                e.CellStyle.BackColor = style.BackColor;
-            // The selected rows in the selection colours (the grid's own background painting may not show them).
-            using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+            using (Brush back = new SolidBrush(style.BackColor))
                 e.Graphics.FillRectangle(back, e.CellBounds);
             e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             Rectangle bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
@@ -431,12 +432,10 @@ namespace C1.Win.C1List
             }
             if (!pictureOnly)
             {
-                Color fore = selected ? e.CellStyle.SelectionForeColor
-                    : style.ForeColor.IsEmpty ? e.CellStyle.ForeColor : style.ForeColor;
                 TextFormatFlags flags = TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis
                     | TextFormatFlags.VerticalCenter
                     | (style.HorizontalAlignment == AlignHorzEnum.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
-                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), style.Font, bounds, fore, flags);
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), style.Font, bounds, style.ForeColor, flags);
             }
             e.Handled = true;
         }

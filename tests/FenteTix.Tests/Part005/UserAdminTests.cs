@@ -152,6 +152,27 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
+        public void TheSearchShowsNoStatusTextForAnActiveUser()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var users = admin.OpenTask<UserAdminPane>("cmdUserAdministrationTask");
+                Assert.StartsWith("active|", Search(admin, users, "jo").Single());
+                admin.Do(() =>
+                {
+                    C1List list = List(users);
+                    Rectangle status = Rectangle.Inflate(list.GetCellDisplayRectangle(1, 0, false), -2, -2);
+                    using (var drawn = new Bitmap(list.Width, list.Height))
+                    {
+                        list.DrawToBitmap(drawn, new Rectangle(Point.Empty, list.Size));
+                        Assert.True(Enumerable.Range(0, status.Width * status.Height).All(i =>
+                            drawn.GetPixel(status.Left, status.Top) == drawn.GetPixel(status.Left + i % status.Width, status.Top + i / status.Width)), "status text shown");
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void AnAdministratorCantRemoveTheirOwnAdministratorRole()
         {
             using (var admin = new AdminScreen("jsmith"))
