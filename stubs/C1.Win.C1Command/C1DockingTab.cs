@@ -346,13 +346,21 @@ namespace C1.Win.C1Command
             if (e.Index < 0 || e.Index >= base.TabPages.Count)
                 return;
             C1DockingTabPage page = base.TabPages[e.Index] as C1DockingTabPage;
-            Rectangle bounds = e.Bounds;
+            bool selected = e.Index == SelectedIndex;
+            // Each tab has edges in the fore colour; the selected one stands higher and open onto its page,
+            // the others lower, closed by the line they stand on.
+            Rectangle bounds = selected ? e.Bounds : Rectangle.FromLTRB(e.Bounds.Left, e.Bounds.Top + 3, e.Bounds.Right, e.Bounds.Bottom);
             Color back = SystemColors.Control;
             if (page != null)
-                back = e.Index == SelectedIndex && !page.TabBackColorSelected.IsEmpty
+                back = selected && !page.TabBackColorSelected.IsEmpty
                     ? page.TabBackColorSelected : page.TabBackColor;
+            using (Brush strip = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(strip, e.Bounds);
             using (Brush brush = new SolidBrush(back))
                 e.Graphics.FillRectangle(brush, bounds);
+            using (Pen edge = new Pen(ForeColor))
+                e.Graphics.DrawLines(edge, new[] { new Point(bounds.Left, bounds.Bottom - 1), bounds.Location,
+                    new Point(bounds.Right - 1, bounds.Top), new Point(bounds.Right - 1, bounds.Bottom - 1), new Point(selected ? bounds.Right - 1 : bounds.Left, bounds.Bottom - 1) });
             Image image = page != null ? page.Image : null;
             if (image != null)
             {
