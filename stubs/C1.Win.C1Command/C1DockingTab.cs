@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTab: a TabControl that keeps every page
 // in its order, so that pages hidden with TabVisible come back at their place; it asks before
-// the selected page changes (SelectedIndexChanging), paints each tab in its page's colour and the
-// rest of its tab strip in its own back colour. As
+// the selected page changes (SelectedIndexChanging), paints each tab in its page's colour with edges in
+// its fore colour, the selected one open onto its page, and the rest of its tab strip in its own back colour. As
 // ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself and
 // gives them all its page area.
 using System;
