@@ -131,7 +131,8 @@ namespace FenteTix.Tests.Part014
         public ChatRoomControl Chat(string name)
         {
             ChatRoomControl chat = null;
-            WaitFor(() => (chat = Field<MessageManager, System.Collections.Hashtable>(MessageManager.GetInstance(), "myMessagingPanes")
+            // MessageManager adds a chat from the thread that opens it: its table is read from a copy.
+            WaitFor(() => (chat = ((System.Collections.Hashtable)Field<MessageManager, System.Collections.Hashtable>(MessageManager.GetInstance(), "myMessagingPanes").Clone())
                 .Values.Cast<ChatRoomControl>().FirstOrDefault(c => string.Equals(c.ToEntity.Username, name, StringComparison.OrdinalIgnoreCase))) != null, "no chat with " + name);
             return chat;
         }
