@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne's C1.Win.C1Command.C1DockingTab: a TabControl that keeps every page
 // in its order, so that pages hidden with TabVisible come back at their place; it asks before
-// the selected page changes (SelectedIndexChanging), paints each tab in its page's colour and the
-// rest of its tab strip in its own back colour. As
+// the selected page changes (SelectedIndexChanging), paints each tab in its page's colour with edges in
+// its fore colour, the selected one open onto its page, and the rest of its tab strip in its own back colour. As
 // ComponentOne's, it creates the controls of all its pages, hidden or not shown, with itself and
 // gives them all its page area.
 using System;
@@ -179,6 +179,36 @@ namespace C1.Win.C1Command
                 mySelectedIndexField.SetValue(this, selected + 1);
         }
 
+        protected override Control.ControlCollection CreateControlsInstance()
+        {
+            return new PageControls(this);
+        }
+
+        // Mono's TabControl, removing its selected page when it is not the last, keeps the index without
+        // showing the page that comes to it (a blank page whose tab can't be selected): that page is
+        // selected, as Mono does after removing a page before the selected one.
+        private class PageControls : TabControl.ControlCollection
+        {
+            private readonly C1DockingTab myOwner;
+
+            public PageControls(C1DockingTab owner) : base(owner)
+            {
+                myOwner = owner;
+            }
+
+            public override void Remove(Control value)
+            {
+                int index = myOwner.SelectedIndex;
+                bool selected = index >= 0 && IndexOf(value) == index;
+                base.Remove(value);
+                if (selected && index < Count && myOwner.SelectedIndex == index)
+                {
+                    mySelectedIndexField.SetValue(myOwner, -1);
+                    myOwner.SelectedIndex = index;
+                }
+            }
+        }
+
         internal void HidePage(C1DockingTabPage page)
         {
             myHiding = true;
@@ -316,13 +346,21 @@ namespace C1.Win.C1Command
             if (e.Index < 0 || e.Index >= base.TabPages.Count)
                 return;
             C1DockingTabPage page = base.TabPages[e.Index] as C1DockingTabPage;
-            Rectangle bounds = e.Bounds;
+            bool selected = e.Index == SelectedIndex;
+            // Each tab has edges in the fore colour; the selected one stands higher and open onto its page,
+            // the others lower, closed by the line they stand on.
+            Rectangle bounds = selected ? e.Bounds : Rectangle.FromLTRB(e.Bounds.Left, e.Bounds.Top + 3, e.Bounds.Right, e.Bounds.Bottom);
             Color back = SystemColors.Control;
             if (page != null)
-                back = e.Index == SelectedIndex && !page.TabBackColorSelected.IsEmpty
+                back = selected && !page.TabBackColorSelected.IsEmpty
                     ? page.TabBackColorSelected : page.TabBackColor;
+            using (Brush strip = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(strip, e.Bounds);
             using (Brush brush = new SolidBrush(back))
                 e.Graphics.FillRectangle(brush, bounds);
+            using (Pen edge = new Pen(ForeColor))
+                e.Graphics.DrawLines(edge, new[] { new Point(bounds.Left, bounds.Bottom - 1), bounds.Location,
+                    new Point(bounds.Right - 1, bounds.Top), new Point(bounds.Right - 1, bounds.Bottom - 1), new Point(selected ? bounds.Right - 1 : bounds.Left, bounds.Bottom - 1) });
             Image image = page != null ? page.Image : null;
             if (image != null)
             {
