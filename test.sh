@@ -14,10 +14,12 @@ export MONO_REGISTRY_PATH="$PWD/$out/registry"
 xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@" &
 runner=$!
 # Under Mono a sound still playing (no sound device here) can keep the runner from exiting once
-# every test has run and results.xml is written: then it is ended.
+# every test has run and results.xml is written: then it is ended. A run that hangs is ended after
+# 30 minutes (the whole run takes under 3), and counts as failed.
+SECONDS=0
 while kill -0 $runner 2>/dev/null; do
-    if [ -s "$out/results.xml" ]; then
-        sleep 10
+    if [ -s "$out/results.xml" ] || [ $SECONDS -gt 1800 ]; then
+        [ -s "$out/results.xml" ] && sleep 10 || echo "The tests did not end within 30 minutes."
         pkill -f "xunit.console.exe $out/FenteTix.Tests.dll" || true
         break
     fi

@@ -52,6 +52,10 @@ namespace org.fentetix.client.gui
         /// <summary>Adds a row: the key, then the columns' texts; the data goes with the row. A row of the same key changes in place.</summary>
         public void AddItem(string key, string[] columns, object data)
         {
+            if (ChangedOnOwnThread(() => AddItem(key, columns, data)))
+            {
+                return;
+            }
             string[] fields = new string[columns.Length + 1];
             fields[KEY_COLUMN] = key;
             columns.CopyTo(fields, 1);
@@ -79,6 +83,10 @@ namespace org.fentetix.client.gui
         /// <summary>Removes the row with this key, if there is one.</summary>
         public void RemoveItem(string key)
         {
+            if (ChangedOnOwnThread(() => RemoveItem(key)))
+            {
+                return;
+            }
             int index = IndexOfKey(key);
             if (index >= 0)
             {
@@ -129,12 +137,29 @@ namespace org.fentetix.client.gui
         /// <summary>Removes every row and its data.</summary>
         public void Clear()
         {
+            if (ChangedOnOwnThread(Clear))
+            {
+                return;
+            }
             ClearItems();
             myItemsData.Clear();
         }
         #endregion
 
         #region Private Methods
+        // The program changes its lists from its work items' and messaging's threads too; the rows
+        // are changed on the list's own thread (a grid changed from another one fails when the mouse
+        // moves over it), and the caller waits for it.
+        private bool ChangedOnOwnThread(MethodInvoker change)
+        {
+            if (!InvokeRequired)
+            {
+                return false;
+            }
+            Invoke(change);
+            return true;
+        }
+
         private int IndexOfKey(string key)
         {
             for (int i = 0; i < ListCount; i++)

@@ -11,11 +11,16 @@ namespace FenteTix.Tests.Part012
     static class UiThread
     {
         static readonly Control myInvoker = Start();
+        static Exception myError;
 
         static Control Start()
         {
             Control invoker = null;
             var ready = new ManualResetEventSlim();
+            // An error in a control's message fails the next step on this thread, and the loop goes
+            // on, as the program's user goes on from Mono's error dialog: with no user, Mono ends
+            // the loop, and every test after it would wait for good.
+            Application.ThreadException += (sender, e) => myError = e.Exception;
             var thread = new Thread(() =>
             {
                 invoker = new Control();
@@ -33,13 +38,17 @@ namespace FenteTix.Tests.Part012
         /// <summary>Runs the action on the UI thread and waits for it.</summary>
         public static void Run(Action action)
         {
-            myInvoker.Invoke(action);
+            Run<object>(() => { action(); return null; });
         }
 
         /// <summary>Runs the function on the UI thread and returns its result.</summary>
         public static T Run<T>(Func<T> function)
         {
-            return (T)myInvoker.Invoke(function);
+            T result = (T)myInvoker.Invoke(function);
+            Exception error = Interlocked.Exchange(ref myError, null);
+            if (error != null)
+                throw new InvalidOperationException("A control failed on the UI thread.", error);
+            return result;
         }
 
         /// <summary>Lets the UI thread handle what is queued (paint, timers, posted calls) for a while.</summary>

@@ -181,6 +181,31 @@ namespace FenteTix.Tests.Part014
         }
 
         [Fact]
+        public void AUserJoiningMyRoomIsListedOnTheUiThread()
+        {
+            using (var mjones = new OtherUser("mjones"))
+            using (var agarcia = new OtherUser("agarcia"))
+            using (var pane = new MessagingPane())
+            {
+                ChatRoom room;
+                ChatRoomControl chat = OpenRoomWith(pane, mjones, out room);
+                ImprovedC1ListControl users = MessagingPane.Field<ChatUsersListing, ImprovedC1ListControl>(
+                    pane.Get(() => Descendants(chat).OfType<ChatUsersListing>().Single()), "myc1List");
+                Thread ui = pane.Get(() => Thread.CurrentThread);
+                int elsewhere = 0;
+                users.RowsAdded += (s, e) => { if (Thread.CurrentThread != ui) Interlocked.Increment(ref elsewhere); };
+                agarcia.Cmm.JabberJoinRoom(room.roomJid);
+                pane.WaitFor(() => users.ContainsItem("agarcia"), "agarcia not listed");
+                Assert.Equal(0, elsewhere);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
         public void ClosingOneOfTwoDockedRoomsShowsTheOther()
         {
             using (var mjones = new OtherUser("mjones"))
