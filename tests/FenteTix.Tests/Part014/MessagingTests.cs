@@ -190,7 +190,7 @@ namespace FenteTix.Tests.Part014
                 ChatRoom room;
                 ChatRoomControl chat = OpenRoomWith(pane, mjones, out room);
                 ImprovedC1ListControl users = MessagingPane.Field<ChatUsersListing, ImprovedC1ListControl>(
-                    pane.Get(() => Descendants(chat).OfType<ChatUsersListing>().Single()), "myc1List");
+                    MessagingPane.Field<ChatRoomControl, ChatRoomSplitter>(chat, "ctrChatRoomSplitter").UserListing, "myc1List");
                 Thread ui = pane.Get(() => Thread.CurrentThread);
                 int elsewhere = 0;
                 users.RowsAdded += (s, e) => { if (Thread.CurrentThread != ui) Interlocked.Increment(ref elsewhere); };
@@ -198,11 +198,6 @@ namespace FenteTix.Tests.Part014
                 pane.WaitFor(() => users.ContainsItem("agarcia"), "agarcia not listed");
                 Assert.Equal(0, elsewhere);
             }
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         [Fact]
