@@ -9,6 +9,9 @@ out=tests/FenteTix.Tests/bin/Debug
 rm -f "$out/results.xml"
 # The code builds Windows paths (Application.StartupPath + "\\data\\gis\\..."); Mono maps them.
 export MONO_IOMAP=all
+# Mono's ASP.NET settings map (of no use here) is not safe for the tests' threads reading settings at once:
+# one run's HttpWebRequest failed to start, and every web request after it with it.
+export MONO_ASPNET_INHIBIT_SETTINGSMAP=1
 # Mono keeps the machine registry (HKLM) in files: here under the build output, not /etc/mono.
 export MONO_REGISTRY_PATH="$PWD/$out/registry"
 xvfb-run -a mono "$out/xunit.console.exe" "$out/FenteTix.Tests.dll" -noshadow -xml "$out/results.xml" "$@" &

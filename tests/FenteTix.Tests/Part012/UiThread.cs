@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -44,7 +46,21 @@ namespace FenteTix.Tests.Part012
         /// <summary>Runs the function on the UI thread and returns its result.</summary>
         public static T Run<T>(Func<T> function)
         {
-            T result = (T)myInvoker.Invoke(function);
+            if (!myInvoker.InvokeRequired)
+                return function();
+            IAsyncResult call = myInvoker.BeginInvoke(function);
+            // A dialog the step shows waits for a user who is not there: after a minute it is closed,
+            // and the step fails with its message instead of waiting for good.
+            while (!call.AsyncWaitHandle.WaitOne(60000))
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null)
+                    continue;
+                FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                dialog.BeginInvoke(new MethodInvoker(dialog.Close));
+                throw new TimeoutException("The step showed a dialog: " + dialog.Text + " " + message?.GetValue(dialog));
+            }
+            T result = (T)myInvoker.EndInvoke(call);
             Exception error = Interlocked.Exchange(ref myError, null);
             if (error != null)
                 throw new InvalidOperationException("A control failed on the UI thread.", error);
