@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using log4net;
 
@@ -28,9 +29,12 @@ namespace org.fentetix.cmcf.dwm
 				try
 				{
 					Control target = handler.Target as Control;
-					if (target != null && !target.IsDisposed && target.InvokeRequired)
+					// Under Mono a form in its Load has no owning thread yet, and InvokeRequired is false on
+					// every thread: off a UI thread, the handler of a control that has its window is still sent there.
+					if (target != null && !target.IsDisposed && (target.InvokeRequired
+						|| target.IsHandleCreated && !(SynchronizationContext.Current is WindowsFormsSynchronizationContext)))
 					{
-						target.Invoke(handler, args);
+						target.EndInvoke(target.BeginInvoke(handler, args));
 					}
 					else
 					{

@@ -1,5 +1,7 @@
 using System;
 using System.Threading;
+using System.Windows.Forms;
+using FenteTix.Tests.Part012;
 using org.fentetix.cmcf.dwm;
 using Xunit;
 
@@ -164,6 +166,36 @@ namespace FenteTix.Tests.Part006
             queue.AddWorkItem(new JobWorkItem(0, w => null));
             var ex = Assert.Throws<WorkItemException>(() => queue.AddWorkItem(new JobWorkItem(0, w => null)));
             Assert.Equal(WorkItemErrorCode.QueueFull, ex.ErrorCode);
+        }
+
+        [Fact]
+        public void AnItemCompletingWhileAFormLoadsIsHandledOnTheFormsThread()
+        {
+            int uiThread = UiThread.Run(() => Thread.CurrentThread.ManagedThreadId);
+            LoadingForm form = UiThread.Run(() => { var f = new LoadingForm(); f.Show(); return f; });
+            Assert.True(UiThread.WaitFor(() => form.HandledOn != 0));
+            UiThread.Run(form.Close);
+            Assert.Equal(uiThread, form.HandledOn);
+        }
+
+        /// <summary>A form whose Load asks for data, as the panes do, and takes a while yet.</summary>
+        class LoadingForm : Form
+        {
+            public int HandledOn;
+
+            protected override void OnLoad(EventArgs e)
+            {
+                base.OnLoad(e);
+                var wi = new JobWorkItem(0, w => null);
+                wi.OnWorkItemComplete += Loaded;
+                NewQueue().AddWorkItem(wi);
+                Thread.Sleep(500);
+            }
+
+            void Loaded(object sender, WorkItemEventArgs e)
+            {
+                HandledOn = Thread.CurrentThread.ManagedThreadId;
+            }
         }
     }
 }
