@@ -323,7 +323,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 		/// <returns></returns>
 		public static ApplicationVersion GetCurrentApplicationVersion()
 		{
-			Assembly assembly = Assembly.GetExecutingAssembly();
+			Assembly assembly = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 			FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(assembly.Location);
 			return new ApplicationVersion(versionInfo);
 		}
