@@ -204,6 +204,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 						Console.Write(subContents);
 						Console.WriteLine(" (" + subContents.GetType().Name + ")");
 						if((subContents.GetType().Name == "String") ||
+							(subContents.GetType().IsPrimitive) || (subContents.GetType().IsEnum) || (subContents is DateTime) ||
 							(subContents.GetType().Name == "Decimal") ||
 							(subContents.GetType().Name == "Single") ||
 							(subContents.GetType().Name == "Double") ||
@@ -238,6 +239,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 					{
 						Console.WriteLine(" (" + subContents.GetType().Name + ")");
 						if((subContents.GetType().Name == "String") ||
+							(subContents.GetType().IsPrimitive) || (subContents.GetType().IsEnum) || (subContents is DateTime) ||
 							(subContents.GetType().Name == "Decimal") ||
 							(subContents.GetType().Name == "Single") ||
 							(subContents.GetType().Name == "Double") ||
