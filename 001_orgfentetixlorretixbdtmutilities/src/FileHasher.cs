@@ -118,7 +118,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 		    }
 
 			byte[] stringHash = null;
-			stringHash = alg.ComputeHash(Encoding.ASCII.GetBytes(stringToHash));
+			stringHash = alg.ComputeHash(Encoding.UTF8.GetBytes(stringToHash));
 			return Convert.ToBase64String(stringHash);
 		}
 
