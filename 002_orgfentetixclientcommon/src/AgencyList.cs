@@ -13,6 +13,8 @@ namespace org.fentetix.client.common
     {
         private Agency[] _myAllAgencies = null;
 
+        private static readonly Agency[] NoAgencies = new Agency[0];
+
         private Hashtable _myAgencyTable = Hashtable.Synchronized(new Hashtable());
 
         private AgencyList()
@@ -54,7 +56,7 @@ namespace org.fentetix.client.common
         private void UpdateList()
         {
             object sessionValue = Session.GetInstance().Get("org.fentetix.client.allAgenciesList");
-            Agency[] agencies = sessionValue as Agency[];
+            Agency[] agencies = sessionValue as Agency[] ?? NoAgencies;
             if (agencies != _myAllAgencies)
             {
                 _myAllAgencies = agencies;
