@@ -375,8 +375,9 @@ namespace org.fentetix.client.common
                 } 
                 else 
                 { 
-                    myLocationsRefreshInterval =  
-                        myWiGetAllLocations.RetryInterval; 
+                    if (myWiGetAllLocations.RetryInterval != 0) 
+                        myLocationsRefreshInterval =  
+                            myWiGetAllLocations.RetryInterval; 
                     myWiGetAllLocations.RetryInterval = 0; 
                 } 
             } 
@@ -1113,8 +1114,9 @@ namespace org.fentetix.client.common
                 } 
                 else 
                 { 
-                    myGetAllAgenciesRetryInterval =  
-                            myWiGetAllAgencies.RetryInterval; 
+                    if (myWiGetAllAgencies.RetryInterval != 0) 
+                        myGetAllAgenciesRetryInterval =  
+                                myWiGetAllAgencies.RetryInterval; 
                     myWiGetAllAgencies.RetryInterval = 0; 
                 } 
             } 

@@ -111,6 +111,34 @@ namespace FenteTix.Tests.Part002
         }
 
         [Fact]
+        public void ARefreshRequestedTwiceGoesBackToItsInterval()
+        {
+            CommonTasksManager ctm = CommonTasksManager.GetInstance();
+            Server.Locations();
+            var locations = new ManualResetEventSlim();
+            var agencies = new ManualResetEventSlim();
+            CommonTasksManager.LocationsRefreshedEventHandler onLocations = (s, e) => locations.Set();
+            CommonTasksManager.AgenciesRefreshedEventHandler onAgencies = (s, e) => agencies.Set();
+            ctm.LocationsRefreshed += onLocations;
+            ctm.AgenciesRefreshed += onAgencies;
+            ctm.GetAllAgencies();
+            Assert.True(agencies.Wait(10000));
+            agencies.Reset();
+
+            // Each asked for again twice before the forced run is done.
+            ctm.GetAllLocations();
+            ctm.GetAllLocations();
+            ctm.GetAllAgencies();
+            ctm.GetAllAgencies();
+            Assert.True(locations.Wait(10000));
+            Assert.True(agencies.Wait(10000));
+            ctm.LocationsRefreshed -= onLocations;
+            ctm.AgenciesRefreshed -= onAgencies;
+            Assert.Equal(3600u, ctm.LocationsRefreshInterval);
+            Assert.Equal(3600u, ctm.AgenciesRefreshInterval);
+        }
+
+        [Fact]
         public void ContactsComeWithTheirPresence()
         {
             Server.SignedIn();
