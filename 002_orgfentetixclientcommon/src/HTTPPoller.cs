@@ -87,6 +87,10 @@ namespace org.fentetix.client.common
                 {
                     myLog.Warn("Fetching " + myUri + " failed.", ex);
                 }
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 return false;
             }
             catch (IOException ex)
