@@ -76,8 +76,10 @@ namespace org.fentetix.client.common
                                                     string sXPathQuery,
                                                     XmlNamespaceManager xmlNamespaceManager)
         {                                
-            myXmlDocParser.LoadXml(sMsgXml);            
-            XPathNavigator navigator = myXmlDocParser.CreateNavigator();
+            XmlDocument xmlDocParser = new XmlDocument();
+            xmlDocParser.XmlResolver = null;
+            xmlDocParser.LoadXml(sMsgXml);            
+            XPathNavigator navigator = xmlDocParser.CreateNavigator();
             XPathNodeIterator iterator = navigator.Select(sXPathQuery, xmlNamespaceManager);
             
             return iterator;  
