@@ -186,7 +186,7 @@ namespace org.fentetix.client.common.traffic
 						// They send 5 extra 0's as the decimal place, so we'll need to do a little
 						// bit of fix up like this
 						string value = xmlReader.ReadElementContentAsString();
-						detector.Latitude = Convert.ToDouble(value.Insert(value.Length - 6, "."));
+						detector.Latitude = Convert.ToDouble(value.Insert(value.Length - 6, "."), System.Globalization.CultureInfo.InvariantCulture);
 						break;
 					}
 				case "longitude":
@@ -194,7 +194,7 @@ namespace org.fentetix.client.common.traffic
 						// They send 5 extra 0's as the decimal place, so we'll need to do a little
 						// bit of fix up like this
 						string value = xmlReader.ReadElementContentAsString();
-						detector.Longitude = Convert.ToDouble(value.Insert(value.Length - 6, "."));
+						detector.Longitude = Convert.ToDouble(value.Insert(value.Length - 6, "."), System.Globalization.CultureInfo.InvariantCulture);
 						break;
 					}
 				default:
@@ -336,7 +336,7 @@ namespace org.fentetix.client.common.traffic
 								{
 									TrafficDetectorZone tempZone = new TrafficDetectorZone();
 
-									while (reader.Name != "zone-data-item" || reader.NodeType != XmlNodeType.EndElement)
+									while ((reader.Name != "zone-data-item" || reader.NodeType != XmlNodeType.EndElement) && !reader.EOF)
 									{
 										matchedElement = HandleDetectorZoneDataSection(reader, tempZone);
 
@@ -397,13 +397,13 @@ namespace org.fentetix.client.common.traffic
 
 		private void LoadInventories()
 		{
+			myLoadedInventories = true;
+
 			foreach (TrafficDetectorSource source in myTrafficSources)
 			{
 				// Load the document from the URL
 				LoadInventory(source);
 			}
-
-			myLoadedInventories = true;
 		}
 
 		private void LoadInventory(TrafficDetectorSource source)
@@ -454,7 +454,7 @@ namespace org.fentetix.client.common.traffic
 						{
 							newZone = new TrafficDetectorZone();
 
-							while (reader.Name != "detection-zone-item" || reader.NodeType != XmlNodeType.EndElement)
+							while ((reader.Name != "detection-zone-item" || reader.NodeType != XmlNodeType.EndElement) && !reader.EOF)
 							{
 								matchedElement = HandleDetectorZoneSection(reader, newZone);
 
@@ -468,7 +468,7 @@ namespace org.fentetix.client.common.traffic
 							reader.Read();
 						}
 
-						if (newDetector.ID != null)
+						if (newDetector.ID != null && !source.Detectors.ContainsKey(newDetector.ID))
 							// Add the detector to the source IF it has an ID.
 							source.Detectors.Add(newDetector.ID, newDetector);
 
@@ -479,12 +479,15 @@ namespace org.fentetix.client.common.traffic
 					{
 						// not sure what else can be stopping us... but just in case
 						myLog.Error("Error parsing xml", exc);
+						if (reader.ReadState == ReadState.Error)
+							throw;
 					}
 				}
 			}
 			catch(Exception exc)
 			{
-
+				myLog.Error("Error loading inventory", exc);
+				myLoadedInventories = false;
 			}
 			finally
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using org.fentetix.client.common;
@@ -84,6 +85,32 @@ namespace FenteTix.Tests.Part002
                     Assert.Empty(controller.TrafficSources.Single(s => s.Name == "VDOT").Detectors);
                 }
             }
+        }
+
+        [Fact]
+        public void ATruncatedInventoryDoesNotStopTheFeeds()
+        {
+            string feeds = Path.Combine(System.Windows.Forms.Application.StartupPath, "Part002", "data", "traffic");
+            // SPEEDINFO's inventory breaks off in its first detector.
+            string xml;
+            using (var reader = new StreamReader(new GZipStream(File.OpenRead(Path.Combine(feeds, "SPEEDINFO_detectorInventory-RITIS.xml.gz")), CompressionMode.Decompress)))
+                xml = reader.ReadToEnd();
+            string truncated = Path.GetTempFileName();
+            using (var writer = new StreamWriter(new GZipStream(File.Create(truncated), CompressionMode.Compress)))
+                writer.Write(xml.Substring(0, xml.Length / 2));
+            using (new FileServer("http://127.0.0.1:18081/traffic/",
+                path => path.Contains("SPEEDINFO_detectorInventory") ? truncated : Path.Combine(feeds, Path.GetFileName(path))))
+            {
+                var updated = new ManualResetEventSlim();
+                using (var controller = new TrafficSensorController())
+                {
+                    controller.DataUpdated += () => updated.Set();
+                    Assert.True(updated.Wait(15000));
+                    Assert.Equal(48, controller.TrafficSources.Single(s => s.Name == "Navteq").Detectors["NT-101"].Zones["2"].Speed);
+                    Assert.Equal(22, controller.TrafficSources.Single(s => s.Name == "MDOT").Detectors["MD-301"].Zones["1"].Speed);
+                }
+            }
+            File.Delete(truncated);
         }
     }
 }
