@@ -156,6 +156,7 @@ namespace org.fentetix.client.file
             RectangleF r = ScaleImageSize(img, e, p);
 
             e.Graphics.DrawImage(img, r);
+            img.Dispose();
 
             //print out the footer - file name centered below the image
             printFont = new Font("Arial", 16, FontStyle.Bold);
