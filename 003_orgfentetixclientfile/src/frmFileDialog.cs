@@ -79,6 +79,20 @@ namespace org.fentetix.client.file
             catch (Exception ex)
             {
                 myLog.Error("cmdUpload_Click failed.", ex);
+                StopListening();
+                if (myFile != null)
+                {
+                    myFile.ActionStatus = FileActionStatus.UploadFailed;
+                }
+                if (myProgress != null)
+                {
+                    myProgress.setText(txtFile.Text + " could not be uploaded.");
+                }
+                else
+                {
+                    MessageBox.Show(this, txtFile.Text + " could not be uploaded.");
+                }
+                cmdUpload.Enabled = true;
             }
         }
 
