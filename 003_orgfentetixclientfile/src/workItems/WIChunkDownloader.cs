@@ -84,7 +84,7 @@ namespace org.fentetix.client.file.workItems
             {
                 myLog.Error(ex.Message, ex);
                 SoapException soapEx = ex as SoapException;
-                FileException fe = new FileException(myFile, soapEx != null ? soapEx.Detail.InnerText : ex.Message);
+                FileException fe = new FileException(myFile, soapEx != null && soapEx.Detail != null ? soapEx.Detail.InnerText : ex.Message);
                 RetryWorkItem(fe, fe.ErrorMessage);
                 return null;
             }
