@@ -58,7 +58,8 @@ namespace org.fentetix.client.file.workItems
 						{
 								myLog.Error(ex);
 								FileException fe= new FileException(myFile, ex.Message);
-								return myFile;						
+								RetryWorkItem(fe, ex.Message);
+								return null;
 						}
 						catch (SoapException ex)
 						{
