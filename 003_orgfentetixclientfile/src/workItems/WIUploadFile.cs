@@ -71,8 +71,9 @@ namespace org.fentetix.client.file.workItems
 										Reason= ex.Code.Name;
 								}
 								myLog.Error(ex.Message, ex);
-								FileException fe= new FileException(myFile, ex.Detail.InnerText);
-								RetryWorkItem(fe, ex.Detail.InnerText);	
+								String detail = ex.Detail != null ? ex.Detail.InnerText : ex.Message;
+								FileException fe= new FileException(myFile, detail);
+								RetryWorkItem(fe, detail);	
 								return null;				
 						}
 				}
