@@ -275,7 +275,7 @@ namespace org.fentetix.client.lanesconfig
                 {
                     bItemIndexChanged = false;
 
-                    LaneButton CurrentLaneButton = (LaneButton)targetFlowLayoutPanel.Controls[iCurLaneIndex];
+                    LaneButton CurrentLaneButton = (LaneButton)targetFlowLayoutPanel.Controls[i];
 
                     if (CurrentLaneButton.LaneType == LaneButton.enLaneTypes.MergeLane ||
                         CurrentLaneButton.LaneType == LaneButton.enLaneTypes.ExitLane)
@@ -689,7 +689,10 @@ namespace org.fentetix.client.lanesconfig
                             if (xmlNodeLane.HasChildNodes)
                             {
                                 string sAdditionType = GetAdditionalLaneTypeByLaneNode(xmlNodeLane);
-                                sTargetImageName = GetLaneImageKeyByXmlType(sAdditionType, attrDirection.Value);
+                                if (attrDirection != null)
+                                {
+                                    sTargetImageName = GetLaneImageKeyByXmlType(sAdditionType, attrDirection.Value);
+                                }
                             }
                             else
                             {
@@ -1193,9 +1196,9 @@ namespace org.fentetix.client.lanesconfig
                         //are a little bigger than the ones we need.
                         if ((((flowLayoutPanelLanes.Width + LanesConfigUtilities.LANE_DIMENSION_ZOOM_STEP) > flowLayoutPanelLanes.Parent.Width)
                             || ((iLaneButtonHeight + iRoadOrientationPanelHeight) > flowLayoutPanelLanes.Parent.Height))
-                            && myCurrentZoomMode == LaneConfigEnums.enZoomMode.ZoomIn
+                            && (myCurrentZoomMode == LaneConfigEnums.enZoomMode.ZoomIn
                             ||
-                            myCurrentZoomMode == LaneConfigEnums.enZoomMode.None)
+                            myCurrentZoomMode == LaneConfigEnums.enZoomMode.None))
                         {
                             myCurrentZoomMode = LaneConfigEnums.enZoomMode.ZoomIn;
 
@@ -1213,8 +1216,8 @@ namespace org.fentetix.client.lanesconfig
                         //This condition will apply only with a width change because
                         //the height of the lanes will never grow in a zoom out situation.
                         else if ((((flowLayoutPanelLanes.Parent.Width - flowLayoutPanelLanes.Width) > iLaneButtonWidth)
-                             && (myCurrentZoomMode == LaneConfigEnums.enZoomMode.ZoomOut)
-                            || (myCurrentZoomMode == LaneConfigEnums.enZoomMode.None)
+                             && ((myCurrentZoomMode == LaneConfigEnums.enZoomMode.ZoomOut)
+                            || (myCurrentZoomMode == LaneConfigEnums.enZoomMode.None))
                             ))
                         {
                             myCurrentZoomMode = LaneConfigEnums.enZoomMode.ZoomOut;

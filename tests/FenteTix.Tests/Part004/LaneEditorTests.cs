@@ -174,6 +174,38 @@ namespace FenteTix.Tests.Part004
         }
 
         [Fact]
+        public void ALaneWithATypeElementButNoDirectionDoesNotStopTheOtherLanesBeingRead()
+        {
+            LaneConfigData lanes = LanesConfigUtilities.GetLanesConfigDataByLanesInfoXML(
+                "<Link xmlns=\"http://fentetix.net/transportation/1\"><LinkComponents><Segment>" +
+                "<Lane direction=\"south\" status=\"open\" type=\"through lanes\" />" +
+                "<Lane status=\"closed\"><type>left exit ramp</type></Lane>" +
+                "<Lane direction=\"south\" status=\"blocked\" type=\"through lanes\" />" +
+                "</Segment></LinkComponents></Link>");
+            Assert.Equal(new[] { "link_TravelLaneLeft.GIF=OPEN", "=CLOSED", "link_TravelLaneLeft.GIF=CLOSED" }, Lanes(lanes.LanesLayout));
+            Assert.Equal("south", lanes.RoadOrientationSingle);
+        }
+
+        [Fact]
+        public void LanesShownWithRoomToSpareGrowToFillItAndStayInside()
+        {
+            var lanes = new LaneConfigData();
+            lanes.LanesLayout.Add(new NameValueCollection { { "link_TravelLaneLeft.GIF", "OPEN" } });
+            lanes.LanesLayout.Add(new NameValueCollection { { "link_TravelLaneRight.GIF", "OPEN" } });
+            UiThread.Run(() =>
+            {
+                using (var panel = new Panel { Width = 344, Height = 182 })    // the incident pane's lanes, at its size
+                {
+                    var flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
+                    panel.Controls.Add(flow);
+                    LanesConfigUtilities.ShowLanes(flow, LanesConfigUtilities.GetLanesObjectsByLanesSnapshot(lanes.LanesLayout, null, 32, 50));
+                    Assert.All(flow.Controls.Cast<Control>(), l => Assert.True(l.Width > 32 && l.Height > 50, "lane of " + l.Size));
+                    Assert.True(flow.Right <= panel.Width && flow.Bottom <= panel.Height, "lanes outside the panel: " + flow.Bounds);
+                }
+            });
+        }
+
+        [Fact]
         public void TheQuickEditorHandsTheFullEditorsLayoutToTheCallerAndNoneWhenClosedWithoutSaving()
         {
             string seeded = LaneEditor.Read("INC1001");
