@@ -632,7 +632,7 @@ namespace org.fentetix.client.admin
 							agency.agencyName,
 							agency.agencyShortName,
 							agency.jurisdictionState,
-							agency.jurisdiction.Trim(),
+							agency.jurisdiction == null ? String.Empty : agency.jurisdiction.Trim(),
 							agency.status
 						});
 						
