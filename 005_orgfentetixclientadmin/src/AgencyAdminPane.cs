@@ -307,13 +307,20 @@ namespace org.fentetix.client.admin
         ListItem[] items = CommonTasksManager.GetGroupedByStateLocationsListItemArray();
         if (items.Length > 0)
         {
-          Utils.PopulateC1Cbo(c1cboAgencyState, items);
-          c1cboAgencyState.Enabled = true;
+          ListItem[] combinedItems = new ListItem[items.Length + 1];
+          combinedItems[0] = new ListItem("", "");
+          items.CopyTo(combinedItems, 1);
+          Utils.PopulateC1Cbo(c1cboSearchLocation, combinedItems);
+          c1cboSearchLocation.Enabled = true;
+          Utils.PopulateC1Cbo(c1cboJurisdictionLocation, combinedItems);
+          c1cboJurisdictionLocation.Enabled = true;
         }
         else
         {
-          c1cboAgencyState.Enabled = false;
-          c1cboAgencyState.Text = "No Locations";
+          c1cboSearchLocation.Enabled = false;
+          c1cboSearchLocation.Text = "No Locations";
+          c1cboJurisdictionLocation.Enabled = false;
+          c1cboJurisdictionLocation.Text = "No Locations";
         }
       }
       catch (Exception ex)
