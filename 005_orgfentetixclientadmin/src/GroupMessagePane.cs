@@ -519,9 +519,12 @@ namespace org.fentetix.client.admin
 		private void wiGetAgencyGroup_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
 			myGroupProfile = new GroupLocalProfile();
-			GroupProfile groupProfile = (GroupProfile)(e.Result);
+			GroupProfile groupProfile = e.Result as GroupProfile;
 			if (groupProfile == null)
-				return;
+			{
+				allGroupProfiles[allGroupProfilesIndex++] = null;
+				goto StartMemberSearches;
+			}
 			
 			if (groupProfile.group.groupAgencyId != null)
 			{
@@ -558,7 +561,8 @@ namespace org.fentetix.client.admin
 			}
 			allGroupProfilesIndex++;
 
-			if (((--numOfLoopsLeft) == 0) && (groupProfile.members != null))
+		StartMemberSearches:
+			if ((--numOfLoopsLeft) == 0)
 			{
 				int numGroupMembers = 0;
 				for (int i=0; i < lstSelGroupsList.Items.Count; i++)
@@ -611,7 +615,7 @@ namespace org.fentetix.client.admin
 
 		private void wiGetAgencyGroup_OnWorkItemFailed(object sender, WorkItemEventArgs e)
 		{
-			return;
+			wiGetAgencyGroup_OnWorkItemComplete(sender, e);
 		}
 
 		private void cmdCountiesRemove_Click(object sender, System.EventArgs e)
