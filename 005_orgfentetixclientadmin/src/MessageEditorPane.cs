@@ -146,7 +146,7 @@ namespace org.fentetix.client.admin
                 else
                 {
                     lblms.Text = "Processing....";
-                    var cbo = (C1.Win.C1List.C1Combo)sender;
+                    var cbo = cboAgency;
                     string agencyId = (string)cbo.SelectedValue;
                     WIGetMessageEditor wiGetMessageEditor = new WIGetMessageEditor(agencyId, 5, 1, 1);
                     wiGetMessageEditor.OnWorkItemComplete += wiGetMessageEditor_OnWorkItemComplete;
@@ -269,8 +269,9 @@ namespace org.fentetix.client.admin
 
         private void wisetsystemeditor_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
-            if((string)txtmessage.Text == null)
+            if((string)txtmessage.Text != null)
             {
+                lbl1.Visible = true;
                 lbl1.Text = "Save Message Failed";
             }
         }
@@ -287,8 +288,9 @@ namespace org.fentetix.client.admin
 
         private void wisetmessages_OnWorkItemFailed(object sender, WorkItemEventArgs e)
         {
-            if ((string)txtmessage.Text == null)
+            if ((string)txtmessage.Text != null)
             {
+                lbl1.Visible = true;
                 lbl1.Text = "Save Message Failed";
             }
         }

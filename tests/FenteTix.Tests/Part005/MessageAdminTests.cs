@@ -39,6 +39,23 @@ namespace FenteTix.Tests.Part005
         }
 
         [Fact]
+        public void CancelShowsTheAgencysSavedMessageAgain()
+        {
+            using (var admin = new AdminScreen("jsmith"))
+            {
+                var messages = admin.OpenTask<MessageEditorPane>("cmdMessagesButton");
+                TextBox text = AdminScreen.Control<TextBox>(messages, "txtmessage");
+                admin.WaitFor(() => text.Text != "", "the agency's message");
+                string saved = admin.Get(() => text.Text);
+
+                admin.Click(messages, "cmdModify");
+                admin.Do(() => text.Text = "A draft to throw away");
+                admin.Click(messages, "cmdClear");
+                admin.WaitFor(() => text.Text == saved, "the saved message again");
+            }
+        }
+
+        [Fact]
         public void TheSystemAdministratorWritesTheSystemMessage()
         {
             using (var admin = new AdminScreen("sysadmin"))
