@@ -179,6 +179,10 @@ namespace org.fentetix.client.admin
 			catch (Exception ex)
 			{
 				myLog.Error( "CreateNewAccount failed.", ex);
+				c1dtpAffiliation.Enabled = true;
+				c1dtpUser.Enabled = true;
+				lblConfirmAffError.ForeColor = Color.Red;
+				lblConfirmAffError.Text = "User Account Creation failed.";
 			}
 		}
 
@@ -256,6 +260,11 @@ namespace org.fentetix.client.admin
 			catch (Exception ex)
 			{
 				myLog.Error( "UpdateUserProfile failed.", ex);
+				DisplayStatus = AdminDisplayStatus.ReadOnly;
+				c1dtpUser.Enabled = true;
+				lblUserProfileInfo.ForeColor = Color.Red;
+				lblUserProfileInfo.Text = "Profile update failed.";
+				HandleUserProfileControls();
 			}
 		}
 
