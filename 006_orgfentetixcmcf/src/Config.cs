@@ -679,6 +679,10 @@ namespace org.fentetix.cmcf
 				try
 				{
 					return Convert.ToUInt32(keyValue);
+				}catch(OverflowException)
+				{
+					myLog.Error("PTUI '" + keyName + "' value '" + keyValue + "' is out of range in " + fileName + ". Using default value '" + defaultValue + "'");
+					return defaultValue;
 				}catch(FormatException)
 				{
 					myLog.Error("PTUI '" + keyName + "' value '" + keyValue + "' is not in a correct format in " + fileName + ". Using default value '" + defaultValue + "'");
@@ -705,6 +709,10 @@ namespace org.fentetix.cmcf
 				try
 				{
 					return Convert.ToInt32(keyValue);
+				}catch(OverflowException)
+				{
+					myLog.Error("PTI '" + keyName + "' value '" + keyValue + "' is out of range in " + fileName + ". Using default value '" + defaultValue + "'");
+					return defaultValue;
 				}catch(FormatException)
 				{
 					myLog.Error("PTI '" + keyName + "' value '" + keyValue + "' is not in a correct format in " + fileName + ". Using default value '" + defaultValue + "'");

@@ -35,6 +35,14 @@ namespace FenteTix.Tests.Part006
         }
 
         [Fact]
+        public void ANumberOutOfRangeFallsBackToItsDefault()
+        {
+            string file = Path.Combine(Config.ConfigFilesLocation, Config.CORE_SYSTEM_CONFIG);
+            Assert.Equal(100u, Config.ParseToUInt32("maxQueueCount", "-1", 100, file));
+            Assert.Equal(20480, Config.ParseToInt32("fileChunkSize", "4294967296", 20480, file));
+        }
+
+        [Fact]
         public void WritingASettingRaisesSettingChanged()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "userConfig.xml");
