@@ -33,6 +33,8 @@ namespace org.fentetix.cmcf.gis
             if (wasEmpty)
                 return;
 
+            reader.MoveToContent();
+            bool dictionaryWasEmpty = reader.IsEmptyElement;
             reader.ReadStartElement("dictionary");
 
             while (reader.NodeType != XmlNodeType.EndElement)
@@ -54,6 +56,8 @@ namespace org.fentetix.cmcf.gis
             }
 
             reader.ReadEndElement();
+            if (!dictionaryWasEmpty && reader.MoveToContent() == XmlNodeType.EndElement)
+                reader.ReadEndElement();
         }
 
         /// <summary>
