@@ -39,8 +39,8 @@ namespace org.fentetix.cmcf.gis.engine
             // Transform the coordinate to the layer's coordinate system
             double[] p = coordTransform.Transform(new double[] { currentLocation.Longitude1, currentLocation.Latitude1 });
 
-            // Create a box with a size of one unit at the poi. This will be used to select all roads that are close to the POI. We do not want all roads in a whole layer.
-            BoundingBox bbox = new BoundingBox(p[0], p[1], p[0] + 1, p[1] + 1);
+            // Create a box extending one unit around the poi. This will be used to select all roads that are close to the POI. We do not want all roads in a whole layer.
+            BoundingBox bbox = new BoundingBox(p[0] - 1, p[1] - 1, p[0] + 1, p[1] + 1);
 
             //Query the data 
             roadLayer.Open();

@@ -39,6 +39,13 @@ namespace FenteTix.Tests.Part007
         }
 
         [Fact]
+        public void NearestRoadSouthWestOfThePointIsNamed()
+        {
+            // MD 97 ends south and west of the point, with no road north or east of it.
+            Assert.Equal("MD 97", new GISTools().GetClosestFeature(new Location(39.4, -77.0)));
+        }
+
+        [Fact]
         public void TileCacheStoresReturnsAndEvictsTiles()
         {
             var engine = MapnikRenderingEngine.GetInstance();
