@@ -44,6 +44,7 @@ System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
             catch (Exception e)
             {
                 myLog.Error(e);
+                throw;
             }
         }
 
@@ -124,19 +125,20 @@ System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
                     }
                 }
 
-                FileStream fs = new FileStream(fileName, FileMode.Open);
-                realImage = (Bitmap)Image.FromStream(fs);
+                using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                using (realImage = (Bitmap)Image.FromStream(fs))
+                {
+                    //Need to copy image into new bitmap, otherwise we get stream errors
+                    Bitmap renderBitmap = new Bitmap(realImage.Width, realImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
+                    Graphics g = Graphics.FromImage(renderBitmap);
 
-                //Need to copy image into new bitmap, otherwise we get stream errors
-                Bitmap renderBitmap = new Bitmap(realImage.Width, realImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-                Graphics g = Graphics.FromImage(renderBitmap);
+                    g.DrawImage(realImage, 0, 0);
+                    g.Dispose();
 
-                g.DrawImage(realImage, 0, 0);
-                g.Dispose();
+                    fs.Close();
 
-                fs.Close();
-
-                return renderBitmap;
+                    return renderBitmap;
+                }
             }
             catch (Exception e)
             {
