@@ -168,9 +168,16 @@ namespace org.fentetix.cmcf.gis.engine
 
         public CacheEntry GetTile(string key)
         {
-            if (myCache.ContainsKey(key))
+            CacheEntry entry = null;
+            lock (myCache)
             {
-                CacheEntry entry = myCache[key];
+                if (myCache.ContainsKey(key))
+                {
+                    entry = myCache[key];
+                }
+            }
+            if (entry != null)
+            {
                 if (entry.Version < myVersion)
                 {
                     myLog.Debug("Old tile, deleting entry:" + entry.FileName);
