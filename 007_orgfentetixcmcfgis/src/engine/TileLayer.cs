@@ -537,7 +537,7 @@ namespace org.fentetix.cmcf.gis.engine
 
         private bool ReadToFollowing(XmlReader xmlReader, string name, string URI)
         {
-            if (xmlReader.Name != name && xmlReader.NamespaceURI != URI)
+            if (xmlReader.LocalName != name || xmlReader.NamespaceURI != URI)
             {
                 return xmlReader.ReadToFollowing(name, URI);
             }
