@@ -66,7 +66,10 @@ namespace org.fentetix.cmcf.gis.engine
                 }
                 if (layerNumber==0 && (Image == null || IsTileDirty))
                 {
-                    g.DrawImage((Image)Tile.RenderingImage.Clone(), myTile.Left, myTile.Top);
+                    using (Image renderingImage = (Image)Tile.RenderingImage.Clone())
+                    {
+                        g.DrawImage(renderingImage, myTile.Left, myTile.Top);
+                    }
                 }
             }
             else
