@@ -193,7 +193,7 @@ namespace org.fentetix.lorretix.aum.utilities
 
         public bool ContainsDynamic(string profileName)
         {
-            return myConnectionConfig.ConfigurationList.Contains(profileName);
+            return ConnectionConfig.ConfigurationList.Contains(profileName);
         }
         
         public bool Contains(string profileName)
