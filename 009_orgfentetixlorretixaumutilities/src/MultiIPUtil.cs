@@ -51,7 +51,7 @@ namespace org.fentetix.lorretix.aum.utilities
             foreach (IPAddress address in addresses)
             {
                 myLog.Debug(" Found IP " + address.ToString() + " for " + targetURI.Host);
-                urlList.Add(URL.Replace(targetURI.Host, address.ToString()));
+                urlList.Add(URL.Replace(targetURI.Host, address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? "[" + address.ToString() + "]" : address.ToString()));
             }            
                           
             foundOne.Reset();        
@@ -154,8 +154,9 @@ namespace org.fentetix.lorretix.aum.utilities
         public static long multiIPHttpGetSize(string URL)
         {
             WebResponse response = getMultiIPInstance().MultiIPGetResponse(URL);
+            long contentLength = response.ContentLength;
             response.Close();
-            return response.ContentLength;
+            return contentLength;
         }
 
 
