@@ -50,6 +50,8 @@ namespace org.fentetix.lorretix.aum.utilities {
 					if ( url.Host != ip.ToString() )
 						workItems.Add( URL.Replace(url.Host, ip.ToString() ) );
 				}
+				if ( workItems.Count == 0 )
+					workItems.Add( URL );
 			} else {
 				myLog.Debug("Proxy detected adding:" + URL);
 				workItems.Add( URL );
@@ -137,7 +139,8 @@ namespace org.fentetix.lorretix.aum.utilities {
 				HttpWebResponse errorResponse = webE.Response as HttpWebResponse;
 				if ( errorResponse!=null) {
 					lock(this) {
-						myActiveException = webE;
+						if ( myActiveException == null )
+							myActiveException = webE;
 					    myLog.Debug("Got error directly from web server.");
 					}
 				}  else {
@@ -153,6 +156,8 @@ namespace org.fentetix.lorretix.aum.utilities {
 					System.Net.HttpStatusCode errorCode =  errorResponse.StatusCode;
 					myLog.Info("Got active failure response, code " + errorCode );
 					lock(this) {
+						if ( myActiveException != webE || myFirstBackResponse != null )
+							errorResponse.Close();
 						myIPCount = 0;
 					}
 				}
