@@ -108,13 +108,28 @@ public class AutoScrollRichTextBox : RichTextBox
 			}
 
 
+			// Add the text on the thread that owns the control.
+			while(!this.IsHandleCreated && !this.IsDisposed)
+				Thread.Sleep(100);
+			try
+			{
+				this.Invoke(new UpdateDelegate(updateText), new object[] { displayString });
+			}
+			catch(InvalidOperationException)
+			{}
+		}
+	}
+
+
+	private void updateText(string displayString)
+	{
 			// See if the new text is longer than our maximum length.  If it is, truncate
 			// this text box's Text property until it's shorter than our maximum.
 			int newLength = base.TextLength + displayString.Length + Environment.NewLine.Length;
 			if((newLength > base.MaxLength) && (base.MaxLength != 0))
 			{
 				StringBuilder newText = new StringBuilder(base.Text);
-				while(newLength > (base.MaxLength - myTruncateThreshold))
+				while((newLength > (base.MaxLength - myTruncateThreshold)) && (newText.Length > 0))
 				{
 					try
 					{
@@ -140,7 +155,7 @@ public class AutoScrollRichTextBox : RichTextBox
 					{
 						// If we fail to find a new line character, just remove a bunch of charaters and
 						// try again to toss teh exception.
-						newText.Remove(0, (newLength - base.MaxLength + myTruncateThreshold));
+						newText.Remove(0, Math.Min(newLength - base.MaxLength + myTruncateThreshold, newText.Length));
 					}
 
 					newLength = newText.Length + displayString.Length + Environment.NewLine.Length;
@@ -156,7 +171,6 @@ public class AutoScrollRichTextBox : RichTextBox
 			// Force it to scroll down.
 			SendMessage(base.Handle,WM_VSCROLL,SB_BOTTOM,0);
 			base.ScrollToCaret();
-		}
 	}
 
 
