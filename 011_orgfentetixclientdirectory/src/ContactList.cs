@@ -710,14 +710,14 @@ namespace org.fentetix.client.directory
         private void wiRemoveMultipleContacts_OnWorkItemComplete(object sender, org.fentetix.cmcf.dwm.WorkItemEventArgs e)
         {
             myLog.Debug("Contacts removed.");
-            this.OnAddContactTrigger(string.Empty);
+            this.OnRemoveContactTrigger(string.Empty);
         }
 
         //Event handler for when the Work item fails
         private void wiRemoveMultipleContacts_OnWorkItemFailed(object sender, org.fentetix.cmcf.dwm.WorkItemEventArgs e)
         {
             myLog.Debug("Remove contacts failed." + e.ErrorDescr);
-            this.OnAddContactTrigger(string.Empty);
+            this.OnRemoveContactTrigger(string.Empty);
         }
 
         #endregion
