@@ -381,6 +381,9 @@ namespace org.fentetix.client.directory {
                         // list
                         if(onlineStatus == ContactOnlineStatus.Offline && !myShowOfflineUsers) {
                             RemoveUserVisually(userID);
+                            if(!myInvisibleUsers.Contains(userID)) {
+                                myInvisibleUsers.Add(userID, null);
+                            }
                             return;
                         }
                         if(myInvisibleUsers.Contains(userID)){
@@ -619,7 +622,7 @@ namespace org.fentetix.client.directory {
             Font agencyFont = profileList.Splits[0].DisplayColumns[AGENCY_COLUMN].Style.Font;
             Font locationFont = profileList.Splits[0].DisplayColumns[LOCATION_COLUMN].Style.Font;
             lock(SyncRoot){
-                for(int i = 0; i < myUserData.Count; i++) {
+                for(int i = 0; i < profileList.ListCount; i++) {
                     string nameString = profileList.GetItemText(i, NAME_COLUMN);
                     SizeF measuredWidth = myFontGraphics.MeasureString(nameString, nameFont, this.Width, System.Drawing.StringFormat.GenericDefault);
                     int renderedNameWidth = (int)measuredWidth.Width + APPEARENT_CELL_PADDING;
@@ -955,12 +958,13 @@ namespace org.fentetix.client.directory {
         }
         private void profileList_SelectedValueChanged(object sender, EventArgs e) {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            sb.Append(this.profileList.SelectedValue.GetType().ToString());
+            object selectedValue = this.profileList.SelectedValue;
+            sb.Append(selectedValue == null ? "null" : selectedValue.GetType().ToString());
             sb.Append(" value = ");
-            sb.Append(this.profileList.SelectedValue);
-            MessageBox.Show(
+            sb.Append(selectedValue);
+            myLog.Debug(
                 "Selected Value Changed " + 
-                System.Environment.NewLine
+                System.Environment.NewLine + sb.ToString()
             );
         }
         private void profileList_MouseDown(object sender, MouseEventArgs e) {

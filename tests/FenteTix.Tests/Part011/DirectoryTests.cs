@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1Command;
@@ -234,6 +235,29 @@ namespace FenteTix.Tests.Part011
         }
 
         [Fact]
+        public void AContactGoneOfflineWhileOfflineContactsAreHiddenShowsAgainWithThem()
+        {
+            using (var pane = new DirectoryPane())
+            {
+                ShowTab(pane, "c1DockingTabMain", "c1dtpMyContacts");
+                CMMController mjones = Server.Other("mjones");
+                try
+                {
+                    pane.WaitFor(() => pane.Rows("ctrMyContactsList").Any(r => r.StartsWith("1|Jones, Mary|")), "mjones online");
+                    Press(pane, "ctrMyContactsList", 'o'); // hides the offline contacts
+                    Assert.Contains("Jones, Mary", ContactRows(pane));
+                }
+                finally
+                {
+                    mjones.Dispose();
+                }
+                pane.WaitFor(() => !ContactRows(pane).Contains("Jones, Mary"), "mjones offline and hidden");
+                Press(pane, "ctrMyContactsList", 'o'); // shows them again
+                pane.WaitFor(() => ContactRows(pane).Contains("Jones, Mary"), "mjones shown again with the offline contacts");
+            }
+        }
+
+        [Fact]
         public void MyProfileSubmitsPresenceRankContactInformationAndLoginDefaults()
         {
             string token = Server.SignedIn().SecurityToken;
@@ -296,6 +320,21 @@ namespace FenteTix.Tests.Part011
             Assert.Same(pane.Control<C1DockingTabPage>("c1dtpProfile"), pane.Get(() => pane.Control<C1DockingTab>(dockingTab).SelectedTab));
             pane.WaitFor(() => pane.Control<Label>("lblProfileName").Text.Trim() == name, "profile of " + name);
             pane.WaitFor(() => pane.Control<Label>("lblProfileEmail").Text != "", "contact record of " + name);
+        }
+
+        static string[] ContactRows(DirectoryPane pane)
+        {
+            return pane.Rows("ctrMyContactsList").Select(r => r.Split('|')[1]).ToArray();
+        }
+
+        /// <summary>Presses the key in the list (a UserListingControl) as a user does.</summary>
+        static void Press(DirectoryPane pane, string list, char key)
+        {
+            pane.Do(() =>
+            {
+                var rows = (C1List)typeof(UserListingControl).GetField("profileList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane.Control<UserListingControl>(list));
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { new KeyPressEventArgs(key) });
+            });
         }
 
         static void ShowTab(DirectoryPane pane, string dockingTab, string page)
