@@ -48,7 +48,7 @@ namespace org.fentetix.client.directory
 		{
 			
 			InvokeUpdateOnlineUsersInfo(string.Empty);
-			UserSearchProfile[] profiles = e.Result as UserSearchProfile[];
+			UserSearchProfile[] profiles = e.Result as UserSearchProfile[] ?? new UserSearchProfile[0];
 
 			// keep a local copy of the data
 			myOnlineUsers = new UserSearchProfile[profiles.Length];
@@ -158,7 +158,7 @@ namespace org.fentetix.client.directory
 			InvokeUpdateUnitInfo("");
 			myUnitMemberQueryCounter = 0;
 			Unit[] units = e.Result as Unit[];
-			if (units != null)
+			if (units != null && units.Length > 0)
 			{
                 lock (myUnitNameCache.SyncRoot)
                 {
