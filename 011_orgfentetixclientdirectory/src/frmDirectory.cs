@@ -281,6 +281,8 @@ namespace org.fentetix.client.directory {
 		}
 
 		private void SetAllUsersOnlineStatusUnknown() {
+			if(myOnlineUsers == null)
+				return;
 			org.fentetix.client.ws.SearchAPI.UserSearchProfile[] users = new UserSearchProfile[myOnlineUsers.Length];
 			myOnlineUsers.CopyTo(users, 0);
 
