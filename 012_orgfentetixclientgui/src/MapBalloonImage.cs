@@ -82,8 +82,8 @@ namespace org.fentetix.client.gui
                     request.Timeout = myTimeout;
                     using (WebResponse response = request.GetResponse())
                     using (Stream stream = response.GetResponseStream())
-                    using (MemoryStream copy = new MemoryStream())
                     {
+                        MemoryStream copy = new MemoryStream();
                         stream.CopyTo(copy);
                         copy.Position = 0;
                         image = new Bitmap(copy);
