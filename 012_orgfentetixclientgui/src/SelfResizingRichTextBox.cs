@@ -68,6 +68,7 @@ namespace org.fentetix.client.gui
 
         private void ResizeBox()
         {
+            int oldHeight = this.Height;
             try
             {
                 lock (this)
@@ -123,7 +124,7 @@ namespace org.fentetix.client.gui
                 try
                 {
                     mySingleEntry = false;
-                    if (this.ClientRectangle.Width < this.Width - 4)
+                    if (this.Height > oldHeight && this.ClientRectangle.Width < this.Width - 4)
                     {
                         this.BeginInvoke (new ResizeDelegate (this.ResizeBox), null);
                     }
