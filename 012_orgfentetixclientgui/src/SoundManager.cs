@@ -58,7 +58,6 @@ namespace org.fentetix.client.gui
 				
 				if (tmpFile.ToUpper() == "NO_SOUND") 
 				{
-					SoundManager.IncidentSoundSelected = false;
 					return;
 				}
 
