@@ -23,7 +23,9 @@ namespace org.fentetix.client.incidents {
             MapnikRenderingEngine.GetInstance().RenderMapnik(tempFile, loc, width, height);
 
             FileStream fs = new FileStream(tempFile, FileMode.Open);
-            retval = Image.FromStream(fs);
+            using (Image img = Image.FromStream(fs)) {
+                retval = new Bitmap(img);
+            }
             fs.Close();
             File.Delete(tempFile);
 
