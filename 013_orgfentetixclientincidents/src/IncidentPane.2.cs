@@ -302,9 +302,20 @@ namespace org.fentetix.client.incidents
             {
                 incidentForm.incidentLocationId = myIncidentProfile.incident.incidentLocationId;
             }
-            incidentForm.address = myIncidentProfile.address;
-            incidentForm.latitude = myIncidentProfile.latitude;
-            incidentForm.longitude = myIncidentProfile.longitude;
+            incidentForm.address.city = txtCity.Text.Trim();
+            incidentForm.address.crossStreetName = txtCrossStreetName.Text.Trim();
+            incidentForm.address.crossStreetPrefix = c1cboCrossStreetPrefix.Text.Trim();
+            incidentForm.address.crossStreetSuffix = c1cboCrossStreetSuffix.Text.Trim();
+            incidentForm.address.crossStreetType = c1cboCrossStreetType.Text.Trim();
+            incidentForm.address.state = c1cboState.Text.Trim();
+            incidentForm.address.streetName = txtStreetName.Text.Trim();
+            incidentForm.address.streetNumber = txtStreetNumber.Text.Trim().Length > 0 ? int.Parse(txtStreetNumber.Text.Trim()) : 0;
+            incidentForm.address.streetPrefix = c1cboStreetPrefix.Text.Trim();
+            incidentForm.address.streetSuffix = c1cboStreetSuffix.Text.Trim();
+            incidentForm.address.streetType = c1cboStreetType.Text.Trim();
+            incidentForm.address.zip = txtZip.Text.Trim();
+            incidentForm.latitude = txtLatitude.Text.Trim().Length > 0 ? txtLatitude.Text.Trim() : null;
+            incidentForm.longitude = txtLongitude.Text.Trim().Length > 0 ? txtLongitude.Text.Trim() : null;
 
             success = true;
 			}
