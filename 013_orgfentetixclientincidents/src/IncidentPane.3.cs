@@ -371,7 +371,7 @@ namespace org.fentetix.client.incidents
                                 foreach (incidentLog incidentLog in incidentLogProfile.IncidentLogArray)
                                 {
                                     incidentLog.logEntry = IncidentManager.GetInstance().WrapGridText(incidentLog.logEntry, 2, c1grdIncidentLog);
-                                    Row row = c1grdIncidentLog.AddItem(incidentLog.logDate, incidentLog.insertDate, incidentLog.userId, incidentLog.logSummary,
+                                    Row row = c1grdIncidentLog.AddItem(incidentLog.logDate, incidentLog.insertDate, incidentLog.userId, incidentLog.logEntry,
                                         incidentLog.logSummary);
                                     row.Style = c1grdIncidentLog.Styles["red"];
                                 }

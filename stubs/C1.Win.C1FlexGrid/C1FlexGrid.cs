@@ -19,6 +19,7 @@ namespace C1.Win.C1FlexGrid
         private bool myRedraw = true;
         private bool myStale;
         private bool myRebuilding;
+        private bool myRowsToSize;
         private SelectionModeEnum mySelectionMode;
         private string myColumnInfo;
         private string myStyleInfo;
@@ -82,6 +83,7 @@ namespace C1.Win.C1FlexGrid
                     if (brace < 0 || !int.TryParse(item.Substring(0, brace), out index) || index >= Cols.Count)
                         continue;
                     Cols[index].Name = Setting(item, "Name");
+                    Columns[index].Visible = !item.Contains("Visible:False");
                     if (Rows.Fixed > 0)
                         Rows[0].Values[index] = Setting(item, "Caption");
                 }
@@ -341,6 +343,8 @@ namespace C1.Win.C1FlexGrid
             {
                 myRebuilding = false;
             }
+            if (myRowsToSize)
+                AutoSizeRows();
             Invalidate();
         }
 
@@ -368,9 +372,20 @@ namespace C1.Win.C1FlexGrid
             AutoSizeCols(col, col, 0);
         }
 
+        // A row is as high as its tallest text, word-wrapped as OnCellPainting draws it (while Redraw is off, once it is on).
         public void AutoSizeRows()
         {
+            myRowsToSize = myStale;
+            if (myStale)
+                return;
             AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
+            if (!Styles.Normal.WordWrap)
+                return;
+            for (int i = 0; i < base.Rows.Count; i++)
+                for (int col = 0; col < Columns.Count; col++)
+                    if (Columns[col].Visible)
+                        base.Rows[i].Height = Math.Max(base.Rows[i].Height, TextRenderer.MeasureText(Convert.ToString(this[i + Rows.Fixed, col]),
+                            Styles.Normal.Font ?? Font, new Size(Columns[col].Width, int.MaxValue), TextFormatFlags.WordBreak).Height + 4);
         }
 
         // The room checks and the tree take before a column's text.

@@ -157,6 +157,13 @@ namespace FenteTix.Tests.Part013
         static bool GridHas(C1FlexGrid grid, int col, string text) =>
             UiThread.Run(() => Enumerable.Range(1, grid.Rows.Count - 1).Any(r => (grid[r, col] ?? "").ToString().Contains(text)));
 
+        /// <summary>Whether the pane's log shows the entry in its Entry column (wrapped there to lines); on the UI thread.</summary>
+        static bool LogShows(IncidentPane pane, string entry)
+        {
+            C1FlexGrid log = Get<C1FlexGrid>(pane, "c1grdIncidentLog");
+            return Enumerable.Range(1, log.Rows.Count - 1).Any(r => (log[r, 3] ?? "").ToString().Replace(Environment.NewLine, " ") == entry);
+        }
+
         [Fact]
         public void TheIncidentButtonListsTheActiveIncidentsAndAPickOpensTheIncidentOnItsPage()
         {
@@ -232,12 +239,19 @@ namespace FenteTix.Tests.Part013
             Click(pane, "cmbAddComment");
             Assert.True(UiThread.WaitFor(() => Get<TextBox>(pane, "txtNewComment").Text == "" && Get<Button>(pane, "cmbAddComment").Enabled));
             Assert.Contains("Tow truck on scene", Log(id));
-            Assert.True(UiThread.WaitFor(() => GridHas(Get<C1FlexGrid>(pane, "c1grdIncidentLog"), 3, "Tow truck on scene")), "not in the pane's log");
+            Assert.True(UiThread.WaitFor(() => LogShows(pane, "Tow truck on scene")), "not in the pane's log");
 
             frmIncidentLog log = ClickToForm<frmIncidentLog>(pane, "cmbIncidentLog");
             Assert.True(UiThread.WaitFor(() => GridHas(Get<C1FlexGrid>(log, "c1grdLog"), 2, "Tow truck on scene")), "not in the log dialog");
             Click(log, "cmbClose");
             Assert.True(UiThread.WaitFor(() => log.IsDisposed));
+        }
+
+        [Fact]
+        public void TheLogShowsEachEntrysTextNotItsSummary()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            Assert.True(UiThread.WaitFor(() => LogShows(pane, "Incident created by jsmith/FCPD.")), "entry not shown");
         }
 
         [Fact]
