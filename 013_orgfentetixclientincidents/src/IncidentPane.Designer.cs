@@ -542,7 +542,7 @@ namespace org.fentetix.client.incidents
             c1grdIncidentLog.Dock = DockStyle.Fill;
             c1grdIncidentLog.AllowEditing = false;
             c1grdIncidentLog.ColumnInfo = "5,1,0,0,0,0,Columns:0{Caption:\"Time\";}\t1{Caption:\"Entered\";}\t2{Caption:\"User\";}\t3{Caption:\"Entry\";}\t4{Caption:\"Summary\";Visible:False;}\t";
-            c1grdIncidentLog.Styles["red"].ForeColor = Color.Red;
+            c1grdIncidentLog.Styles.Add("red").ForeColor = Color.Red;
             c1grdIncidentLog.SelChange += new EventHandler(c1grdIncidentLog_SelChange);
             c1grdIncidentLog.RowColChange += new EventHandler(c1grdIncidentLog_RowColChange);
             c1grdIncidentLog.MouseClick += new MouseEventHandler(c1grdIncidentLog_MouseClick);

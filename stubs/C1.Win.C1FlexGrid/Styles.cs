@@ -58,6 +58,11 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
+        public CellStyle Add(string name)
+        {
+            return this[name];
+        }
+
         public CellStyle Normal
         {
             get { return this["Normal"]; }
