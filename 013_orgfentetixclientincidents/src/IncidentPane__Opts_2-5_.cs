@@ -132,6 +132,8 @@ namespace org.fentetix.client.incidents
 			if (myIncidentProfile.sourceId != null)
 			{
 				frmIncidentTimeline frmTimeline = new frmIncidentTimeline(myIncidentProfile.sourceId);
+				frmTimeline.ShowDialog(this);
+				frmTimeline.Dispose();
 			}
 			else
 			{

@@ -8,13 +8,17 @@ namespace org.fentetix.client.incidents
     public class frmIncidentTimeline : frmWorkPane
     {
         private Label lblSourceId;
+        private GraphicalButton cmbClose;
 
         public frmIncidentTimeline(string sourceId)
         {
-            lblSourceId = new Label { Name = "lblSourceId", Dock = DockStyle.Fill, Text = "Source id: " + sourceId };
-            Controls.Add(lblSourceId);
+            lblSourceId = new Label { Name = "lblSourceId", Location = new Point(8, 8), Size = new Size(384, 56), Text = "Source id: " + sourceId };
+            cmbClose = new GraphicalButton { Name = "cmbClose", Text = "Close", Location = new Point(282, 68), Size = new Size(110, 44), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { lblSourceId, cmbClose });
+            CancelButton = cmbClose;
             ClientSize = new Size(400, 120);
             Name = "frmIncidentTimeline";
+            StartPosition = FormStartPosition.CenterParent;
             Text = "Incident Timeline";
         }
     }

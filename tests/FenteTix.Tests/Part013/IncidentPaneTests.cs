@@ -329,6 +329,16 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
+        public void TheTimelineButtonShowsTheIncidentsTimeline()
+        {
+            IncidentPane pane = OpenPane("INC1001");
+            frmIncidentTimeline timeline = ClickToForm<frmIncidentTimeline>(pane, "cmbTimeline");
+            Assert.Equal("Source id: CAD-2026-1001", On<Label>(timeline, "lblSourceId").Text);
+            UiThread.Run(() => timeline.Close());
+            Assert.True(UiThread.WaitFor(() => timeline.IsDisposed));
+        }
+
+        [Fact]
         public void TheLanesEditedFromTheLanesButtonAreSavedAndDrawn()
         {
             string id = NewIncident("Lanes test");
