@@ -160,8 +160,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method GetIncidentMembers
@@ -229,8 +229,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myRequesterIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myRequesterIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method GetIncidentRooms
@@ -338,8 +338,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method GetSingelIncident
@@ -398,8 +398,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method JoinIncident
@@ -459,8 +459,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method LeaveIncident
@@ -532,8 +532,8 @@ namespace org.fentetix.client.incidents.workItems
 					string str = e.Code.Name;
 				}
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method ModifyIncident
