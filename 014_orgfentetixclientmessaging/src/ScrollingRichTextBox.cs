@@ -308,9 +308,9 @@ namespace org.fentetix.client.messaging
 			{
 				try
 				{
-					if ( Interlocked.CompareExchange(ref myInputLockOnOne, 1, 1) == 1 )
+					lock(myInputLock)
 					{
-						lock(myInputLock)
+						while ( Interlocked.CompareExchange(ref myInputLockOnOne, 1, 1) == 1 )
 						{
 							Monitor.Wait(myInputLock);
 						}
@@ -347,7 +347,7 @@ namespace org.fentetix.client.messaging
 					if (newSize > base.MaxLength && base.MaxLength != 0)
 					{
 						System.Text.StringBuilder newString = new System.Text.StringBuilder(base.Text);
-						while(newSize > base.MaxLength - myTruncateThreshold)
+						while(newSize > base.MaxLength - myTruncateThreshold && newString.Length > 0)
 						{
 							try
 							{
@@ -376,7 +376,7 @@ namespace org.fentetix.client.messaging
 								// Fallback to trimming off the start of the string.
 								// Note: If this fallback gets hit more than once, something is
 								// seriously wrong.
-								newString.Remove(0, newSize - base.MaxLength + myTruncateThreshold);
+								newString.Remove(0, Math.Min(newString.Length, newSize - base.MaxLength + myTruncateThreshold));
 							}
 							newSize = newString.Length + appendString.Length + Environment.NewLine.Length;
 						}
