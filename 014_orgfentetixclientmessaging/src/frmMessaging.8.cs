@@ -19,7 +19,7 @@ using RapidSpell;
 
 namespace org.fentetix.client.messaging
 {
-	public class frmMessaging
+	public partial class frmMessaging
     {
         public class ListViewGroup
         {
