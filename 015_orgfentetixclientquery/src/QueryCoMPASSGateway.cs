@@ -245,7 +245,7 @@ namespace org.fentetix.client.query
             node = xmlDoc.SelectSingleNode(
                 "compb:BrokerMessage/compbq:NameQuery/niemcore:Person/niemcore:PersonName/niemcore:PersonMiddleName",
                 BrokerConnectionManager.GetInstance().XmlNamespaceManager);
-            middle = node.InnerText;
+            middle = (node != null) ? node.InnerText : "";
 
             node = xmlDoc.SelectSingleNode(
                 "compb:BrokerMessage/compbq:NameQuery/niemcore:Person/niemcore:PersonSexCode",

@@ -252,6 +252,44 @@ namespace FenteTix.Tests.Part015
                 Session.GetInstance().Update(Session.COMPASS_ENABLED, false);
             }
         }
+
+        [Fact]
+        public void ACoMPASSNameQueryWithoutAMiddleNameIsRunAndAnswered()
+        {
+            var broker = BrokerConnectionManager.GetInstance();
+            var replies = new List<string>();
+            BrokerMessageReceivedEvent onReply = (node, type, xml) => { if (node == BrokerConnectionManager.ResponseNode) lock (replies) replies.Add(xml); };
+            broker.SubscribeToNode(BrokerConnectionManager.ResponseNode);
+            broker.MessageReceived += onReply;
+            try
+            {
+                using (var pane = new QueryPane())
+                {
+                    pane.LoginVcin();
+                    Session.GetInstance().Update(Session.COMPASS_ENABLED, true);
+                    broker.Publish("/compass/query",
+                        "<compb:BrokerMessage xmlns:compb='http://compass.gov/broker/1' xmlns:compbq='http://compass.gov/brokerquery/1'"
+                        + " xmlns:niemcore='http://niem.gov/niem/niem-core/2.0' xmlns:jxdm='http://niem.gov/niem/domains/jxdm/4.0'>"
+                        + "<compb:Metadata><compb:CoMPASSID>CMP-78</compb:CoMPASSID></compb:Metadata>"
+                        + "<compbq:NameQuery><niemcore:Person><niemcore:PersonName><niemcore:PersonGivenName>JOHN</niemcore:PersonGivenName>"
+                        + "<niemcore:PersonSurName>DOE</niemcore:PersonSurName></niemcore:PersonName>"
+                        + "<niemcore:PersonSexCode>M</niemcore:PersonSexCode><niemcore:PersonRaceCode>W</niemcore:PersonRaceCode>"
+                        + "<niemcore:PersonLicenseIdentification><jxdm:IdentificationJurisdictionNCICLSTACode>VA</jxdm:IdentificationJurisdictionNCICLSTACode></niemcore:PersonLicenseIdentification>"
+                        + "<niemcore:PersonBirthDate><niemcore:DateTime>1975-04-12</niemcore:DateTime></niemcore:PersonBirthDate></niemcore:Person>"
+                        + "<compbq:PurposeCode>C</compbq:PurposeCode></compbq:NameQuery></compb:BrokerMessage>");
+
+                    // the middle name is optional: the query is run all the same
+                    pane.WaitFor(() => { lock (replies) return replies.Count == 2; }, "two replies through the broker", 15000);
+                    lock (replies)
+                        Assert.Contains(replies, r => r.Contains("WANTED PERSON") && r.Contains("<ns5:CoMPASSIDRef>CMP-78</ns5:CoMPASSIDRef>"));
+                }
+            }
+            finally
+            {
+                broker.MessageReceived -= onReply;
+                Session.GetInstance().Update(Session.COMPASS_ENABLED, false);
+            }
+        }
     
 
         [Fact]
