@@ -421,6 +421,8 @@ namespace org.fentetix.client.query
 							myQueries.Remove( queryIdToRemove );
 						}
 
+						queryIdToRemove = "";
+
 						if ( myQueries.Count < myMaxViewedQueries )
 						{
 							break;
@@ -473,6 +475,8 @@ namespace org.fentetix.client.query
 							FireQueryRemovedEvent( query );
 							myQueries.Remove( queryIdToRemove );
 						}
+
+						queryIdToRemove = "";
 					}
 				}
 			}
@@ -1147,9 +1151,8 @@ namespace org.fentetix.client.query
 				{
 					nodeIterator = nav.Select("//@treepath");
 
-					if (nodeIterator != null)
+					if (nodeIterator != null && nodeIterator.MoveNext())
 					{
-						nodeIterator.MoveNext();
 						treePath = nodeIterator.Current.Value;
 					}
 				}
@@ -1404,6 +1407,7 @@ namespace org.fentetix.client.query
 					);
 
 				Query query = new Query( queryCriteria );
+				query.CoMPASSID = coMPASSID;
 				AddQuery( query );
 
 				myLog.Debug( "SUBMITTING PLATE QUERY" );
@@ -1459,6 +1463,7 @@ namespace org.fentetix.client.query
 					);
 
 				Query query = new Query( queryCriteria );
+				query.CoMPASSID = coMPASSID;
 				AddQuery( query );
 
 				myLog.Debug( "SUBMITTING OLN QUERY" );
@@ -1509,6 +1514,7 @@ namespace org.fentetix.client.query
 					);
 
 				Query query = new Query( queryCriteria );
+				query.CoMPASSID = coMPASSID;
 				AddQuery( query );
 
 				myLog.Debug( "SUBMITTING ARTICLE QUERY" );
@@ -1560,6 +1566,7 @@ namespace org.fentetix.client.query
 					);
 
 				Query query = new Query( queryCriteria );
+				query.CoMPASSID = coMPASSID;
 				AddQuery( query );
 
 				myLog.Debug( "SUBMITTING BOAT QUERY" );
@@ -1610,6 +1617,7 @@ namespace org.fentetix.client.query
 					);
 
 				Query query = new Query( queryCriteria );
+				query.CoMPASSID = coMPASSID;
 				AddQuery( query );
 
 				myLog.Debug( "SUBMITTING GUN QUERY" );

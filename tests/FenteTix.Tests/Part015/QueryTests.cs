@@ -204,6 +204,30 @@ namespace FenteTix.Tests.Part015
                 pane.ClickCard(kept, "cmdDelete");
             }
         }
+
+        [Fact]
+        public void ClearResultsKeepsTheCardOfAQueryNotYetSubmitted()
+        {
+            using (var pane = new QueryPane())
+            {
+                pane.LoginVcin();
+                QueryResult viewed = pane.PersonQuery("Brown", "David", new DateTime(1990, 1, 30));
+                pane.ClickCard(viewed, "mybtnDetails");
+                pane.WaitFor(() => pane.Details().Length == 2, "the viewed query's responses");
+
+                // a query the server has not yet taken (as when it is slow) has no responses
+                int cards = pane.Cards().Length;
+                QueryManager.GetInstance().AddQuery(new Query(new QueryCriteria("Roe", "Jane", "", "1982", "11", "3", "F", "W", "VA", null, QuerySource.VCIN, false, false, false, null)));
+                pane.WaitFor(() => pane.Cards().Length == cards + 1, "the new query's card");
+                QueryResult pending = pane.Cards()[0];
+                pane.ShowTab("c1DtpResults");
+                pane.Do(() => pane.Control<C1DockingTab>("c1DockTabResults").SelectedTab = pane.Control<C1DockingTabPage>("c1DtpResultsResults"));
+                pane.Click("cmdClearResults");
+                Assert.DoesNotContain(viewed, pane.Cards());
+                Assert.Contains(pending, pane.Cards());
+                pane.ClickCard(pending, "cmdDelete");
+            }
+        }
     
 
         [Fact]
