@@ -472,7 +472,7 @@ namespace org.fentetix.client.query
                     }
 
                     // Cancelling the justification dialog stops the submission.
-                    if (strLinxJustification.Trim().ToUpper() == "JUSTIFICATION FORM CLOSED")
+                    if (strLinxJustification != null && strLinxJustification.Trim().ToUpper() == "JUSTIFICATION FORM CLOSED")
                         return false;
                 }
 
@@ -724,7 +724,7 @@ namespace org.fentetix.client.query
                     }
 
                     // Cancelling the justification dialog stops the submission.
-                    if (strLinxJustification.Trim().ToUpper() == "JUSTIFICATION FORM CLOSED")
+                    if (strLinxJustification != null && strLinxJustification.Trim().ToUpper() == "JUSTIFICATION FORM CLOSED")
                         return false;
                 }
 
