@@ -77,8 +77,12 @@ namespace org.fentetix.cmcf.gis.engine
                 }
                 fs.Close();
             }
-            catch (WebException)
+            catch (WebException ex)
             {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 return false;
             }
             finally
