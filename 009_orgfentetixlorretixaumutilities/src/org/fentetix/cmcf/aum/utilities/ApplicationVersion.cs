@@ -219,7 +219,7 @@ namespace org.fentetix.cmcf.aum.utilities
 
 		public static ApplicationVersion GetCurrentApplicationVersion()
 		{
-			Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
+			Assembly thisExe = System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetExecutingAssembly();
 			System.Diagnostics.FileVersionInfo versionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(thisExe.Location);
 			return new ApplicationVersion(versionInfo);
 		}
