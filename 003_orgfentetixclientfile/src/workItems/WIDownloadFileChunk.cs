@@ -55,8 +55,9 @@ namespace org.fentetix.client.file.workItems
 								myLog.Error(ex.Message, ex);
 								FenteTixFile file= new FenteTixFile();
 								file.FileId= myFileId;
-								FileException fe= new FileException(file, ex.Detail.InnerText);
-								RetryWorkItem(fe, ex.Detail.InnerText);	
+								String detailText= ex.Detail != null ? ex.Detail.InnerText : ex.Message;
+								FileException fe= new FileException(file, detailText);
+								RetryWorkItem(fe, detailText);	
 								return null;				
 						}
 				}
