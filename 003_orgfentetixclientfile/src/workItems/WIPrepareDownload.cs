@@ -57,8 +57,9 @@ namespace org.fentetix.client.file.workItems
 										Reason= ex.Code.Name;
 								}
 								myLog.Error(ex.Message, ex);
-								FileException fe= new FileException(myFile, ex.Detail.InnerText);
-								RetryWorkItem(fe, ex.Detail.InnerText);	
+								String detailText= ex.Detail != null ? ex.Detail.InnerText : ex.Message;
+								FileException fe= new FileException(myFile, detailText);
+								RetryWorkItem(fe, detailText);	
 								return null;				
 						}
 				}
