@@ -48,7 +48,7 @@ namespace org.fentetix.lorretix.aum.utilities {
 				foreach ( IPAddress ip in ips ) {
 					myLog.Debug(" Found IP " + ip.ToString() + " for " + url.Host );
 					if ( url.Host != ip.ToString() )
-						workItems.Add( URL.Replace(url.Host, ip.ToString() ) );
+						workItems.Add( URL.Replace(url.Host, ip.AddressFamily == AddressFamily.InterNetworkV6 ? "[" + ip.ToString() + "]" : ip.ToString() ) );
 				}
 				if ( workItems.Count == 0 )
 					workItems.Add( URL );
@@ -189,10 +189,11 @@ namespace org.fentetix.lorretix.aum.utilities {
 		/// <returns>Value of ContentLength from first webserver to respond.</returns>
 		public static long multiIPHttpGetSize( string URL ) {	
 			HttpWebResponse fresponse = NoEventMultiIPUtil.getMultiIPInstance().MultiIPGetResponse( URL );
+			long contentLength = fresponse.ContentLength;
 
 			fresponse.Close();
 			
-			return fresponse.ContentLength; 
+			return contentLength; 
 		}
 		
 		
