@@ -14,10 +14,11 @@ namespace org.fentetix.lorretix.aum.utilities {
 			WebRequest fileReq = WebRequest.Create( uri );
 
 			WebResponse fileResp = fileReq.GetResponse();
+			long contentLength = fileResp.ContentLength;
 
 			fileResp.Close();
 			
-			return fileResp.ContentLength;
+			return contentLength;
 		}
 	
 	}
