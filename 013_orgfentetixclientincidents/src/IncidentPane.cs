@@ -388,7 +388,16 @@ namespace org.fentetix.client.incidents
                     myTypesChangedOnCFRSTabFlag = false;
                 }
                 this.GetDetailsFromProfile(ref incidentForm);
-                this.GetLocationFromProfile(ref incidentForm);
+                if (myDisplayStatus != IncidentDisplayStatus.Saving || c1DockingTabIncidentDetails.SelectedTab != c1DtpLocation)
+                {
+                    this.GetLocationFromProfile(ref incidentForm);
+                }
+                else if (!this.GetLocationFromInput(ref incidentForm))
+                {
+                    this.EnableEditOnModifyIncidentFailure();
+                    this.DisplayMsg("Invalid input.");
+                    return;
+                }
 
 
                 IncidentManager.GetInstance().ModifyIncidentCompleted += new IncidentManager.ModifyIncidentCompletedEventHandler(IncidentPane_ModifyIncidentCompleted);

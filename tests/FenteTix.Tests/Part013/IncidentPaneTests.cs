@@ -293,6 +293,31 @@ namespace FenteTix.Tests.Part013
         }
 
         [Fact]
+        public void ModifyEditsTheLocationAndSaveStoresIt()
+        {
+            string id = NewIncident("Location tab test");
+            IncidentPane pane = OpenPane(id);
+            Join(pane);
+            ShowTab(pane, "c1DtpLocation");
+            Assert.True(UiThread.WaitFor(() => Get<Button>(pane, "cmdModifyLocation").Enabled));
+            Click(pane, "cmdModifyLocation");
+            Assert.Equal("Save", On<Button>(pane, "cmdModifyLocation").Text);
+
+            UiThread.Run(() =>
+            {
+                Get<TextBox>(pane, "txtStreetNumber").Text = "4100";
+                Get<TextBox>(pane, "txtStreetName").Text = "Chain Bridge";
+                Get<TextBox>(pane, "txtCity").Text = "Fairfax";
+                Get<Button>(pane, "cmdModifyLocation").PerformClick();
+            });
+            Assert.Equal("Incident '" + Server(id).incident.incidentDisplayId + "' saved.", Answer());
+            IncidentProfile saved = Server(id);
+            Assert.Equal(4100, saved.address.streetNumber);
+            Assert.Equal("Chain Bridge", saved.address.streetName);
+            Assert.Equal("Fairfax", saved.address.city);
+        }
+
+        [Fact]
         public void TheAddressDialogSavesTheEditedAddress()
         {
             string id = NewIncident("Address test");
