@@ -55,8 +55,8 @@ namespace org.fentetix.client.incidents.workItems
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method ExecNetworkWorkItem
@@ -102,8 +102,8 @@ namespace org.fentetix.client.incidents.workItems
 			catch (System.Web.Services.Protocols.SoapException e)
 			{
 				myLog.Error( e.Message, e );
-				IncidentException ie = new IncidentException( myIncidentId, e.Detail.InnerText );
-				RetryWorkItem( ie, e.Detail.InnerText );
+				IncidentException ie = new IncidentException( myIncidentId, e.Detail != null ? e.Detail.InnerText : e.Message );
+				RetryWorkItem( ie, e.Detail != null ? e.Detail.InnerText : e.Message );
 				return null;
 			} // End of catch
 		} // End of method ExecNetworkWorkItem
