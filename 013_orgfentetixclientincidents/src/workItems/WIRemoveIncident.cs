@@ -46,8 +46,8 @@ namespace org.fentetix.client.incidents.workItems
 			{
 				myLog.Error(ex.Message, ex);
 
-				IncidentException ie = new IncidentException(myIncidentId, ex.Detail.InnerText);
-				RetryWorkItem(ie, ex.Detail.InnerText);
+				IncidentException ie = new IncidentException(myIncidentId, ex.Detail != null ? ex.Detail.InnerText : ex.Message);
+				RetryWorkItem(ie, ex.Detail != null ? ex.Detail.InnerText : ex.Message);
 				return null;
 			}
 		}
