@@ -62,7 +62,7 @@ namespace org.fentetix.client.incidents.workItems
       {
         myLog.Error(ex.Message, ex);
 
-        string message = ex.Detail.InnerText.Trim();
+        string message = ex.Detail != null ? ex.Detail.InnerText.Trim() : "";
         if (message == "")
         {
             if (ex.Code.Name == "IncidentRoomNotEmptyException")
@@ -76,7 +76,7 @@ namespace org.fentetix.client.incidents.workItems
         }
 
         IncidentException ie = new IncidentException(myIncidentId, message);
-        RetryWorkItem(ie, ex.Detail.InnerText);
+        RetryWorkItem(ie, ex.Detail != null ? ex.Detail.InnerText : ex.Message);
         return null;
       }
 
