@@ -74,8 +74,8 @@ namespace org.fentetix.client.gui
                 }
 
                 myLog.Error(se.Message, se);
-                ColorThemeException ex = new ColorThemeException(myThemeName, se.Detail.InnerText);
-                RetryWorkItem(ex, se.Detail.InnerText);
+                ColorThemeException ex = new ColorThemeException(myThemeName, se.Detail != null ? se.Detail.InnerText : se.Message);
+                RetryWorkItem(ex, se.Detail != null ? se.Detail.InnerText : se.Message);
                 return null;
             }
         }
