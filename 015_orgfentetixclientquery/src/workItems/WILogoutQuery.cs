@@ -55,8 +55,8 @@ namespace org.fentetix.client.query.workItems
                 }
                 myLog.Error(exception.Message, exception);
 
-                QueryLogoutException queryLogoutException = new QueryLogoutException(myQuerySystem, exception.Detail.InnerText);
-                this.RetryWorkItem(queryLogoutException, exception.Detail.InnerText);
+                QueryLogoutException queryLogoutException = new QueryLogoutException(myQuerySystem, exception.Detail != null ? exception.Detail.InnerText : exception.Message);
+                this.RetryWorkItem(queryLogoutException, exception.Detail != null ? exception.Detail.InnerText : exception.Message);
             }
             return queryLogout;
         }
