@@ -48,8 +48,10 @@ namespace org.fentetix.lorretix.aum.utilities {
 				foreach ( IPAddress ip in ips ) {
 					myLog.Debug(" Found IP " + ip.ToString() + " for " + url.Host );
 					if ( url.Host != ip.ToString() )
-						workItems.Add( URL.Replace(url.Host, ip.ToString() ) );
+						workItems.Add( URL.Replace(url.Host, ip.AddressFamily == AddressFamily.InterNetworkV6 ? "[" + ip.ToString() + "]" : ip.ToString() ) );
 				}
+				if ( workItems.Count == 0 )
+					workItems.Add( URL );
 			} else {
 				myLog.Debug("Proxy detected adding:" + URL);
 				workItems.Add( URL );
@@ -137,7 +139,8 @@ namespace org.fentetix.lorretix.aum.utilities {
 				HttpWebResponse errorResponse = webE.Response as HttpWebResponse;
 				if ( errorResponse!=null) {
 					lock(this) {
-						myActiveException = webE;
+						if ( myActiveException == null )
+							myActiveException = webE;
 					    myLog.Debug("Got error directly from web server.");
 					}
 				}  else {
@@ -153,6 +156,8 @@ namespace org.fentetix.lorretix.aum.utilities {
 					System.Net.HttpStatusCode errorCode =  errorResponse.StatusCode;
 					myLog.Info("Got active failure response, code " + errorCode );
 					lock(this) {
+						if ( myActiveException != webE || myFirstBackResponse != null )
+							errorResponse.Close();
 						myIPCount = 0;
 					}
 				}
@@ -184,10 +189,11 @@ namespace org.fentetix.lorretix.aum.utilities {
 		/// <returns>Value of ContentLength from first webserver to respond.</returns>
 		public static long multiIPHttpGetSize( string URL ) {	
 			HttpWebResponse fresponse = NoEventMultiIPUtil.getMultiIPInstance().MultiIPGetResponse( URL );
+			long contentLength = fresponse.ContentLength;
 
 			fresponse.Close();
 			
-			return fresponse.ContentLength; 
+			return contentLength; 
 		}
 		
 		

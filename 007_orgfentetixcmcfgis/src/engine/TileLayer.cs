@@ -77,8 +77,12 @@ namespace org.fentetix.cmcf.gis.engine
                 }
                 fs.Close();
             }
-            catch (WebException)
+            catch (WebException ex)
             {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 return false;
             }
             finally
@@ -537,7 +541,7 @@ namespace org.fentetix.cmcf.gis.engine
 
         private bool ReadToFollowing(XmlReader xmlReader, string name, string URI)
         {
-            if (xmlReader.Name != name && xmlReader.NamespaceURI != URI)
+            if (xmlReader.LocalName != name || xmlReader.NamespaceURI != URI)
             {
                 return xmlReader.ReadToFollowing(name, URI);
             }
