@@ -7,11 +7,6 @@ namespace org.fentetix.client.common
 { 
     public class CommonTasksManager 
     { 
-        /// <summary>Agency administration's work items; the value is the item's number of retries.</summary>
-        public enum AgencyWorkItemTypes { WorkItemAgencyTypeCreateAgency, WorkItemAgencyTypeCreateOri }
-        /// <summary>How a work item calls the server; the value is the item's retry interval.</summary>
-        public enum ApiInvocationMethods { ApiInvocationSendReceiveAsync }
-
         private object myLockObject = new object(); 
         public delegate void AgenciesRefreshedEventHandler(object sender, EventArgs e); 
         public delegate void ContactsRefreshedEventHandler(object sender, ContactsEventArgs e); 

@@ -514,8 +514,8 @@ namespace org.fentetix.client.admin
 				string[] roleIdList = GetRoleIdsFromInput();
 				string[] skillIdList = GetSkillIdsFromInput();
                 WICreateAgency createWI = new WICreateAgency(myAgencyProfile.agency, roleIdList, skillIdList,
-					(uint)CMCFManager.WorkItemPriority.PriorityNormalHigh,
-					(uint)CommonTasksManager.AgencyWorkItemTypes.WorkItemAgencyTypeCreateAgency,
+					Constants.WORKITEM_PRIORITY_MID,
+					0,
 					0);
 				createWI.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiCreateAgency_OnWorkItemComplete);
 				createWI.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiCreateAgency_OnWorkItemFailed);
@@ -723,9 +723,9 @@ namespace org.fentetix.client.admin
 				lblProfileInfo.Text = "Creating ORI.";
 				WICreateOri createWI = new WICreateOri(myAgencyProfile.agency.agencyId,
 				                                                   txtOri.Text.Trim(), txtOriDescr.Text.Trim(), this.c1cboOriType.Text, 
-					(uint)CMCFManager.WorkItemPriority.PriorityNormalHigh,
-					(uint)CommonTasksManager.AgencyWorkItemTypes.WorkItemAgencyTypeCreateOri,
-					(uint)CommonTasksManager.ApiInvocationMethods.ApiInvocationSendReceiveAsync);
+					Constants.WORKITEM_PRIORITY_MID,
+					1,
+					0);
 				createWI.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiCreateOri_OnWorkItemComplete);
 				createWI.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiCreateOri_OnWorkItemFailed);
 				CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(createWI);

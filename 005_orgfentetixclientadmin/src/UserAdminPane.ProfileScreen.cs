@@ -193,7 +193,7 @@ namespace org.fentetix.client.admin
 			cboMyPhoneCarrierWork.Text = "Retrieving carriers ...";
 
 
-			WIGetMobileCarriers wi = new WIGetMobileCarriers(Constants.WORKITEM_PRIORITY_MID, 1u, Constants.WORKITEM_ACTIONS_NONE);
+			WIGetMobileCarriers wi = new WIGetMobileCarriers(Constants.WORKITEM_PRIORITY_MID, 1u, 0);
 			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetMobileCarriers_OnWorkItemComplete);
 			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetMobileCarriers_OnWorkItemFailed);
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wi);
@@ -347,9 +347,9 @@ namespace org.fentetix.client.admin
 			// Regional administrators and above get the profile without
 			// restricting it to an agency
 			if (CommonTasksManager.UserSecurityLevel >= SecurityLevel.RegionalAdmin)
-				wi = new WIGetAdminProfile(userId, Constants.WORKITEM_PRIORITY_MID, Constants.WORKITEM_COMPLETIONCODE_POST_UPDATE, Constants.WORKITEM_ACTIONS_STATUS);
+				wi = new WIGetAdminProfile(userId, Constants.WORKITEM_PRIORITY_MID, 1, 0);
 			else
-				wi = new WIGetAdminProfileForAgency(userId, agencyId, Constants.WORKITEM_PRIORITY_MID, Constants.WORKITEM_COMPLETIONCODE_POST_UPDATE, Constants.WORKITEM_ACTIONS_STATUS);
+				wi = new WIGetAdminProfileForAgency(userId, agencyId, Constants.WORKITEM_PRIORITY_MID, 1, 0);
 
 			wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetUserProfile_OnWorkItemComplete);
 			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetUserProfile_OnWorkItemFailed);
@@ -748,8 +748,8 @@ namespace org.fentetix.client.admin
 					WIGetAgencyProfile wi = new WIGetAgencyProfile(agencyID, 
 						CMCFManager.GetInstance().CMM, 
 						Constants.WORKITEM_PRIORITY_MID, 
-						Constants.WORKITEM_COMPLETIONCODE_POST_UPDATE,
-						Constants.WORKITEM_ACTIONS_STATUS);
+						1,
+						0);
 
 					wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetAgencyProfile_OnWorkItemComplete);
 					wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetAgencyProfile_OnWorkItemFailed);
@@ -843,8 +843,8 @@ namespace org.fentetix.client.admin
 			WIUpdateUserRankAdmin wi = new WIUpdateUserRankAdmin(sUserID, iRankID,
 				CMCFManager.GetInstance().CMM.SecurityToken,
 				Constants.WORKITEM_PRIORITY_MID, 
-				Constants.WORKITEM_COMPLETIONCODE_POST_UPDATE,
-				Constants.WORKITEM_ACTIONS_NONE);
+				1,
+				0);
 			wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiUpdateUserRankAdmin_OnWorkItemFailed);
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wi);
 

@@ -101,8 +101,8 @@ namespace org.fentetix.client.admin
 				this.c1cboSearchRole.Text = "Retrieving data...";
 				c1cboSearchRole.Enabled = false;
 				WIGetAllRoles wi =
-					new WIGetAllRoles(CMCFSemaphores.MailboxSign,
-					(uint)WorkItemPriority.Normal, 0);
+					new WIGetAllRoles(Constants.WORKITEM_PRIORITY_MID,
+					1, 0);
 				wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiGetAllRoles_OnWorkItemComplete);
 				wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiGetAllRoles_OnWorkItemFailed);
 				CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wi);
@@ -266,8 +266,8 @@ namespace org.fentetix.client.admin
 					null,
 					null,
 					CMCFManager.GetInstance().CMM,
-					CMCFSemaphores.MailboxSign,
-					(uint)WorkItemPriority.AboveNormal, 0);
+					Constants.WORKITEM_PRIORITY_MID,
+					2, 0);
 				wi.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiUserSearchPwdReset_OnWorkItemComplete);
 				wi.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiUserSearchPwdReset_OnWorkItemFailed);
 				CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wi);
@@ -406,8 +406,8 @@ namespace org.fentetix.client.admin
 		{
 			WIResetUserPassword wirup = 
 				new WIResetUserPassword(userId, 
-					CMCFSemaphores.MailboxSign,
-					(uint)WorkItemPriority.AboveNormal, 0);
+					Constants.WORKITEM_PRIORITY_MID,
+					2, 0);
 			wirup.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiResetPassword_OnWorkItemComplete);
 			wirup.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiResetPassword_OnWorkItemFailed);
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wirup);
@@ -417,8 +417,8 @@ namespace org.fentetix.client.admin
 		{
 			WIDeactivateAccount wida = 
 				new WIDeactivateAccount(userId, 
-					CMCFSemaphores.MailboxSign,
-					(uint)WorkItemPriority.AboveNormal, 0);
+					Constants.WORKITEM_PRIORITY_MID,
+					2, 0);
 			wida.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(wiDeactivateUser_OnWorkItemComplete);
 			wida.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(wiDeactivateUser_OnWorkItemFailed);
 			CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wida);
@@ -516,8 +516,8 @@ namespace org.fentetix.client.admin
 				lblUserSearchInfo.ForeColor = Color.DarkBlue;
 				lblUserSearchInfo.Text = "Searching...";
 				WIUserSearchAdmin wiuca = new WIUserSearchAdmin(usc, null, null, isSearchingInactive,
-					CMCFSemaphores.MailboxSign,
-					(uint)WorkItemPriority.AboveNormal, 0);
+					Constants.WORKITEM_PRIORITY_MID,
+					2, 0);
 				wiuca.OnWorkItemComplete+=new WorkItem.WorkItemCompleteEventHandler(wiUserSearchUserAdmin_OnWorkItemComplete);
 				wiuca.OnWorkItemFailed+=new WorkItem.WorkItemFailedEventHandler(wiUserSearchUserAdmin_OnWorkItemFailed);
 				CMCFManager.GetInstance().WorkItemQueue.AddWorkItem(wiuca);

@@ -15,9 +15,6 @@ namespace org.fentetix.cmcf
     /// </summary>
     public class CMCFManager : IDisposable
     {
-        /// <summary>Priorities of work items (agency administration's creates).</summary>
-        public enum WorkItemPriority { PriorityNormalHigh = 5 }
-
         #region CMCF Component initialization
         #region singleton initialization
         private static CMCFManager myCMCFInstance = null;

@@ -29,14 +29,6 @@ namespace org.fentetix.client.incidents
         private const string DETAILS_MORE_INFO_MSG = "<Type more info here>";
         private const string INVALID_ROOM_NAME_MSG = "Please enter a room name.";
         private const int ERROR_MSG_TURN_OFF_INTERVAL = 5000;
-
-        // The legacy constants the work items are handed as their priority, retries and retry interval.
-        private enum FENTETIXWorkItemCategory : uint { WI_CAT_GB_NORMAL = 5 }
-        private enum LocalWorkItemServicePriority : uint { wiPriorityLevel2 = 2 }
-        private enum LocalWorkItemFailurePriority : uint { wiPriorityFailureLevel3 = 3 }
-        private enum RemoteServices : uint { IncidentsUpdateService = 5, MapImageryService = 3 }
-        private enum TCP_CMS_MSG : uint { W_QI_INCIDENT_FILE_REMOVE = 2, W_QI_MINIMAP_REQUEST = 1 }
-        private enum TCP_CMS_RESP : uint { W_PI_INCIDENT_FILE_REMOVE_INFORM = 3, W_PI_MINIMAP_INFORM = 2 }
         #endregion
 
         #region State

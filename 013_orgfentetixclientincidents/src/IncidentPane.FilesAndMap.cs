@@ -80,9 +80,9 @@ namespace org.fentetix.client.incidents {
 		private void RemoveFile(FenteTixFile file) {
 			try {
 				WIRemoveFileFromIncident workItem = new WIRemoveFileFromIncident(file,CMCFManager.GetInstance().CMM,
-					(uint)RemoteServices.IncidentsUpdateService, 
-					(uint)TCP_CMS_MSG.W_QI_INCIDENT_FILE_REMOVE, 
-					(uint)TCP_CMS_RESP.W_PI_INCIDENT_FILE_REMOVE_INFORM);
+					5, 
+					2, 
+					3);
 
 				//Subscribe to the event
 				workItem.OnWorkItemComplete +=new WorkItem.WorkItemCompleteEventHandler(wiRemoveFile_OnWorkItemComplete);				
@@ -438,9 +438,9 @@ namespace org.fentetix.client.incidents {
 						pictureBoxMiniMap.Width,
 						pictureBoxMiniMap.Height,
 						true, //zoom in
-						(uint)RemoteServices.MapImageryService,
-						(uint)TCP_CMS_MSG.W_QI_MINIMAP_REQUEST,
-						(uint)TCP_CMS_RESP.W_PI_MINIMAP_INFORM);
+						3,
+						1,
+						2);
 
 					//Subscribe to the event
 					workItem.OnWorkItemComplete +=new WorkItem.WorkItemCompleteEventHandler(miniMapWorkItem_OnWorkItemComplete);

@@ -49,7 +49,7 @@ namespace org.fentetix.client.incidents
                     org.fentetix.cmcf.CMCFManager cmcfManager = org.fentetix.cmcf.CMCFManager.GetInstance();
 
                     resourceName = cmcfManager.CMM.Username + "/" + cmcfManager.CMM.ResourceName;
-                    WIIncidentLogWriter wiIncidentLogWriter = new WIIncidentLogWriter(myIncidentProfile.incident.incidentId, resourceName, "user", this.txtNewComment.Text, (uint)FENTETIXWorkItemCategory.WI_CAT_GB_NORMAL, (uint)LocalWorkItemServicePriority.wiPriorityLevel2, (uint)LocalWorkItemFailurePriority.wiPriorityFailureLevel3);
+                    WIIncidentLogWriter wiIncidentLogWriter = new WIIncidentLogWriter(myIncidentProfile.incident.incidentId, resourceName, "user", this.txtNewComment.Text, 5, 2, 3);
                     wiIncidentLogWriter.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(this.wiIncidentLogWriter_OnWorkItemComplete);
                     wiIncidentLogWriter.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(this.wiIncidentLogWriter_OnWorkItemFailed);
                     wiIncidentLogWriter.Key = myIncidentProfile.incident.incidentId + "wiIncidentLogWriter";
@@ -141,7 +141,7 @@ namespace org.fentetix.client.incidents
             {
                 if (myIncidentProfile != null)
                 {
-                    WILaneConfigReader wiLaneConfigReader = new WILaneConfigReader(myIncidentProfile.incident.incidentId, (uint)FENTETIXWorkItemCategory.WI_CAT_GB_NORMAL, (uint)LocalWorkItemServicePriority.wiPriorityLevel2, (uint)LocalWorkItemFailurePriority.wiPriorityFailureLevel3);
+                    WILaneConfigReader wiLaneConfigReader = new WILaneConfigReader(myIncidentProfile.incident.incidentId, 5, 2, 3);
                     wiLaneConfigReader.OnWorkItemComplete += new WorkItem.WorkItemCompleteEventHandler(this.wiLaneConfigReader_OnWorkItemComplete);
                     wiLaneConfigReader.OnWorkItemFailed += new WorkItem.WorkItemFailedEventHandler(this.wiLaneConfigReader_OnWorkItemFailed);
                     wiLaneConfigReader.Key = myIncidentProfile.incident.incidentId + "wiLaneConfigReader";
