@@ -42,8 +42,8 @@ namespace org.fentetix.client.lanesconfig
 
         public static LaneConfigEnums.enDirectionMode GetRoadFormat(FlowLayoutPanel flowLayoutPanelLanes)
         {
-            LaneConfigEnums.enLaneDirection epmySimpleUniDirectionalRoadDirection = LaneConfigEnums.enLaneDirection.None;
-            return GetRoadFormat(flowLayoutPanelLanes, ref epmySimpleUniDirectionalRoadDirection);
+            LaneConfigEnums.enLaneDirection simpleUniDirectionalRoadDirection = LaneConfigEnums.enLaneDirection.None;
+            return GetRoadFormat(flowLayoutPanelLanes, ref simpleUniDirectionalRoadDirection);
         }
 
         /// <summary>

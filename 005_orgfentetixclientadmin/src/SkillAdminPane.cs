@@ -820,7 +820,7 @@ namespace org.fentetix.client.admin
 
 		private void wiActivateSkill_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			String agId = mySkillProfile.SkillId;
+			String skillId = mySkillProfile.SkillId;
 
 			DisplayStatus = AdminDisplayStatus.ReadOnly;
 			HandleSkillProfileControls();
@@ -828,7 +828,7 @@ namespace org.fentetix.client.admin
 			lblProfileInfo.ForeColor = Color.DarkBlue;
 			lblProfileInfo.Text = "Skill Activated.";
 			this.cmdSaveModifyProfile.Text = "Modify";
-			this.GetSkill(agId);
+			this.GetSkill(skillId);
 			SearchSkills();
 		}
 
@@ -843,7 +843,7 @@ namespace org.fentetix.client.admin
 
 		private void wiDeactivateSkill_OnWorkItemComplete(object sender, WorkItemEventArgs e)
 		{
-			String agId = mySkillProfile.SkillId;
+			String skillId = mySkillProfile.SkillId;
 
 			DisplayStatus = AdminDisplayStatus.ReadOnly;
 			HandleSkillProfileControls();
@@ -851,7 +851,7 @@ namespace org.fentetix.client.admin
 			lblProfileInfo.ForeColor = Color.DarkBlue;
 			lblProfileInfo.Text = "Skill Deactivated.";
 			this.cmdSaveModifyProfile.Text = "Modify";
-			this.GetSkill(agId);
+			this.GetSkill(skillId);
 			SearchSkills();
 		}
 

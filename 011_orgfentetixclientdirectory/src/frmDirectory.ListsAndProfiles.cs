@@ -535,33 +535,33 @@ namespace org.fentetix.client.directory
                 if (carrierList != null)
                 {
                     // Create list item arrays for each combo box.
-                    var c247 = new ListItem[carrierList.Length + 1];
-                    var cboMobile = new ListItem[carrierList.Length + 1];
-                    var cDay = new ListItem[carrierList.Length + 1];
-                    var cNight = new ListItem[carrierList.Length + 1];
-                    c247[0] = new ListItem("", "");
-                    cboMobile[0] = new ListItem("", "");
-                    cDay[0] = new ListItem("", "");
-                    cNight[0] = new ListItem("", "");
+                    var carriers247 = new ListItem[carrierList.Length + 1];
+                    var carriersMobile = new ListItem[carrierList.Length + 1];
+                    var carriersOther = new ListItem[carrierList.Length + 1];
+                    var carriersWork = new ListItem[carrierList.Length + 1];
+                    carriers247[0] = new ListItem("", "");
+                    carriersMobile[0] = new ListItem("", "");
+                    carriersOther[0] = new ListItem("", "");
+                    carriersWork[0] = new ListItem("", "");
 
                     for (int j = 0; j < carrierList.Length; j++)
                     {
-                        c247[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
-                        cboMobile[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
-                        cDay[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
-                        cNight[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
+                        carriers247[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
+                        carriersMobile[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
+                        carriersOther[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
+                        carriersWork[j + 1] = new ListItem(carrierList[j].name, carrierList[j].carrierId.ToString());
                     }
 
                     // Needed to clear text for combo boxes so default values
                     // do not show up.
                     cboMyPhoneCarrier247.Text = "";
-                    Utils.PopulateC1Cbo(cboMyPhoneCarrier247, c247);
+                    Utils.PopulateC1Cbo(cboMyPhoneCarrier247, carriers247);
                     cboMyPhoneCarrierMobile.Text = "";
-                    Utils.PopulateC1Cbo(cboMyPhoneCarrierMobile, cboMobile);
+                    Utils.PopulateC1Cbo(cboMyPhoneCarrierMobile, carriersMobile);
                     cboMyPhoneCarrierOther.Text = "";
-                    Utils.PopulateC1Cbo(cboMyPhoneCarrierOther, cDay);
+                    Utils.PopulateC1Cbo(cboMyPhoneCarrierOther, carriersOther);
                     cboMyPhoneCarrierWork.Text = "";
-                    Utils.PopulateC1Cbo(cboMyPhoneCarrierWork, cNight);
+                    Utils.PopulateC1Cbo(cboMyPhoneCarrierWork, carriersWork);
                 }
             }
             catch (Exception ex)

@@ -68,16 +68,16 @@ namespace org.fentetix.client.gui
             {
                 tli.PointsHelperList.Clear();
 
-                foreach (MapDataPoint ktv in myData)
+                foreach (MapDataPoint dataPoint in myData)
                 {
-                    if (ktv.GeoPoint.Y < tile.Latitude1 &&
-                        ktv.GeoPoint.Y > tile.Latitude2 &&
-                        ktv.GeoPoint.X > tile.Longitude1 &&
-                        ktv.GeoPoint.X < tile.Longitude2
+                    if (dataPoint.GeoPoint.Y < tile.Latitude1 &&
+                        dataPoint.GeoPoint.Y > tile.Latitude2 &&
+                        dataPoint.GeoPoint.X > tile.Longitude1 &&
+                        dataPoint.GeoPoint.X < tile.Longitude2
                         )
                     {
-                        int pointX = (int)(((ktv.GeoPoint.X - tile.Longitude1) / (tile.Longitude2 - tile.Longitude1)) * tile.Width);
-                        int pointY = (int)(((tile.Latitude1 - ktv.GeoPoint.Y) / (tile.Latitude1 - tile.Latitude2)) * tile.Height);
+                        int pointX = (int)(((dataPoint.GeoPoint.X - tile.Longitude1) / (tile.Longitude2 - tile.Longitude1)) * tile.Width);
+                        int pointY = (int)(((tile.Latitude1 - dataPoint.GeoPoint.Y) / (tile.Latitude1 - tile.Latitude2)) * tile.Height);
 
                         System.Drawing.Point p = new System.Drawing.Point(pointX, pointY);
 
@@ -86,7 +86,7 @@ namespace org.fentetix.client.gui
                         MapDataPoint md = new MapDataPoint();
                         gdiHelper.MapDataPoint = md;
                         gdiHelper.GDIPoint = p;
-                        md.GeoPoint = ktv.GeoPoint;
+                        md.GeoPoint = dataPoint.GeoPoint;
 
 
                         tli.PointsHelperList.Add(gdiHelper);

@@ -163,16 +163,16 @@ public class IncidentUtils
 
     public static int GetRowIDByIncidentType(C1FlexGrid c1grd, string sIncidentType)
     {
-        int retStr = -1;
+        int rowIndex = -1;
 
         foreach (Row row in c1grd.Rows)
             if (row.UserData != null && row.UserData.ToString() == sIncidentType)
             {
-                retStr = row.Index;
+                rowIndex = row.Index;
                 break;
             }
 
-        return retStr;
+        return rowIndex;
     }
 
     public static int GetCheckedPrimaryTypesNum(C1FlexGrid c1grd)

@@ -113,10 +113,10 @@ namespace org.fentetix.client.incidents
 			{
 				myOriginalFormHeight = base.Height;
 			}
-			int num = myOriginalFormWidth * 100 / 1280;
-			int num2 = myOriginalFormHeight * 100 / 1024;
-			int width = Screen.PrimaryScreen.WorkingArea.Width * num / 100;
-			int height = Screen.PrimaryScreen.WorkingArea.Height * num2 / 100;
+			int widthPercent = myOriginalFormWidth * 100 / 1280;
+			int heightPercent = myOriginalFormHeight * 100 / 1024;
+			int width = Screen.PrimaryScreen.WorkingArea.Width * widthPercent / 100;
+			int height = Screen.PrimaryScreen.WorkingArea.Height * heightPercent / 100;
 			if (base.Height == height && base.Width == width)
 			{
 				base.Height -= 1;
