@@ -40,7 +40,7 @@ namespace org.fentetix.client.main
         #endregion
 
         #region Private Member Variables
-        /// <summary>The work pane each button opens, created on its first click; each part's issue adds its own.</summary>
+        /// <summary>The work pane each button opens, created on its first click; each part adds its own.</summary>
         private static readonly Dictionary<ButtonTypes, Func<frmWorkPane>> myWorkPaneCreators = new Dictionary<ButtonTypes, Func<frmWorkPane>>
         {
             { ButtonTypes.Admin, () => new frmAdmin(false, false, true, false) },

@@ -338,8 +338,7 @@ namespace org.fentetix.cmcf.gis.engine
                     {
                         if (myIsTimeline)
                         {
-                            MapDataPoint mpd = mdp;
-                            if (mpd.CreateDate < myTimelineStart || mpd.CreateDate > myTimelineStop)
+                            if (mdp.CreateDate < myTimelineStart || mdp.CreateDate > myTimelineStop)
                                 continue;
                         }
                         drawLocation = new Point(screenX, screenY);

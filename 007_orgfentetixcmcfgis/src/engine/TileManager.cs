@@ -1259,10 +1259,10 @@ public class TileManager : Control
         }
         int pos = Convert.ToInt32(Math.Floor(Math.Log10(nr)));
         pos = Convert.ToInt32(Math.Pow(10.0, (double)pos));
-        double nrr = Convert.ToInt32(((double)nr / pos)) * pos;
+        double nrr = Convert.ToInt32((nr / pos)) * pos;
         if (myScaleLengthString == " ft")
         {
-            myScalePixelLength = Convert.ToInt32(((double)nrr / os / 5280.0));
+            myScalePixelLength = Convert.ToInt32((nrr / os / 5280.0));
         }
         else
         {

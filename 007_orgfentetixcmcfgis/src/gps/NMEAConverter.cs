@@ -16,7 +16,6 @@ namespace org.fentetix.cmcf.gis.gps
 		///
 		public static Location convertNMEA(String nmeaOutput)
 		{
-			String inputLine = (String)nmeaOutput;
 			/* Parse the arguments */
 
 			/*  $GPGGA, HHMMSS.SS, Latitude, N, Longitude, E, FS, NoSV, HDOP, msl,  m, Altref, m, DiffAge, DiffStation*cs<CR><LF>
@@ -36,7 +35,7 @@ namespace org.fentetix.cmcf.gis.gps
 			 *       230394       Date - 23rd of March 1994ngs.
 			 *       003.1,W      Magnetic Variation*/
 
-            String[] components = inputLine.Split('$');
+            String[] components = nmeaOutput.Split('$');
 
 			Location newLocation = null;
 
