@@ -142,10 +142,13 @@ namespace org.fentetix.cmcf.gis.engine
 
         public void Dispose()
         {
-            if (myImage != null)
+            lock (ImageSyncRoot)
             {
-                myImage.Dispose();
-                myImage = null;
+                if (myImage != null)
+                {
+                    myImage.Dispose();
+                    myImage = null;
+                }
             }
 
             if (myLayer.FiresUpdate)
