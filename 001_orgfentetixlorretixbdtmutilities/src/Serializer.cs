@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security;
 using System.Xml;
 using System.Xml.Serialization;
@@ -121,13 +124,13 @@ namespace org.fentetix.lorretix.bdtm.utilities
 				case SerializationMethod.SmallestFootprint:
 				case SerializationMethod.AsBinary:
 				{
-					retObj = BinaryDeSerializeObj(source);
+					retObj = BinaryDeSerializeObj(source,type);
 					break;
 				}
 				case SerializationMethod.AsSOAPMsg:
 				case SerializationMethod.MakePortable:
 				{
-					retObj = SoapDeSerializeObj(source);
+					retObj = SoapDeSerializeObj(source,type);
 					break;
 				}
 				case SerializationMethod.SentToXMLWebService:
@@ -151,13 +154,13 @@ namespace org.fentetix.lorretix.bdtm.utilities
 				case SerializationMethod.SmallestFootprint:
 				case SerializationMethod.AsBinary:
 				{
-					retObj = BinaryDeSerializeObj(sourceStream);
+					retObj = BinaryDeSerializeObj(sourceStream,type);
 					break;
 				}
 				case SerializationMethod.AsSOAPMsg:
 				case SerializationMethod.MakePortable:
 				{
-					retObj = SoapDeSerializeObj(sourceStream);
+					retObj = SoapDeSerializeObj(sourceStream,type);
 					break;
 				}
 				case SerializationMethod.SentToXMLWebService:
@@ -192,13 +195,13 @@ namespace org.fentetix.lorretix.bdtm.utilities
 			bf.Serialize(destinationStream,obj);
 		}
 
-		private static Object BinaryDeSerializeObj(String source)
+		private static Object BinaryDeSerializeObj(String source,Type type)
 		{
 			Stream destinationStream = new FileStream(source,FileMode.Open, 
 			                                          FileAccess.Read,FileShare.None);
 			try
 			{
-				return BinaryDeSerializeObj(destinationStream);
+				return BinaryDeSerializeObj(destinationStream,type);
 			}
 			finally
 			{
@@ -206,10 +209,11 @@ namespace org.fentetix.lorretix.bdtm.utilities
 			}
 		}
 
-		private static Object BinaryDeSerializeObj(Stream sourceStream)
+		private static Object BinaryDeSerializeObj(Stream sourceStream,Type type)
 		{
 			Object retObj = null;
 			BinaryFormatter bf = new BinaryFormatter();
+			bf.Binder = new TypeBinder(type);
 			retObj = bf.Deserialize(sourceStream);
 			return retObj;
 		}
@@ -287,7 +291,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 		}
 
 
-		private static Object SoapDeSerializeObj(String source)
+		private static Object SoapDeSerializeObj(String source,Type type)
 		{
 			Object retObj = null;
 			//get the serializer
@@ -297,7 +301,7 @@ namespace org.fentetix.lorretix.bdtm.utilities
 				FileAccess.Read,FileShare.None);
 			try
 			{
-				retObj = SoapDeSerializeObj(sourceStream);
+				retObj = SoapDeSerializeObj(sourceStream,type);
 			}
 			finally
 			{
@@ -306,16 +310,52 @@ namespace org.fentetix.lorretix.bdtm.utilities
 			return retObj;
 		}
 
-		private static Object SoapDeSerializeObj(Stream sourceStream)
+		private static Object SoapDeSerializeObj(Stream sourceStream,Type type)
 		{
 			Object retObj = null;
 			//get the serializer
 			SoapFormatter sf = new SoapFormatter();
+			sf.Binder = new TypeBinder(type);
 			retObj = sf.Deserialize(sourceStream);						
 			return retObj;
 		}
 
+		/// <summary>
+		/// Binds only the type asked for and the types its fields hold, so data naming any other type is refused.
+		/// </summary>
+		private class TypeBinder : SerializationBinder
+		{
+			private Hashtable myAllowedTypes = new Hashtable();
 
+			public TypeBinder(Type type)
+			{
+				Allow(type);
+			}
+
+			private void Allow(Type type)
+			{
+				if(type == null || myAllowedTypes.ContainsKey(type))
+					return;
+				myAllowedTypes[type] = type;
+				if(type.HasElementType)
+					Allow(type.GetElementType());
+				foreach(Type argument in type.GetGenericArguments())
+					Allow(argument);
+				for(Type t = type; t != null; t = t.BaseType)
+				{
+					foreach(FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						Allow(field.FieldType);
+				}
+			}
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName);
+				if(type == null || !myAllowedTypes.ContainsKey(type))
+					throw new SerializationException("The data holds the type " + typeName + ", which was not asked for.");
+				return type;
+			}
+		}
 	}
 
 	public class SignedSerializer

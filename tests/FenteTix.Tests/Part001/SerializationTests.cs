@@ -37,6 +37,17 @@ namespace FenteTix.Tests.Part001
             File.Delete(path);
         }
 
+        [Theory]
+        [InlineData(SerializationMethod.AsBinary)]
+        [InlineData(SerializationMethod.AsSOAPMsg)]
+        public void AFileHoldingAnotherTypeThanTheOneAskedForIsRefused(SerializationMethod method)
+        {
+            string path = Path.GetTempFileName();
+            Serializer.SerializeObj(new Uri("http://example.org/"), path, method);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Serializer.DeSerializeObj(path, typeof(Sample), method));
+            File.Delete(path);
+        }
+
         [Fact]
         public void SignedFileVerifiesAndATamperedOneIsRefused()
         {
