@@ -1177,6 +1177,19 @@ namespace org.fentetix.client.admin
                 lblIncidentTypeProfileInfo.ForeColor = System.Drawing.Color.DarkBlue;
                 lblIncidentTypeProfileInfo.Text = "Incident Sub Type Updated.";
             }
+            else
+            {
+                // the old sub type is kept as it was, under the id it was created again with
+                foreach (IncidentSubType subType in myIncidentTypeProfile.SubTypes)
+                {
+                    if (subType.incidentTypeId == updateResult.OldSubTypeId)
+                    {
+                        subType.incidentTypeId = updateResult.NewSubTypeId;
+                        this.lstSubTypes.Items[this.lstSubTypes.Items.IndexOf(new ListItem(string.Empty, updateResult.OldSubTypeId))] = new ListItem(subType.incidentTypeName, updateResult.NewSubTypeId);
+                    }
+                }
+                wiUpdateIncidentSubType_OnWorkItemFailed(sender, e);
+            }
 
         }
 

@@ -67,6 +67,14 @@ namespace org.fentetix.client.admin.workItems
             
             string resultId = null;
             UpdateIncidentSubTypeResult r = null;
+            ws.SystemAdminAPI.IncidentSubType oldSubType = null;
+            foreach (ws.SystemAdminAPI.IncidentSubType subType in wsService.getIncidentType(myParentIncidentTypeId, CMCFManager.GetInstance().CMM.SecurityToken).incidentType.incidentSubType)
+            {
+                if (subType.incidentTypeId == myIncidentSubTypeId)
+                {
+                    oldSubType = subType;
+                }
+            }
             wsService.removeIncidentSubType(myParentIncidentTypeId,myIncidentSubTypeId,CMCFManager.GetInstance().CMM.SecurityToken);
             try
             {
@@ -79,7 +87,12 @@ namespace org.fentetix.client.admin.workItems
             catch (Exception)
             {
                 myLog.Error("Unable to Update incident subtype");
-                return new UpdateIncidentSubTypeResult(myIncidentSubTypeId, null, false);
+                // the old subtype is already removed: it is created again as it was, under a new id
+                resultId = wsService.createIncidentSubType(myParentIncidentTypeId,
+                                                            oldSubType.incidentTypeName,
+                                                            oldSubType.incidentTypeDescription,
+                                                            CMCFManager.GetInstance().CMM.SecurityToken);
+                return new UpdateIncidentSubTypeResult(myIncidentSubTypeId, resultId, false);
             }
 
             return r;

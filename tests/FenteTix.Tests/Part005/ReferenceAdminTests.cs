@@ -178,6 +178,12 @@ namespace FenteTix.Tests.Part005
                 ClickAndWait(admin, types, "cmdSaveSubType", "lblIncidentTypeProfileInfo", "Incident Sub Type Updated.");
                 Assert.Equal("Natural gas leak", hazmat().incidentSubType.Single(t => t.incidentTypeName == "Gas Leak").incidentTypeDescription);
 
+                // the name of another sub type is refused, and the sub type is kept as it was
+                admin.Do(() => list.SelectedItem = list.Items.Cast<object>().First(i => i.ToString() == "Gas Leak"));
+                admin.Do(() => AdminScreen.Control<TextBox>(types, "txtSubTypeName").Text = "Spill");
+                ClickAndWait(admin, types, "cmdSaveSubType", "lblIncidentTypeProfileInfo", "Update IncidentSubType failed.");
+                Assert.Equal("Natural gas leak", hazmat().incidentSubType.Single(t => t.incidentTypeName == "Gas Leak").incidentTypeDescription);
+
                 admin.Do(() => list.SelectedItem = list.Items.Cast<object>().First(i => i.ToString() == "Gas Leak"));
                 ClickAndWait(admin, types, "cmdRemoveSubType", "lblIncidentTypeProfileInfo", "Incident Sub Type Removed.");
                 Assert.Equal(new[] { "Spill" }, hazmat().incidentSubType.Select(t => t.incidentTypeName));
