@@ -315,7 +315,7 @@ public class TileManager : Control
     } //end CopyToImage
 
 
-    public void Dispose()
+    protected override void Dispose(bool disposing)
     {
         myRenderLoop = false;
         myQueueEvent.Set();
@@ -347,7 +347,7 @@ public class TileManager : Control
         }
         catch
         { }
-        base.Dispose();
+        base.Dispose(disposing);
     }
 
     public Location GetViewPortCenter()
