@@ -489,6 +489,8 @@ public class TileManager : Control
 
     public void SetTileSize(int width, int height)
     {
+        myTileWidth = width;
+        myTileHeight = height;
         for (int ti = 0; ti < (TileManager.GRIDSIZE * TileManager.GRIDSIZE); ti++)
         {
             myTiles[ti].Width = myTileWidth;
