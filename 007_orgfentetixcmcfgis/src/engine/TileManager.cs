@@ -729,7 +729,7 @@ public class TileManager : Control
     {
         this.DrawTiles(e.Graphics, e.ClipRectangle, true);
 
-        if (myGPSTrackerVisible)
+        if (myGPSTrackerVisible && myGPSTrackerImage != null)
         {
             int
                 gpsX = Convert.ToInt32((Width / 2) - (myGPSTrackerImage.Width / 2)),
