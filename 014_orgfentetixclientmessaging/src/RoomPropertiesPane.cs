@@ -69,10 +69,10 @@ namespace org.fentetix.client.messaging
 
                    
                     myExpiration = myChatRoom.expiration;
+                    myKeepAliveCheckBox.Checked = true;
                     if (myChatRoom.roomOwnerId == CMCFManager.GetInstance().CMM.Username || isSystemAdmin())
                     {
                         this.myKeepAliveCheckBox.Visible = true;
-                        myKeepAliveCheckBox.Checked = true;
                     }
                     if (myExpiration > 0)
                     {
