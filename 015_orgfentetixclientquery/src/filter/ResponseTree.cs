@@ -148,13 +148,13 @@ namespace org.fentetix.client.query.filter
 
             foreach (string s in pathArray)
             {
+                sKey += "/" + s;
+                sKey = sKey.Trim('/');
                 if (s == "ALL")
                 {
                     continue;
                 }
 
-                sKey += "/" + s;
-                sKey = sKey.Trim('/');
                 tempQueryResponseNode = tempQueryResponseNode.GetImmediateChildNodeByKey(sKey);
                 if (tempQueryResponseNode == null)
                 {
@@ -245,7 +245,7 @@ namespace org.fentetix.client.query.filter
                             MoveQueryResponses(branchNode, otherNode);
 
                             otherNode.Parent = branchNode;
-                            branchNode.ChildNodes.Add(otherNode.ActualTreePath, otherNode);
+                            branchNode.ChildNodes[otherNode.ActualTreePath] = otherNode;
                         }
                     }
 

@@ -173,6 +173,18 @@ namespace FenteTix.Tests.Part015
         }
 
         [Fact]
+        public void ResponsesOnABranchOfTheFilterTreeAreAllKeptUnderItsOther()
+        {
+            var tree = new org.fentetix.client.query.filter.ResponseTree(QuerySource.METERS);
+            // Maryland's parole replies go to MD/P&P, its other replies to MD
+            foreach (QueryActivityType activity in new[] { QueryActivityType.Parole, QueryActivityType.Other, QueryActivityType.Other })
+                tree.ProcessResponseForTree(new QueryResponse("q1", Guid.NewGuid().ToString(), QueryUrgency.Normal, QuerySource.METERS, "MD",
+                    QueryResponseFlag.NoRecord, activity, QueryStatus.Complete, "NO RECORD", null, DateTime.Now, false, null, "/MD"));
+            ResponseNode md = tree.RootTreeNode.ChildNodes["ALL/MD"];
+            Assert.Equal(new[] { "P&P 1", "OTHER 2" }, md.ChildNodes.Values.Select(n => n.Name + " " + n.QueryResponses.Count));
+        }
+
+        [Fact]
         public void AResultIsResubmittedKeptDeletedAndClearedOnceViewed()
         {
             using (var pane = new QueryPane())
