@@ -276,7 +276,10 @@ namespace org.fentetix.lorretix.aum.utilities
         public new void save()
         {
             base.save();
-            myConnectionConfig.save();
+            if (myConnectionConfig != null)
+            {
+                myConnectionConfig.save();
+            }
         }
     }
 }

@@ -35,6 +35,8 @@ namespace FenteTix.Tests.Part009
             Assert.Null(loaded.GetConfiguration("Local"));
             // the current profile is gone: the default one is selected again
             Assert.Equal("Default", loaded.SelectedConfiguration.Name);
+            // one made in code, with no connection profiles yet, saves without them
+            new AUMConfiguration().save();
             Directory.Delete(dir, true);
         }
 
