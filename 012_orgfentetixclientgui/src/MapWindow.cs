@@ -40,7 +40,6 @@ namespace org.fentetix.client.gui
             Controls.Add(myTileManager);
 
             Load += new EventHandler(MapWindow_Load);
-            FormClosed += new FormClosedEventHandler(MapWindow_FormClosed);
         }
         #endregion
 
@@ -109,12 +108,6 @@ namespace org.fentetix.client.gui
             {
                 myLog.Error("Error loading the map", ex);
             }
-        }
-
-        private void MapWindow_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            // TileManager.Dispose() stops its rendering and disposes the layers the map owns.
-            myTileManager.Dispose();
         }
         #endregion
     }
